@@ -1,6 +1,11 @@
+using Android.App;
+using Android.Content;
 using Android.Graphics;
+using Microsoft.AppCenter.Crashes;
+using System;
 using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
 
 namespace NavigationDrawer
 {
@@ -46,6 +51,30 @@ namespace NavigationDrawer
             }
 
             return compressedBytes;
+        }
+
+        /// <summary>
+        /// Shows a popup with the message while the action runs off the UI thread, then closes it
+        /// and calls onClosed when one is given.
+        /// </summary>
+        public static void SimplePopup(Context context, string title, Action onClosed, string message, Func<Task> action)
+        {
+            var activity = (Activity)context;
+            var popup = new AlertDialog.Builder(activity).SetTitle(title).SetMessage(message).Create();
+            popup.SetCancelable(false);
+            popup.Show();
+            Task.Run(action).ContinueWith(task =>
+            {
+                if (task.Exception != null)
+                {
+                    Crashes.TrackError(task.Exception);
+                }
+                activity.RunOnUiThread(() =>
+                {
+                    popup.Dismiss();
+                    onClosed?.Invoke();
+                });
+            });
         }
     }
 }

@@ -12,12 +12,9 @@ using ZXing.Mobile;
 using NavigationDrawer.PopUps;
 using System.Threading.Tasks;
 using Android.Support.Design.Widget;
-using NavigationDrawer.Utils;
 using NavigationDrawer.DB;
 using NavigationDrawer.Model;
 using Java.Util;
-using NavigationDrawer.Util;
-using static NavigationDrawer.ConfigSettings;
 using NavigationDrawer.ReceivingModels;
 using Android.Graphics;
 using Android.Util;
@@ -259,7 +256,7 @@ namespace NavigationDrawer
                                 Activity.RunOnUiThread(() =>
                                 {
                                     AndHUD.Shared.Dismiss(Activity);
-                                    AndHUD.Shared.ShowError(Activity, responseCargasModificadas.Item2, showDuration: TimeSpan.FromSeconds(3));
+                                    AndHUD.Shared.ShowError(Activity, responseCargasModificadas.Item2, timeout: TimeSpan.FromSeconds(3));
                                 });
                             }
                         }
@@ -270,7 +267,7 @@ namespace NavigationDrawer
                             Activity.RunOnUiThread(() =>
                             {
                                 AndHUD.Shared.Dismiss(Activity);
-                                AndHUD.Shared.ShowError(Activity, Resources.GetString(Resource.String.unexpectedErrorMessage), showDuration: TimeSpan.FromSeconds(3));
+                                AndHUD.Shared.ShowError(Activity, Resources.GetString(Resource.String.unexpectedErrorMessage), timeout: TimeSpan.FromSeconds(3));
                             });
                         }
                     }
@@ -281,7 +278,7 @@ namespace NavigationDrawer
                     Activity.RunOnUiThread(() =>
                     {
                         AndHUD.Shared.Dismiss(Activity);
-                        AndHUD.Shared.ShowError(Activity, response.Item2, showDuration: TimeSpan.FromSeconds(3));
+                        AndHUD.Shared.ShowError(Activity, response.Item2, timeout: TimeSpan.FromSeconds(3));
                     });
                 }
             }
@@ -331,7 +328,7 @@ namespace NavigationDrawer
                     {
                         Activity.RunOnUiThread(() => {
                             AndHUD.Shared.Dismiss(Activity);
-                            AndHUD.Shared.ShowToast(Activity, Resources.GetString(Resource.String.noOrdenMessage), showDuration: TimeSpan.FromSeconds(2));
+                            AndHUD.Shared.ShowToast(Activity, Resources.GetString(Resource.String.noOrdenMessage), timeout: TimeSpan.FromSeconds(2));
                         });
                     }
                     else
@@ -362,7 +359,7 @@ namespace NavigationDrawer
                         {
                             Activity.RunOnUiThread(() => {
                                 AndHUD.Shared.Dismiss(Activity);
-                                AndHUD.Shared.ShowToast(Activity, response.Item3, showDuration: TimeSpan.FromSeconds(2));
+                                AndHUD.Shared.ShowToast(Activity, response.Item3, timeout: TimeSpan.FromSeconds(2));
                             });
                         }
                     }
@@ -371,7 +368,7 @@ namespace NavigationDrawer
                 {
                     Activity.RunOnUiThread(() => {
                         AndHUD.Shared.Dismiss(Activity);
-                        AndHUD.Shared.ShowError(Activity, Resources.GetString(Resource.String.offline), showDuration: TimeSpan.FromSeconds(1));
+                        AndHUD.Shared.ShowError(Activity, Resources.GetString(Resource.String.offline), timeout: TimeSpan.FromSeconds(1));
                     });
                 }
             }

@@ -17,7 +17,6 @@ using System.Threading;
 using static Android.Graphics.Paint;
 using Android.Icu.Util;
 using Newtonsoft.Json.Linq;
-using DeviceAPI;
 using static Android.Graphics.ColorSpace;
 using AndroidHUD;
 using static Android.Runtime.JNIEnv;

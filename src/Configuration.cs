@@ -41,6 +41,13 @@ namespace NavigationDrawer
             editor.Apply();
         }
 
+        public void RemoveCurrentVin()
+        {
+            var editor = global::Android.App.Application.Context.GetSharedPreferences("PREF_NAME", 0).Edit();
+            editor.Remove("currentVin");
+            editor.Apply();
+        }
+
         public String GetCurrentTrip()
         {
             var prefs = global::Android.App.Application.Context.GetSharedPreferences("PREF_NAME", 0);

@@ -18,7 +18,6 @@ using Android.Widget;
 using Java.Lang;
 using Java.Util;
 using Microsoft.AppCenter.Crashes;
-using NavigationDrawer.DataServices;
 using NavigationDrawer.DB;
 using NavigationDrawer.Model;
 using Newtonsoft.Json;

@@ -13,7 +13,7 @@ using System;
 using System.Threading;
 using System.Threading.Tasks;
 using NavigationDrawer.DB;
-using App = NavigationDrawer.Model.App;
+using App = NavigationDrawer.App;
 using Android.Graphics;
 using Microsoft.AppCenter.Crashes;
 using Android.Support.V4.Content;

@@ -17,7 +17,6 @@ using AndroidHUD;
 using Microsoft.AppCenter.Analytics;
 using Microsoft.AppCenter.Crashes;
 using NavigationDrawer.DB;
-using NavigationDrawer.Helpers;
 using NavigationDrawer.Model;
 using Plugin.Connectivity;
 using Plugin.Media;

@@ -8,7 +8,37 @@ namespace NavigationDrawer {
 	/// </summary>
 	public partial class Resource {
 		
-		public class Drawable {
+		public partial class Drawable {
+			
+			// aapt resource value: 0x7f0200d7
+			public const int errorsigno = 2130837719;
+			
+			// aapt resource value: 0x7f0200d8
+			public const int flash = 2130837720;
+			
+			// aapt resource value: 0x7f0200d9
+			public const int flash_off = 2130837721;
+			
+			// aapt resource value: 0x7f0200da
+			public const int flash_on = 2130837722;
+			
+			// aapt resource value: 0x7f0200db
+			public const int ic_flash_off_white_24dp = 2130837723;
+			
+			// aapt resource value: 0x7f0200dc
+			public const int ic_flash_on_white_24dp = 2130837724;
+			
+			// aapt resource value: 0x7f0200dd
+			public const int light_off = 2130837725;
+			
+			// aapt resource value: 0x7f0200de
+			public const int light_on = 2130837726;
+			
+			// aapt resource value: 0x7f0200df
+			public const int okcheck = 2130837727;
+			
+			// aapt resource value: 0x7f0200e0
+			public const int warning = 2130837728;
 			
 			// aapt resource value: 0x7f020000
 			public const int abc_ab_share_pack_mtrl_alpha = 2130837504;
@@ -663,7 +693,628 @@ namespace NavigationDrawer {
 			}
 		}
 		
-		public class Id {
+		public partial class Id {
+			
+			// aapt resource value: 0x7f0a01ba
+			public const int BtnAccept = 2131362234;
+			
+			// aapt resource value: 0x7f0a01bb
+			public const int BtnCancel = 2131362235;
+			
+			// aapt resource value: 0x7f0a01bc
+			public const int BtnClose = 2131362236;
+			
+			// aapt resource value: 0x7f0a01bd
+			public const int BtnSave = 2131362237;
+			
+			// aapt resource value: 0x7f0a01be
+			public const int Foto1 = 2131362238;
+			
+			// aapt resource value: 0x7f0a01bf
+			public const int Foto2 = 2131362239;
+			
+			// aapt resource value: 0x7f0a01c0
+			public const int Foto3 = 2131362240;
+			
+			// aapt resource value: 0x7f0a01c1
+			public const int ImgPreview1 = 2131362241;
+			
+			// aapt resource value: 0x7f0a01c2
+			public const int ImgPreview2 = 2131362242;
+			
+			// aapt resource value: 0x7f0a01c3
+			public const int ImgPreview3 = 2131362243;
+			
+			// aapt resource value: 0x7f0a01c4
+			public const int ImgPreview4 = 2131362244;
+			
+			// aapt resource value: 0x7f0a01c5
+			public const int ImgPreview5 = 2131362245;
+			
+			// aapt resource value: 0x7f0a01c6
+			public const int ImgPreview6 = 2131362246;
+			
+			// aapt resource value: 0x7f0a01c7
+			public const int ImgPreview7 = 2131362247;
+			
+			// aapt resource value: 0x7f0a01c8
+			public const int ImgPreview8 = 2131362248;
+			
+			// aapt resource value: 0x7f0a01c9
+			public const int ImgRemovidos1 = 2131362249;
+			
+			// aapt resource value: 0x7f0a01ca
+			public const int ImgRemovidos2 = 2131362250;
+			
+			// aapt resource value: 0x7f0a01cb
+			public const int ImgRemovidos3 = 2131362251;
+			
+			// aapt resource value: 0x7f0a01cc
+			public const int ListUnidad = 2131362252;
+			
+			// aapt resource value: 0x7f0a01cd
+			public const int ListViewMontaje = 2131362253;
+			
+			// aapt resource value: 0x7f0a01ce
+			public const int SeekInspectionCode = 2131362254;
+			
+			// aapt resource value: 0x7f0a01cf
+			public const int TvHeader = 2131362255;
+			
+			// aapt resource value: 0x7f0a01d0
+			public const int TvMessage = 2131362256;
+			
+			// aapt resource value: 0x7f0a01d1
+			public const int acceptSpinner = 2131362257;
+			
+			// aapt resource value: 0x7f0a01d2
+			public const int acceptSpinnerTxt = 2131362258;
+			
+			// aapt resource value: 0x7f0a01d3
+			public const int addComentBtn = 2131362259;
+			
+			// aapt resource value: 0x7f0a01d4
+			public const int areaList = 2131362260;
+			
+			// aapt resource value: 0x7f0a01d5
+			public const int areasAutoComplete = 2131362261;
+			
+			// aapt resource value: 0x7f0a01d6
+			public const int btnAccept = 2131362262;
+			
+			// aapt resource value: 0x7f0a01d7
+			public const int btnAdd = 2131362263;
+			
+			// aapt resource value: 0x7f0a01d8
+			public const int btnCamera = 2131362264;
+			
+			// aapt resource value: 0x7f0a01d9
+			public const int btnCancel = 2131362265;
+			
+			// aapt resource value: 0x7f0a01da
+			public const int btnCancelarPopUp = 2131362266;
+			
+			// aapt resource value: 0x7f0a01db
+			public const int btnEliminarPopUp = 2131362267;
+			
+			// aapt resource value: 0x7f0a01dc
+			public const int btnFlash = 2131362268;
+			
+			// aapt resource value: 0x7f0a01dd
+			public const int btnLogin = 2131362269;
+			
+			// aapt resource value: 0x7f0a01de
+			public const int btnNO = 2131362270;
+			
+			// aapt resource value: 0x7f0a01df
+			public const int btnOk = 2131362271;
+			
+			// aapt resource value: 0x7f0a01e0
+			public const int btnSalir = 2131362272;
+			
+			// aapt resource value: 0x7f0a01e1
+			public const int btn_TakePicture = 2131362273;
+			
+			// aapt resource value: 0x7f0a01e2
+			public const int btn_cancelCarga = 2131362274;
+			
+			// aapt resource value: 0x7f0a01e3
+			public const int btn_nextCarga = 2131362275;
+			
+			// aapt resource value: 0x7f0a01e4
+			public const int btn_nextProteccion = 2131362276;
+			
+			// aapt resource value: 0x7f0a01e5
+			public const int btn_scanCarga = 2131362277;
+			
+			// aapt resource value: 0x7f0a01e6
+			public const int btnflash = 2131362278;
+			
+			// aapt resource value: 0x7f0a01e7
+			public const int button1 = 2131362279;
+			
+			// aapt resource value: 0x7f0a01e8
+			public const int button2 = 2131362280;
+			
+			// aapt resource value: 0x7f0a01e9
+			public const int buttonClean = 2131362281;
+			
+			// aapt resource value: 0x7f0a01ea
+			public const int cancel = 2131362282;
+			
+			// aapt resource value: 0x7f0a01eb
+			public const int cancelBtn = 2131362283;
+			
+			// aapt resource value: 0x7f0a01ec
+			public const int cancelComentBtn = 2131362284;
+			
+			// aapt resource value: 0x7f0a01ed
+			public const int cap_der_1 = 2131362285;
+			
+			// aapt resource value: 0x7f0a01ee
+			public const int cap_der_2 = 2131362286;
+			
+			// aapt resource value: 0x7f0a01ef
+			public const int cap_izq_1 = 2131362287;
+			
+			// aapt resource value: 0x7f0a01f0
+			public const int cap_izq_2 = 2131362288;
+			
+			// aapt resource value: 0x7f0a01f1
+			public const int checkBox = 2131362289;
+			
+			// aapt resource value: 0x7f0a01f2
+			public const int checkListViewExt = 2131362290;
+			
+			// aapt resource value: 0x7f0a01f3
+			public const int checkListViewInt = 2131362291;
+			
+			// aapt resource value: 0x7f0a01f4
+			public const int checkProteccion = 2131362292;
+			
+			// aapt resource value: 0x7f0a01f5
+			public const int check_der1 = 2131362293;
+			
+			// aapt resource value: 0x7f0a01f6
+			public const int check_der2 = 2131362294;
+			
+			// aapt resource value: 0x7f0a01f7
+			public const int check_izq1 = 2131362295;
+			
+			// aapt resource value: 0x7f0a01f8
+			public const int check_izq2 = 2131362296;
+			
+			// aapt resource value: 0x7f0a01f9
+			public const int comentarioBox = 2131362297;
+			
+			// aapt resource value: 0x7f0a01fa
+			public const int comentario_button = 2131362298;
+			
+			// aapt resource value: 0x7f0a01fb
+			public const int comment = 2131362299;
+			
+			// aapt resource value: 0x7f0a01fc
+			public const int commentTxt = 2131362300;
+			
+			// aapt resource value: 0x7f0a01fd
+			public const int content_frame = 2131362301;
+			
+			// aapt resource value: 0x7f0a01fe
+			public const int cuadef1 = 2131362302;
+			
+			// aapt resource value: 0x7f0a01ff
+			public const int cuadef2 = 2131362303;
+			
+			// aapt resource value: 0x7f0a0200
+			public const int damageList = 2131362304;
+			
+			// aapt resource value: 0x7f0a0201
+			public const int damages_list = 2131362305;
+			
+			// aapt resource value: 0x7f0a0202
+			public const int danosAutoComplete = 2131362306;
+			
+			// aapt resource value: 0x7f0a0203
+			public const int deflector_text = 2131362307;
+			
+			// aapt resource value: 0x7f0a0204
+			public const int deleteDamagesButton = 2131362308;
+			
+			// aapt resource value: 0x7f0a0205
+			public const int descripcionCheckMontaje = 2131362309;
+			
+			// aapt resource value: 0x7f0a0206
+			public const int descripcionPlanView = 2131362310;
+			
+			// aapt resource value: 0x7f0a0207
+			public const int dialgh_certificado_error_button = 2131362311;
+			
+			// aapt resource value: 0x7f0a0208
+			public const int dialgh_certificado_success_button = 2131362312;
+			
+			// aapt resource value: 0x7f0a0209
+			public const int ed_altura = 2131362313;
+			
+			// aapt resource value: 0x7f0a020a
+			public const int ed_comment = 2131362314;
+			
+			// aapt resource value: 0x7f0a020b
+			public const int ed_largo = 2131362315;
+			
+			// aapt resource value: 0x7f0a020c
+			public const int ed_linea = 2131362316;
+			
+			// aapt resource value: 0x7f0a020d
+			public const int ed_quantity = 2131362317;
+			
+			// aapt resource value: 0x7f0a020e
+			public const int editDamagesButton = 2131362318;
+			
+			// aapt resource value: 0x7f0a020f
+			public const int editText1 = 2131362319;
+			
+			// aapt resource value: 0x7f0a0210
+			public const int ejes_text = 2131362320;
+			
+			// aapt resource value: 0x7f0a0211
+			public const int etPass = 2131362321;
+			
+			// aapt resource value: 0x7f0a0212
+			public const int etUser = 2131362322;
+			
+			// aapt resource value: 0x7f0a0213
+			public const int flashButton = 2131362323;
+			
+			// aapt resource value: 0x7f0a0214
+			public const int flechas_text = 2131362324;
+			
+			// aapt resource value: 0x7f0a0215
+			public const int frenos_text = 2131362325;
+			
+			// aapt resource value: 0x7f0a0216
+			public const int generales_et_comment = 2131362326;
+			
+			// aapt resource value: 0x7f0a0217
+			public const int generales_et_km = 2131362327;
+			
+			// aapt resource value: 0x7f0a0218
+			public const int generales_et_modelo = 2131362328;
+			
+			// aapt resource value: 0x7f0a0219
+			public const int generales_et_numMotor = 2131362329;
+			
+			// aapt resource value: 0x7f0a021a
+			public const int generales_et_vin = 2131362330;
+			
+			// aapt resource value: 0x7f0a021b
+			public const int generales_spinner_color = 2131362331;
+			
+			// aapt resource value: 0x7f0a021c
+			public const int guardSignTxt = 2131362332;
+			
+			// aapt resource value: 0x7f0a021d
+			public const int guardTxt = 2131362333;
+			
+			// aapt resource value: 0x7f0a021e
+			public const int imageView1 = 2131362334;
+			
+			// aapt resource value: 0x7f0a021f
+			public const int imagealert = 2131362335;
+			
+			// aapt resource value: 0x7f0a0220
+			public const int imgFotoPopUp = 2131362336;
+			
+			// aapt resource value: 0x7f0a0221
+			public const int imgProy1 = 2131362337;
+			
+			// aapt resource value: 0x7f0a0222
+			public const int imgProy2 = 2131362338;
+			
+			// aapt resource value: 0x7f0a0223
+			public const int imgProy3 = 2131362339;
+			
+			// aapt resource value: 0x7f0a0224
+			public const int imgProy4 = 2131362340;
+			
+			// aapt resource value: 0x7f0a0225
+			public const int insName = 2131362341;
+			
+			// aapt resource value: 0x7f0a0226
+			public const int insSignTxt = 2131362342;
+			
+			// aapt resource value: 0x7f0a0227
+			public const int inspName = 2131362343;
+			
+			// aapt resource value: 0x7f0a0228
+			public const int instruccionesEspecialesText = 2131362344;
+			
+			// aapt resource value: 0x7f0a0229
+			public const int itemName = 2131362345;
+			
+			// aapt resource value: 0x7f0a022a
+			public const int layoutInspection = 2131362346;
+			
+			// aapt resource value: 0x7f0a022b
+			public const int listView1 = 2131362347;
+			
+			// aapt resource value: 0x7f0a022c
+			public const int listView2 = 2131362348;
+			
+			// aapt resource value: 0x7f0a022d
+			public const int lstItems = 2131362349;
+			
+			// aapt resource value: 0x7f0a022e
+			public const int luces_text = 2131362350;
+			
+			// aapt resource value: 0x7f0a022f
+			public const int masButton = 2131362351;
+			
+			// aapt resource value: 0x7f0a0230
+			public const int mbsCheckList = 2131362352;
+			
+			// aapt resource value: 0x7f0a0231
+			public const int med_der_2 = 2131362353;
+			
+			// aapt resource value: 0x7f0a0232
+			public const int med_dert_1 = 2131362354;
+			
+			// aapt resource value: 0x7f0a0233
+			public const int med_izq_1 = 2131362355;
+			
+			// aapt resource value: 0x7f0a0234
+			public const int med_izq_2 = 2131362356;
+			
+			// aapt resource value: 0x7f0a0235
+			public const int menosButton = 2131362357;
+			
+			// aapt resource value: 0x7f0a0236
+			public const int nav_fotos = 2131362358;
+			
+			// aapt resource value: 0x7f0a0237
+			public const int nav_logOut = 2131362359;
+			
+			// aapt resource value: 0x7f0a0238
+			public const int nav_traslados = 2131362360;
+			
+			// aapt resource value: 0x7f0a0239
+			public const int navigation_view = 2131362361;
+			
+			// aapt resource value: 0x7f0a023a
+			public const int next = 2131362362;
+			
+			// aapt resource value: 0x7f0a023b
+			public const int noOrdenEditText = 2131362363;
+			
+			// aapt resource value: 0x7f0a023c
+			public const int number_textview = 2131362364;
+			
+			// aapt resource value: 0x7f0a023d
+			public const int opeName = 2131362365;
+			
+			// aapt resource value: 0x7f0a023e
+			public const int opeSignTxt = 2131362366;
+			
+			// aapt resource value: 0x7f0a023f
+			public const int opeTxt = 2131362367;
+			
+			// aapt resource value: 0x7f0a0240
+			public const int perno_text = 2131362368;
+			
+			// aapt resource value: 0x7f0a0241
+			public const int popUpMessage = 2131362369;
+			
+			// aapt resource value: 0x7f0a0242
+			public const int popUpNODialogButton = 2131362370;
+			
+			// aapt resource value: 0x7f0a0243
+			public const int popUpOKButtonMessage = 2131362371;
+			
+			// aapt resource value: 0x7f0a0244
+			public const int principalLayout = 2131362372;
+			
+			// aapt resource value: 0x7f0a0245
+			public const int radioNo = 2131362373;
+			
+			// aapt resource value: 0x7f0a0246
+			public const int radioNoAplica = 2131362374;
+			
+			// aapt resource value: 0x7f0a0247
+			public const int radioSi = 2131362375;
+			
+			// aapt resource value: 0x7f0a0248
+			public const int recibe = 2131362376;
+			
+			// aapt resource value: 0x7f0a0249
+			public const int recibeSignTxt = 2131362377;
+			
+			// aapt resource value: 0x7f0a024a
+			public const int recibeTxt = 2131362378;
+			
+			// aapt resource value: 0x7f0a024b
+			public const int save = 2131362379;
+			
+			// aapt resource value: 0x7f0a024c
+			public const int saveButton = 2131362380;
+			
+			// aapt resource value: 0x7f0a024d
+			public const int scanvin = 2131362381;
+			
+			// aapt resource value: 0x7f0a024e
+			public const int search_1 = 2131362382;
+			
+			// aapt resource value: 0x7f0a024f
+			public const int search_2 = 2131362383;
+			
+			// aapt resource value: 0x7f0a0250
+			public const int search_check2 = 2131362384;
+			
+			// aapt resource value: 0x7f0a0251
+			public const int seveList = 2131362385;
+			
+			// aapt resource value: 0x7f0a0252
+			public const int sigInspector = 2131362386;
+			
+			// aapt resource value: 0x7f0a0253
+			public const int sig_btn = 2131362387;
+			
+			// aapt resource value: 0x7f0a0254
+			public const int signatureGuard = 2131362388;
+			
+			// aapt resource value: 0x7f0a0255
+			public const int signatureIns = 2131362389;
+			
+			// aapt resource value: 0x7f0a0256
+			public const int signatureOpe = 2131362390;
+			
+			// aapt resource value: 0x7f0a0257
+			public const int signatureRecib = 2131362391;
+			
+			// aapt resource value: 0x7f0a0258
+			public const int spin_tipo_tanque = 2131362392;
+			
+			// aapt resource value: 0x7f0a0259
+			public const int spinnerChasis = 2131362393;
+			
+			// aapt resource value: 0x7f0a025a
+			public const int spinnerCombustible = 2131362394;
+			
+			// aapt resource value: 0x7f0a025b
+			public const int spinnerTextItem = 2131362395;
+			
+			// aapt resource value: 0x7f0a025c
+			public const int spinnerTipoTraslado = 2131362396;
+			
+			// aapt resource value: 0x7f0a025d
+			public const int spinner_ejes = 2131362397;
+			
+			// aapt resource value: 0x7f0a025e
+			public const int takePhotoBtn = 2131362398;
+			
+			// aapt resource value: 0x7f0a025f
+			public const int takePicture = 2131362399;
+			
+			// aapt resource value: 0x7f0a0260
+			public const int takePictureR = 2131362400;
+			
+			// aapt resource value: 0x7f0a0261
+			public const int tanqueDef = 2131362401;
+			
+			// aapt resource value: 0x7f0a0262
+			public const int textAlertMessage = 2131362402;
+			
+			// aapt resource value: 0x7f0a0263
+			public const int textEpc = 2131362403;
+			
+			// aapt resource value: 0x7f0a0264
+			public const int textHeaderAlert = 2131362404;
+			
+			// aapt resource value: 0x7f0a0265
+			public const int textInspectorName = 2131362405;
+			
+			// aapt resource value: 0x7f0a0266
+			public const int textMessage = 2131362406;
+			
+			// aapt resource value: 0x7f0a0267
+			public const int textObservaciones = 2131362407;
+			
+			// aapt resource value: 0x7f0a0268
+			public const int textView = 2131362408;
+			
+			// aapt resource value: 0x7f0a0269
+			public const int textViewListaDealer = 2131362409;
+			
+			// aapt resource value: 0x7f0a026a
+			public const int textViewListaVin = 2131362410;
+			
+			// aapt resource value: 0x7f0a026b
+			public const int tipoMontaje_text = 2131362411;
+			
+			// aapt resource value: 0x7f0a026c
+			public const int title_comment = 2131362412;
+			
+			// aapt resource value: 0x7f0a026d
+			public const int toolbar_default = 2131362413;
+			
+			// aapt resource value: 0x7f0a026e
+			public const int toolbar_menu_accesorios = 2131362414;
+			
+			// aapt resource value: 0x7f0a026f
+			public const int toolbar_menu_camion = 2131362415;
+			
+			// aapt resource value: 0x7f0a0270
+			public const int tornillo_j_text = 2131362416;
+			
+			// aapt resource value: 0x7f0a0271
+			public const int tornillo_u_text = 2131362417;
+			
+			// aapt resource value: 0x7f0a0272
+			public const int tvCantidad = 2131362418;
+			
+			// aapt resource value: 0x7f0a0273
+			public const int tv_Ok = 2131362419;
+			
+			// aapt resource value: 0x7f0a0274
+			public const int tv_Severity_Range = 2131362420;
+			
+			// aapt resource value: 0x7f0a0275
+			public const int tv_cancelar = 2131362421;
+			
+			// aapt resource value: 0x7f0a0276
+			public const int tv_inspection_code = 2131362422;
+			
+			// aapt resource value: 0x7f0a0277
+			public const int tv_mensaje = 2131362423;
+			
+			// aapt resource value: 0x7f0a0278
+			public const int tv_titulo = 2131362424;
+			
+			// aapt resource value: 0x7f0a0279
+			public const int txtMensajeText = 2131362425;
+			
+			// aapt resource value: 0x7f0a027a
+			public const int txtNumeroCheck = 2131362426;
+			
+			// aapt resource value: 0x7f0a027b
+			public const int txtStatusCheck = 2131362427;
+			
+			// aapt resource value: 0x7f0a027c
+			public const int txtTittleSuspect = 2131362428;
+			
+			// aapt resource value: 0x7f0a027d
+			public const int txtVersion = 2131362429;
+			
+			// aapt resource value: 0x7f0a027e
+			public const int txt_Numero = 2131362430;
+			
+			// aapt resource value: 0x7f0a027f
+			public const int txt_color = 2131362431;
+			
+			// aapt resource value: 0x7f0a0280
+			public const int txt_km = 2131362432;
+			
+			// aapt resource value: 0x7f0a0281
+			public const int txt_modelo = 2131362433;
+			
+			// aapt resource value: 0x7f0a0282
+			public const int txtmensaje = 2131362434;
+			
+			// aapt resource value: 0x7f0a0283
+			public const int txttitle = 2131362435;
+			
+			// aapt resource value: 0x7f0a0284
+			public const int txtvin = 2131362436;
+			
+			// aapt resource value: 0x7f0a0285
+			public const int user_textview = 2131362437;
+			
+			// aapt resource value: 0x7f0a0286
+			public const int viewpager = 2131362438;
+			
+			// aapt resource value: 0x7f0a0287
+			public const int vin_Editext = 2131362439;
+			
+			// aapt resource value: 0x7f0a0288
+			public const int wrongLogin = 2131362440;
 			
 			// aapt resource value: 0x7f0a0039
 			public const int ALT = 2131361849;

@@ -5,7 +5,145 @@ namespace NavigationDrawer {
 	
 	public partial class Resource {
 		
-		public class Layout {
+		public partial class Layout {
+			
+			// aapt resource value: 0x7f04007b
+			public const int AlertDialogRecord = 2130968699;
+			
+			// aapt resource value: 0x7f04007c
+			public const int AlertDialogTres = 2130968700;
+			
+			// aapt resource value: 0x7f04007d
+			public const int Barcode = 2130968701;
+			
+			// aapt resource value: 0x7f04007e
+			public const int CheckListMontajeView = 2130968702;
+			
+			// aapt resource value: 0x7f04007f
+			public const int CheckList_Main_Layout = 2130968703;
+			
+			// aapt resource value: 0x7f040080
+			public const int Generales_Main_Layout = 2130968704;
+			
+			// aapt resource value: 0x7f040081
+			public const int ImagenPopUp = 2130968705;
+			
+			// aapt resource value: 0x7f040082
+			public const int InfoMontajeView = 2130968706;
+			
+			// aapt resource value: 0x7f040083
+			public const int InspectionActivity = 2130968707;
+			
+			// aapt resource value: 0x7f040084
+			public const int LayoyCSalirDialog = 2130968708;
+			
+			// aapt resource value: 0x7f040085
+			public const int OverlayCustom = 2130968709;
+			
+			// aapt resource value: 0x7f040086
+			public const int ProvisionalInspection = 2130968710;
+			
+			// aapt resource value: 0x7f040087
+			public const int ScanLayout = 2130968711;
+			
+			// aapt resource value: 0x7f040088
+			public const int SpinnerItem = 2130968712;
+			
+			// aapt resource value: 0x7f040089
+			public const int SpinnerItem_Dropdown = 2130968713;
+			
+			// aapt resource value: 0x7f04008a
+			public const int Tab_Layout1 = 2130968714;
+			
+			// aapt resource value: 0x7f04008b
+			public const int activity_login = 2130968715;
+			
+			// aapt resource value: 0x7f04008c
+			public const int alert_comentario = 2130968716;
+			
+			// aapt resource value: 0x7f04008d
+			public const int alert_eliminar_inspeccion = 2130968717;
+			
+			// aapt resource value: 0x7f04008e
+			public const int custom_overlay = 2130968718;
+			
+			// aapt resource value: 0x7f04008f
+			public const int deleteError = 2130968719;
+			
+			// aapt resource value: 0x7f040090
+			public const int dialog_freight_montaje = 2130968720;
+			
+			// aapt resource value: 0x7f040091
+			public const int directorioDeComponentes = 2130968721;
+			
+			// aapt resource value: 0x7f040092
+			public const int fragment_Tab_tanques = 2130968722;
+			
+			// aapt resource value: 0x7f040093
+			public const int fragment_capture_carga = 2130968723;
+			
+			// aapt resource value: 0x7f040094
+			public const int fragment_insert_vin = 2130968724;
+			
+			// aapt resource value: 0x7f040095
+			public const int fragment_scrollandtab = 2130968725;
+			
+			// aapt resource value: 0x7f040096
+			public const int itemListaDamages = 2130968726;
+			
+			// aapt resource value: 0x7f040097
+			public const int itemListaMonProteccion = 2130968727;
+			
+			// aapt resource value: 0x7f040098
+			public const int itemListaReception = 2130968728;
+			
+			// aapt resource value: 0x7f040099
+			public const int item_overlay = 2130968729;
+			
+			// aapt resource value: 0x7f04009a
+			public const int list_chequeo = 2130968730;
+			
+			// aapt resource value: 0x7f04009b
+			public const int list_view_checklist_montaje = 2130968731;
+			
+			// aapt resource value: 0x7f04009c
+			public const int listview_item = 2130968732;
+			
+			// aapt resource value: 0x7f04009d
+			public const int main_drawer = 2130968733;
+			
+			// aapt resource value: 0x7f04009e
+			public const int messagePopUp = 2130968734;
+			
+			// aapt resource value: 0x7f04009f
+			public const int pop_up_list = 2130968735;
+			
+			// aapt resource value: 0x7f0400a0
+			public const int popup_exit_inspection = 2130968736;
+			
+			// aapt resource value: 0x7f0400a1
+			public const int popup_info = 2130968737;
+			
+			// aapt resource value: 0x7f0400a2
+			public const int proteccionesActivity = 2130968738;
+			
+			// aapt resource value: 0x7f0400a3
+			public const int provisionalInspection = 2130968739;
+			
+			// aapt resource value: 0x7f0400a4
+			public const int spinner_dropdown_textview_item = 2130968740;
+			
+			// aapt resource value: 0x7f0400a5
+			public const int spinner_text_item = 2130968741;
+			
+			// aapt resource value: 0x7f0400a6
+			public const int spinner_textview_item = 2130968742;
+			
+			// aapt resource value: 0x7f0400a7
+			public const int tab2_checklist = 2130968743;
+			
+			// aapt resource value: 0x7f0400a8
+			public const int tab_damages = 2130968744;
 			
 			// aapt resource value: 0x7f040000
 			public const int abc_action_bar_title_item = 2130968576;
@@ -384,7 +522,10 @@ namespace NavigationDrawer {
 			}
 		}
 		
-		public class Menu {
+		public partial class Menu {
+			
+			// aapt resource value: 0x7f110003
+			public const int toolbar_menu = 2131820547;
 			
 			public const int action_menu = 2131820544;
 			
@@ -416,7 +557,157 @@ namespace NavigationDrawer {
 			}
 		}
 		
-		public class String {
+		public partial class String {
+			
+			// aapt resource value: 0x7f0d0075
+			public const int alert_eliminar_inspeccion_mensaje = 2131558517;
+			
+			// aapt resource value: 0x7f0d0076
+			public const int alert_eliminar_inspeccion_titulo = 2131558518;
+			
+			// aapt resource value: 0x7f0d0077
+			public const int app_name_mounting = 2131558519;
+			
+			// aapt resource value: 0x7f0d0078
+			public const int bien = 2131558520;
+			
+			// aapt resource value: 0x7f0d0079
+			public const int capture_vin = 2131558521;
+			
+			// aapt resource value: 0x7f0d007a
+			public const int checklist = 2131558522;
+			
+			// aapt resource value: 0x7f0d007b
+			public const int checklist2 = 2131558523;
+			
+			// aapt resource value: 0x7f0d007c
+			public const int clear_sign = 2131558524;
+			
+			// aapt resource value: 0x7f0d007d
+			public const int damage = 2131558525;
+			
+			// aapt resource value: 0x7f0d007e
+			public const int dialog_message = 2131558526;
+			
+			// aapt resource value: 0x7f0d007f
+			public const int directorio = 2131558527;
+			
+			// aapt resource value: 0x7f0d0080
+			public const int emptyChassis = 2131558528;
+			
+			// aapt resource value: 0x7f0d0081
+			public const int error_connection = 2131558529;
+			
+			// aapt resource value: 0x7f0d0082
+			public const int error_max_lenght = 2131558530;
+			
+			// aapt resource value: 0x7f0d0083
+			public const int error_save_reception = 2131558531;
+			
+			// aapt resource value: 0x7f0d0084
+			public const int error_vin_in_transit = 2131558532;
+			
+			// aapt resource value: 0x7f0d0085
+			public const int exit_inspection = 2131558533;
+			
+			// aapt resource value: 0x7f0d0086
+			public const int exit_inspection_body = 2131558534;
+			
+			// aapt resource value: 0x7f0d0087
+			public const int generales = 2131558535;
+			
+			// aapt resource value: 0x7f0d0088
+			public const int incompleteImages = 2131558536;
+			
+			// aapt resource value: 0x7f0d0089
+			public const int informacion = 2131558537;
+			
+			// aapt resource value: 0x7f0d008a
+			public const int inspeccion_eliminada = 2131558538;
+			
+			// aapt resource value: 0x7f0d008b
+			public const int inspectionOrder = 2131558539;
+			
+			// aapt resource value: 0x7f0d008c
+			public const int inspectionPointLoadError = 2131558540;
+			
+			// aapt resource value: 0x7f0d008d
+			public const int inspectionProtections = 2131558541;
+			
+			// aapt resource value: 0x7f0d008e
+			public const int inspectionType = 2131558542;
+			
+			// aapt resource value: 0x7f0d008f
+			public const int mensaje_alerta = 2131558543;
+			
+			// aapt resource value: 0x7f0d0090
+			public const int mensaje_alerta_confirmacion = 2131558544;
+			
+			// aapt resource value: 0x7f0d0091
+			public const int mensaje_campos_incompletos_montaje = 2131558545;
+			
+			// aapt resource value: 0x7f0d0092
+			public const int necesitaAjuste = 2131558546;
+			
+			// aapt resource value: 0x7f0d0093
+			public const int networkfailure = 2131558547;
+			
+			// aapt resource value: 0x7f0d0094
+			public const int noOrdenMessage = 2131558548;
+			
+			// aapt resource value: 0x7f0d0095
+			public const int no_inspections_available = 2131558549;
+			
+			// aapt resource value: 0x7f0d0096
+			public const int offline = 2131558550;
+			
+			// aapt resource value: 0x7f0d0097
+			public const int orden_number = 2131558551;
+			
+			// aapt resource value: 0x7f0d0098
+			public const int orden_trabajo = 2131558552;
+			
+			// aapt resource value: 0x7f0d0099
+			public const int orderNoInspection = 2131558553;
+			
+			// aapt resource value: 0x7f0d009a
+			public const int protectionsLoadError = 2131558554;
+			
+			// aapt resource value: 0x7f0d009b
+			public const int savesuccess = 2131558555;
+			
+			// aapt resource value: 0x7f0d009c
+			public const int saving = 2131558556;
+			
+			// aapt resource value: 0x7f0d009d
+			public const int scanner = 2131558557;
+			
+			// aapt resource value: 0x7f0d009e
+			public const int searchingMessage = 2131558558;
+			
+			// aapt resource value: 0x7f0d009f
+			public const int sending = 2131558559;
+			
+			// aapt resource value: 0x7f0d00a0
+			public const int sinVerificar = 2131558560;
+			
+			// aapt resource value: 0x7f0d00a1
+			public const int successMountingSaved = 2131558561;
+			
+			// aapt resource value: 0x7f0d00a2
+			public const int tanque = 2131558562;
+			
+			// aapt resource value: 0x7f0d00a3
+			public const int title_popup_inspections = 2131558563;
+			
+			// aapt resource value: 0x7f0d00a4
+			public const int unexpectedErrorMessage = 2131558564;
+			
+			// aapt resource value: 0x7f0d00a5
+			public const int vehicleNotFound = 2131558565;
+			
+			// aapt resource value: 0x7f0d00a6
+			public const int warning_no_connection = 2131558566;
 			
 			public const int AddVin = 2131558513;
 			

@@ -14,6 +14,27 @@
 	public partial class Resource {
 		
 		public partial class Style {
+			
+			// aapt resource value: 0x7f0e0000
+			public const int AlertDialogCustom = 2131623936;
+			
+			// aapt resource value: 0x7f0e0001
+			public const int AlertDialogTheme = 2131623937;
+			
+			// aapt resource value: 0x7f0e0002
+			public const int AppCompatAlertDialogStyle = 2131623938;
+			
+			// aapt resource value: 0x7f0e0003
+			public const int CustomDialog = 2131623939;
+			
+			// aapt resource value: 0x7f0e0004
+			public const int DialogTheme = 2131623940;
+			
+			// aapt resource value: 0x7f0e0005
+			public const int ThemeOverlay_AppCompat_Dialog_Alert = 2131623941;
+			
+			// aapt resource value: 0x7f0e0006
+			public const int Theme_AppCompat_DayNight_Dialog = 2131623942;
 			static Style() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -36,6 +57,24 @@
 			
 			private Xml() {
 			}
+		}
+		
+		public partial class Array {
+			
+			// aapt resource value: 0x7f120000
+			public const int chasis = 2131886080;
+			
+			// aapt resource value: 0x7f120001
+			public const int combustible = 2131886081;
+			
+			// aapt resource value: 0x7f120002
+			public const int tipotraslado = 2131886082;
+		}
+		
+		public partial class Raw {
+			
+			// aapt resource value: 0x7f130000
+			public const int beep = 2131951616;
 		}
 	}
 }

@@ -1,5 +1,7 @@
 #pragma warning disable 1591
 
+[assembly: global::Android.Runtime.ResourceDesignerAttribute("NavigationDrawer.Resource", IsApplication=true)]
+
 namespace NavigationDrawer {
 	
 	
@@ -10,6 +12,15 @@ namespace NavigationDrawer {
 	public partial class Resource {
 		
 		public partial class Color {
+			
+			// aapt resource value: 0x7f0c009f
+			public const int colorGuardar = 2131493023;
+			
+			// aapt resource value: 0x7f0c00a0
+			public const int colorNo = 2131493024;
+			
+			// aapt resource value: 0x7f0c00a1
+			public const int colorSec = 2131493025;
 			public const int abc_background_cache_hint_selector_material_dark = 2131492981;
 			public const int abc_background_cache_hint_selector_material_light = 2131492982;
 			public const int abc_btn_colored_borderless_text_material = 2131492983;

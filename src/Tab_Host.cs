@@ -13,7 +13,6 @@ using NavigationDrawer.Adapter;
 using NavigationDrawer.DB;
 using NavigationDrawer.Fragments;
 using NavigationDrawer.Model;
-using NavigationDrawer.SignaturePad;
 using DialogFragment = Android.Support.V4.App.DialogFragment;
 using Microsoft.AppCenter.Crashes;
 namespace NavigationDrawer

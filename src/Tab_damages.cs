@@ -13,11 +13,9 @@ using NavigationDrawer.Adapter;
 using Android.Support.V7.Widget;
 using NavigationDrawer.DB;
 using Microsoft.AppCenter.Crashes;
-using NavigationDrawer.Utils;
 using Microsoft.AppCenter.Analytics;
 using System.Net.Sockets;
 using System.Net.Http;
-using NavigationDrawer.EPSON;
 using Android.Support.V7.App;
 using static Android.Support.V7.Widget.RecyclerView;
 

@@ -10,11 +10,8 @@ using Android.Views;
 using Android.Widget;
 using AndroidHUD;
 using Microsoft.AppCenter.Crashes;
-using NavigationDrawer.Classes;
 using NavigationDrawer.DB;
 using NavigationDrawer.ReceivingModels;
-using NavigationDrawer.SendingModels;
-using NavigationDrawer.Services;
 
 namespace NavigationDrawer
 {

@@ -41,5 +41,9 @@ namespace NavigationDrawer
         public string Destination { get; set; }
         public string ChasisType { get; set; }
         public string FuelType { get; set; }
+        /// <summary>
+        /// The server's id of this VIN's capture, sent back to cancel it.
+        /// </summary>
+        public int VinCaptureId { get; set; }
     }
 }

@@ -3,8 +3,9 @@ namespace NavigationDrawer.DB
     public class Configuration
     {
         /// <summary>
-        /// Base address the service calls are built on; it ends with a slash.
+        /// Base address the service calls are built on; it ends with a slash. The environment
+        /// variable API_BASE_ADDRESS overrides it.
         /// </summary>
-        public const string ApiBaseAddress = "https://api.example/Services/";
+        public static readonly string ApiBaseAddress = System.Environment.GetEnvironmentVariable("API_BASE_ADDRESS") ?? "https://api.example/Services/";
     }
 }

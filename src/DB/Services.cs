@@ -2,9 +2,7 @@ using System;
 using Java.Net;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using NavigationDrawer.Droid.Entitys;
 using RestSharp;
-using NavigationDrawer.Services.Model;
 using Microsoft.AppCenter.Crashes;
 using NavigationDrawer.ReceivingModels;
 using NavigationDrawer.Model;
@@ -1041,6 +1039,38 @@ namespace NavigationDrawer.DB
 
                 var response = client.Execute(request);
                 var content = response.Content;
+                return JsonConvert.DeserializeObject<DataResult>(response.Content);
+            }
+            catch (Exception ex)
+            {
+                Crashes.TrackError(ex);
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// Cancels the user's capture of the VIN on the server; like the others it returns null
+        /// when the request throws.
+        /// </summary>
+        public async System.Threading.Tasks.Task<DataResult> CancelByUserAsync(int vinCaptureId, string dealerCode, int userId, string vin)
+        {
+            try
+            {
+                RestClient client = new RestClient(ApiBaseAddress);
+                var json = new JObject();
+                json.Add("VinCaptureId", vinCaptureId);
+                json.Add("DealerCode", dealerCode);
+                json.Add("UserId", userId);
+                json.Add("Vin", vin);
+                var request = new RestRequest("Receptions/CancelByUser", Method.POST)
+                {
+                    RequestFormat = DataFormat.Json,
+                };
+
+                request.AddParameter("application/json", json, ParameterType.RequestBody);
+                request.Timeout = 60000;
+
+                var response = await client.ExecuteAsync(request);
                 return JsonConvert.DeserializeObject<DataResult>(response.Content);
             }
             catch (Exception ex)

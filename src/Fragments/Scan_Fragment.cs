@@ -242,10 +242,6 @@ namespace NavigationDrawer.Fragments
                     {
                         var isConnected = CrossConnectivity.Current.IsConnected;
 
-                        // Protection choices are cleared before the server call, so they are lost
-                        // even if the cancel fails.
-                        Port.PopupActivity.protectionItems.Clear();
-
                         VinModel result = service.GetVinInTransit(vin, db.GetLogin().DealerCode, db.GetLogin().UserId, AyudaClass.typeOfInspectionId);
                         if (result != null)
                         {
@@ -253,7 +249,7 @@ namespace NavigationDrawer.Fragments
                             // the vin is removed only after the cancel completes.
                             await service.CancelByUserAsync(result.Data.result.VinCaptureId, db.GetLogin().DealerCode, db.GetLogin().UserId, vin);
 
-                            HomeActivity.ChangeFragment.HideScanLayout();
+                            Activity.RunOnUiThread(() => Activity.Finish());
                             new Configuration().RemoveCurrentVin();
                         }
                     });
