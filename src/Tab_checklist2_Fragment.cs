@@ -107,7 +107,7 @@ namespace NavigationDrawer
                     // checklist row as it is.
                     if (anti) {
                         ant.Check = true;
-                        db.UpdateChecklist(NewItem1);
+                        db.UpdateChecklist(ant);
                     }
                     // The top list is bound only when an anti-corrosion row exists for the VIN.
                     dataAdapter = new CheckAdapter(Activity, list2);

@@ -687,13 +687,10 @@ namespace NavigationDrawer
                                             break;
                                     }
                                 }
-                                // result is the instance field that SendDamages resets to true at
-                                // its start, and SaveInspectionJsonCreator sets it to false when
-                                // it fails. The other Send methods use their own local result and
-                                // never touch this field. So success here reflects only
-                                // SendDamages and the JSON build, not the later uploads. For
-                                // combinations that never call SendDamages, the field keeps
-                                // whatever value it had before, which starts out false.
+                                // result is the instance field that each Send method resets to
+                                // true at its start and sets to false when its upload fails, and
+                                // SaveInspectionJsonCreator sets to false when it fails. So it
+                                // reflects the last upload of the chain that ran.
                                 if (result == true)
                                 {
                                     AndHUD.Shared.Dismiss((Context)this.Activity);
@@ -902,7 +899,7 @@ namespace NavigationDrawer
         {
             try
             {
-                bool result = true;
+                result = true;
                 List<CheckListmodel> lst = db.GetChecklistCtpatByVin(vin);
                 if (lst.Count > 0)
                 {
@@ -977,7 +974,7 @@ namespace NavigationDrawer
         {
             try
             {
-                bool result = true;
+                result = true;
                 // Only checked components are sent, and none are deleted locally after success.
                 // Running the save again resends them.
                 List<CheckListmodel> lst = db.GetChecklistComponentesByVin(vin).Where(c => c.Check == true).ToList();
@@ -1111,7 +1108,7 @@ namespace NavigationDrawer
         {
             try
             {
-                bool result = true;
+                result = true;
                 List<FotosModel> fotos = db.GetFotos();
 
                 // An empty photo list or a working connection leaves result true. No photos counts
@@ -1189,7 +1186,7 @@ namespace NavigationDrawer
         {
             try
             {
-                bool result = true;
+                result = true;
                 List<Tanque> tanks = db.GetTanqueVin(vin);
                 if (tanks != null && tanks.Count > 0)
                 {

@@ -1642,9 +1642,8 @@ namespace NavigationDrawer.DB
         }
 
         /// <summary>
-        /// Returns the first code matching vin, area code and damage code. The sev parameter takes
-        /// no part in the filter, and the area-code condition appears twice. Returns null when
-        /// there is no match.
+        /// Returns the first code matching vin, area code, damage code and severity code. Returns
+        /// null when there is no match.
         /// </summary>
         public InspectionCode GetCodeFromVin(string vin, string acode, string dcode, string sev)
         {
@@ -1654,7 +1653,7 @@ namespace NavigationDrawer.DB
                 {
                     try
                     {
-                        var item = (connection.Table<InspectionCode>()).Where(r => r.VIN == vin && r.AreaCode == acode && r.DamageCode == dcode && r.AreaCode == acode).FirstOrDefault();
+                        var item = (connection.Table<InspectionCode>()).Where(r => r.VIN == vin && r.AreaCode == acode && r.DamageCode == dcode && r.SeverityCode == sev).FirstOrDefault();
                         return item;
                     }
                     catch (Exception ex)
