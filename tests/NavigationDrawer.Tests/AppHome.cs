@@ -19,6 +19,7 @@ namespace NavigationDrawer.Tests
             Home = Path.Combine(Path.GetTempPath(), "nd-test-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Home);
             Environment.SetEnvironmentVariable("HOME", Home);
+            Environment.GetFolderPath(Environment.SpecialFolder.Personal, Environment.SpecialFolderOption.Create);
         }
 
         public virtual void Dispose()
