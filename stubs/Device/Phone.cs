@@ -4,6 +4,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using Android.App;
+using Android.Graphics;
+using Android.Graphics.Drawables;
 using Android.Host;
 using Android.Support.Design.Widget;
 using Android.Support.V4.View;
@@ -151,10 +153,10 @@ namespace Device
                     state = "[" + Label(spinner.GetChildAt(0)) + "] opciones: " + (spinner.Adapter == null ? "" : Items(spinner.Adapter));
                     break;
                 case SeekBar seek:
-                    state = "progreso " + seek.Progress + "/" + seek.Max;
+                    state = "progreso " + seek.Progress;
                     break;
                 case ImageView image:
-                    state = image.Image != null ? "[imagen]" : null;
+                    state = Image(image.Image);
                     break;
                 case SearchView search:
                     state = "buscar " + Quote(search.Query);
@@ -177,6 +179,19 @@ namespace Device
                 return null;
             }
             return view.GetType().Name + (id != null ? "#" + id : "") + (state != null ? " " + state : "") + (view.Enabled ? "" : " (deshabilitado)");
+        }
+
+        /// <summary>"[imagen WxH]" for a bitmap, "[color #AARRGGBB]" for a colour, null when empty.</summary>
+        private static string Image(object image)
+        {
+            switch (image)
+            {
+                case Bitmap bitmap: return "[imagen " + bitmap.Width + "x" + bitmap.Height + "]";
+                case BitmapDrawable drawable: return Image((object)drawable.Bitmap) ?? "[imagen]";
+                case ColorDrawable color: return "[color " + color.Color + "]";
+                case null: return null;
+                default: return "[imagen]";
+            }
         }
 
         private static string Quote(string s) => s == null ? "\"\"" : "\"" + s.Replace("\n", "\\n") + "\"";
@@ -250,7 +265,9 @@ namespace Device
             void Walk(View v)
             {
                 views.Add(v);
-                foreach (View child in Shown(v).ToList())
+                // Stacked children (fragments added into a FrameLayout): the top one is touched first.
+                IEnumerable<View> children = Shown(v).ToList();
+                foreach (View child in v is FrameLayout ? children.Reverse() : children)
                 {
                     Walk(child);
                 }
@@ -284,6 +301,11 @@ namespace Device
             return index < all.Count ? all[index] : null;
         }
 
+        private static ArgumentException Missing(string key)
+        {
+            return new ArgumentException("No hay nada llamado \"" + key + "\" en pantalla" + (Driver.Dialogs.Count > 0 ? " (hay un diálogo abierto)" : ""));
+        }
+
         private static T Find<T>(string spec) where T : View
         {
             return Pick(spec, out _) as T ?? Touchable().OfType<T>().FirstOrDefault(v => string.Equals(Name(v), spec, StringComparison.OrdinalIgnoreCase))
@@ -292,7 +314,7 @@ namespace Device
 
         private static T Top<T>() where T : View
         {
-            return Touchable().OfType<T>().FirstOrDefault() ?? throw new ArgumentException("No hay " + typeof(T).Name + " en pantalla");
+            return Touchable().OfType<T>().FirstOrDefault() ?? throw new ArgumentException("No hay " + typeof(T).Name + " en pantalla" + (Driver.Dialogs.Count > 0 ? " (hay un diálogo abierto)" : ""));
         }
 
         private static int Number(string s)
@@ -304,7 +326,7 @@ namespace Device
         {
             string[] parts = rest.Split(new[] { ' ' }, 2);
             string text = parts.Length > 1 ? parts[1] : "";
-            View view = Pick(parts[0], out _) ?? throw new ArgumentException("No hay nada llamado \"" + parts[0] + "\" en pantalla");
+            View view = Pick(parts[0], out _) ?? throw Missing(parts[0]);
             if (!view.Enabled)
             {
                 throw new ArgumentException(parts[0] + " está deshabilitado");
@@ -313,7 +335,7 @@ namespace Device
             switch (view)
             {
                 case SearchView search: search.SetQuery(text, false); break;
-                case ProgressBar bar: bar.Progress = Number(text); break;
+                case SeekBar bar: bar.Progress = Number(text); break;
                 case EditText edit: edit.Text = text; break;
                 default: throw new ArgumentException(parts[0] + " no admite texto");
             }
@@ -334,7 +356,7 @@ namespace Device
                     || string.Equals(m.Item.Title, spec, StringComparison.OrdinalIgnoreCase)) : default;
                 if (item.Item == null)
                 {
-                    throw new ArgumentException("No hay nada llamado \"" + spec + "\" en pantalla");
+                    throw Missing(spec);
                 }
                 if (item.Nav != null)
                 {
@@ -357,7 +379,7 @@ namespace Device
                     if (row.ParentGroup is ListView list)
                     {
                         int position = list.Children.IndexOf(row);
-                        list.PerformItemClick(row, position, list.Adapter.GetItemId(position));
+                        list.PerformItemClick(position);
                         return;
                     }
                 }
@@ -387,20 +409,17 @@ namespace Device
             }
             int n = Number(rest.Substring(space + 1));
             string key = rest.Substring(0, space);
-            View view = Pick(key, out _) ?? throw new ArgumentException("No hay nada llamado \"" + key + "\" en pantalla");
+            View view = Pick(key, out _) ?? throw Missing(key);
             switch (view)
             {
                 case ListView list when n < list.ChildCount:
-                    list.PerformItemClick(list.GetChildAt(n), n, list.Adapter.GetItemId(n));
+                    list.PerformItemClick(n);
                     break;
                 case Spinner spinner when n < spinner.Count:
                     spinner.SetSelection(n);
                     break;
                 case AutoCompleteTextView auto when auto.Adapter != null && n < auto.Adapter.Count:
                     auto.Complete(n);
-                    break;
-                case RadioGroup group when n < group.Children.OfType<RadioButton>().Count():
-                    group.Children.OfType<RadioButton>().ElementAt(n).PerformClick();
                     break;
                 case RecyclerView recycler when n < recycler.ChildCount:
                     recycler.GetChildAt(n).PerformClick();

@@ -16,8 +16,7 @@ namespace Android.App
     public enum Result
     {
         Canceled = 0,
-        Ok = -1,
-        FirstUser = 1
+        Ok = -1
     }
 
     /// <summary>The app process's context.</summary>
@@ -76,23 +75,11 @@ namespace Android.App
         {
         }
 
-        protected virtual void OnRestart()
-        {
-        }
-
         protected virtual void OnResume()
         {
         }
 
         protected virtual void OnPause()
-        {
-        }
-
-        protected virtual void OnStop()
-        {
-        }
-
-        protected virtual void OnDestroy()
         {
         }
 
@@ -124,16 +111,10 @@ namespace Android.App
 
         public bool RequestWindowFeature(WindowFeatures featureId) => true;
 
-        public virtual void SetContentView(int layoutResID)
+        public void SetContentView(int layoutResID)
         {
             ((ViewGroup)Window.DecorView).RemoveAllViews();
             LayoutInflater.Inflate(layoutResID, (ViewGroup)Window.DecorView, true);
-        }
-
-        public virtual void SetContentView(View view)
-        {
-            ((ViewGroup)Window.DecorView).RemoveAllViews();
-            ((ViewGroup)Window.DecorView).AddView(view);
         }
 
         public T FindViewById<T>(int id) where T : View => Window.DecorView.FindViewById<T>(id);
@@ -181,14 +162,6 @@ namespace Android.App
             {
                 IsFinishing = true;
                 Driver.Post(() => Remove(this));
-            }
-        }
-
-        public void InvalidateOptionsMenu()
-        {
-            if (State >= 3)
-            {
-                CreateOptionsMenu();
             }
         }
 
@@ -266,7 +239,6 @@ namespace Android.App
             {
                 manager.MoveTo(0);
             }
-            activity.OnDestroy();
             if (activity.caller != null && activity.requestCode >= 0)
             {
                 Activity caller = activity.caller;
@@ -277,7 +249,6 @@ namespace Android.App
             {
                 if (top.State < 2)
                 {
-                    top.OnRestart();
                     top.PerformStart();
                 }
                 top.PerformResume();
@@ -313,7 +284,8 @@ namespace Android.App
             ResumeFragments();
             if (OptionsMenu == null)
             {
-                CreateOptionsMenu();
+                var menu = new Menu();
+                OptionsMenu = OnCreateOptionsMenu(menu) ? menu : new Menu();
             }
         }
 
@@ -339,14 +311,7 @@ namespace Android.App
             {
                 State = 1;
                 DispatchFragments();
-                OnStop();
             }
-        }
-
-        private void CreateOptionsMenu()
-        {
-            var menu = new Menu();
-            OptionsMenu = OnCreateOptionsMenu(menu) ? menu : new Menu();
         }
     }
 

@@ -9,7 +9,7 @@ using Android.Widget;
 namespace Android.App
 {
     /// <summary>A window over the activity; while showing it is in Driver.Dialogs.</summary>
-    public class Dialog : Java.Lang.Object, IDialogInterface
+    public class Dialog : Java.Lang.Object
     {
         private Window window;
 
@@ -18,19 +18,12 @@ namespace Android.App
             Context = context;
         }
 
-        public Dialog(Context context, int themeResId) : this(context)
-        {
-        }
-
         public Context Context { get; }
         public Window Window => window ?? (window = new Window(Context));
         public bool IsShowing { get; private set; }
 
         /// <summary>False when back and taps outside must not close it.</summary>
         internal bool Cancelable = true;
-
-        public event EventHandler DismissEvent;
-        public event EventHandler CancelEvent;
 
         /// <summary>The activity this dialog belongs to (through context wrappers).</summary>
         internal Activity Owner
@@ -45,20 +38,6 @@ namespace Android.App
                 return c as Activity;
             }
         }
-
-        public void SetContentView(int layoutResID)
-        {
-            ((ViewGroup)Window.DecorView).RemoveAllViews();
-            LayoutInflater.From(Context).Inflate(layoutResID, (ViewGroup)Window.DecorView, true);
-        }
-
-        public void SetContentView(View view)
-        {
-            ((ViewGroup)Window.DecorView).RemoveAllViews();
-            ((ViewGroup)Window.DecorView).AddView(view);
-        }
-
-        public T FindViewById<T>(int id) where T : View => Window.DecorView.FindViewById<T>(id);
 
         public void SetCancelable(bool flag)
         {
@@ -84,17 +63,12 @@ namespace Android.App
             {
                 IsShowing = false;
                 Driver.RemoveDialog(this);
-                DismissEvent?.Invoke(this, EventArgs.Empty);
             }
         }
 
         /// <summary>Closes the dialog as back does.</summary>
         public void Cancel()
         {
-            if (IsShowing)
-            {
-                CancelEvent?.Invoke(this, EventArgs.Empty);
-            }
             Dismiss();
         }
     }
@@ -159,7 +133,7 @@ namespace Android.App
                     button.Click += (s, e) =>
                     {
                         Dismiss();
-                        handler?.Invoke(this, new DialogClickEventArgs(which));
+                        handler?.Invoke(this, new DialogClickEventArgs());
                     };
                     panel.AddView(button);
                 }
@@ -179,7 +153,6 @@ namespace Android.App
             private string title;
             private string message;
             private View view;
-            private bool cancelable = true;
 
             public Builder(Context context)
             {
@@ -208,15 +181,8 @@ namespace Android.App
                 return this;
             }
 
-            public Builder SetCancelable(bool cancelable)
-            {
-                this.cancelable = cancelable;
-                return this;
-            }
-
             public Builder SetPositiveButton(string text, EventHandler<DialogClickEventArgs> handler) => Button(-1, text, handler);
             public Builder SetNegativeButton(string text, EventHandler<DialogClickEventArgs> handler) => Button(-2, text, handler);
-            public Builder SetNeutralButton(string text, EventHandler<DialogClickEventArgs> handler) => Button(-3, text, handler);
 
             private Builder Button(int which, string text, EventHandler<DialogClickEventArgs> handler)
             {
@@ -240,7 +206,6 @@ namespace Android.App
                 dialog.title = title;
                 dialog.message = message;
                 dialog.view = view;
-                dialog.Cancelable = cancelable;
                 buttons.Sort((a, b) => b.Item1.CompareTo(a.Item1));
                 foreach (var (which, text, handler) in buttons)
                 {

@@ -23,8 +23,6 @@ namespace Android.App
         public Context Context => Activity;
         public Resources Resources => Activity.Resources;
         public View View { get; private set; }
-        public bool IsAdded => Manager != null;
-        public FragmentManager FragmentManager => Manager;
 
         public virtual void OnCreate(Bundle savedInstanceState)
         {
@@ -45,18 +43,6 @@ namespace Android.App
         }
 
         public virtual void OnPause()
-        {
-        }
-
-        public virtual void OnStop()
-        {
-        }
-
-        public virtual void OnDestroyView()
-        {
-        }
-
-        public virtual void OnDestroy()
         {
         }
 
@@ -105,19 +91,12 @@ namespace Android.App
                     case 4:
                         OnPause();
                         break;
-                    case 3:
-                        OnStop();
-                        break;
                     case 2:
-                        OnDestroyView();
                         if (View != null)
                         {
                             View.ParentGroup?.RemoveView(View);
                             View = null;
                         }
-                        break;
-                    case 1:
-                        OnDestroy();
                         break;
                 }
                 State--;
@@ -143,7 +122,7 @@ namespace Android.App
         public FragmentTransaction BeginTransaction() => new FragmentTransaction(this);
 
         /// <summary>Runs the committed transactions now.</summary>
-        public bool ExecutePendingTransactions()
+        internal bool ExecutePendingTransactions()
         {
             bool any = false;
             while (pending.Count > 0)
@@ -213,11 +192,11 @@ namespace Android.App
         }
     }
 
-    /// <summary>Adds, replaces and removes fragments; Commit queues it on the UI thread.</summary>
+    /// <summary>Adds and replaces fragments; Commit queues it on the UI thread.</summary>
     public class FragmentTransaction : Java.Lang.Object
     {
         private readonly FragmentManager manager;
-        private readonly List<(string Op, int ContainerId, Fragment Fragment)> ops = new List<(string, int, Fragment)>();
+        private readonly List<(bool Replace, int ContainerId, Fragment Fragment)> ops = new List<(bool, int, Fragment)>();
         private readonly List<(int ContainerId, Fragment Fragment)> replaced = new List<(int, Fragment)>();
         internal bool BackStack;
 
@@ -226,11 +205,8 @@ namespace Android.App
             this.manager = manager;
         }
 
-        public FragmentTransaction Add(int containerViewId, Fragment fragment) => Op("add", containerViewId, fragment);
-        public FragmentTransaction Add(int containerViewId, Fragment fragment, string tag) => Op("add", containerViewId, fragment);
-        public FragmentTransaction Replace(int containerViewId, Fragment fragment) => Op("replace", containerViewId, fragment);
-        public FragmentTransaction Replace(int containerViewId, Fragment fragment, string tag) => Op("replace", containerViewId, fragment);
-        public FragmentTransaction Remove(Fragment fragment) => Op("remove", 0, fragment);
+        public FragmentTransaction Add(int containerViewId, Fragment fragment) => Op(false, containerViewId, fragment);
+        public FragmentTransaction Replace(int containerViewId, Fragment fragment) => Op(true, containerViewId, fragment);
 
         public FragmentTransaction AddToBackStack(string name)
         {
@@ -244,22 +220,20 @@ namespace Android.App
             return 0;
         }
 
-        public int CommitAllowingStateLoss() => Commit();
-
-        private FragmentTransaction Op(string op, int containerId, Fragment fragment)
+        private FragmentTransaction Op(bool replace, int containerId, Fragment fragment)
         {
-            ops.Add((op, containerId, fragment));
+            ops.Add((replace, containerId, fragment));
             return this;
         }
 
-        /// <summary>Does the operations, or undoes them (popping the back stack).</summary>
+        /// <summary>Does the operations (a replace first takes out the container's fragments), or undoes them when popping the back stack.</summary>
         internal void Run(bool undo)
         {
             if (!undo)
             {
-                foreach (var (op, containerId, fragment) in ops)
+                foreach (var (replace, containerId, fragment) in ops)
                 {
-                    if (op == "replace")
+                    if (replace)
                     {
                         foreach (Fragment old in manager.Fragments.Where(f => f.ContainerId == containerId).ToList())
                         {
@@ -267,24 +241,13 @@ namespace Android.App
                             manager.Detach(old);
                         }
                     }
-                    if (op == "remove")
-                    {
-                        replaced.Add((fragment.ContainerId, fragment));
-                        manager.Detach(fragment);
-                    }
-                    else
-                    {
-                        manager.Attach(fragment, containerId, null);
-                    }
+                    manager.Attach(fragment, containerId, null);
                 }
                 return;
             }
-            foreach (var (op, _, fragment) in Enumerable.Reverse(ops))
+            foreach (var (_, _, fragment) in Enumerable.Reverse(ops))
             {
-                if (op != "remove")
-                {
-                    manager.Detach(fragment);
-                }
+                manager.Detach(fragment);
             }
             foreach (var (containerId, fragment) in replaced)
             {

@@ -18,9 +18,8 @@ namespace Android.Content
         public const string LayoutInflaterService = "layout_inflater";
         public const string InputMethodService = "input_method";
 
-        public virtual Resources Resources => Resources.Instance;
-        public virtual Context ApplicationContext => Android.App.Application.Context;
-        public virtual PackageManager PackageManager => PackageManager.Instance;
+        public Resources Resources => Resources.Instance;
+        public PackageManager PackageManager => PackageManager.Instance;
 
         public string GetString(int resId) => Resources.GetString(resId);
         public int GetColor(int id) => Resources.GetColor(id);
@@ -29,10 +28,8 @@ namespace Android.Content
         /// <summary>The preferences file NAME, kept in the app's data folder.</summary>
         public ISharedPreferences GetSharedPreferences(string name, FileCreationMode mode) => SharedPreferences.Open(name);
 
-        public ISharedPreferences GetSharedPreferences(string name, int mode) => SharedPreferences.Open(name);
-
         /// <summary>A LayoutInflater or the InputMethodManager; null for other services.</summary>
-        public virtual Java.Lang.Object GetSystemService(string name)
+        public Java.Lang.Object GetSystemService(string name)
         {
             switch (name)
             {
@@ -47,13 +44,8 @@ namespace Android.Content
             Android.App.Activity.Launch(intent, null, -1);
         }
 
-        public void StartActivity(Type type)
-        {
-            StartActivity(new Intent(this, type));
-        }
-
         /// <summary>Broadcasts go nowhere: no receiver is registered.</summary>
-        public virtual void SendBroadcast(Intent intent)
+        public void SendBroadcast(Intent intent)
         {
         }
     }
@@ -81,10 +73,6 @@ namespace Android.Content
         public const string ActionMediaScannerScanFile = "android.intent.action.MEDIA_SCANNER_SCAN_FILE";
         internal readonly Dictionary<string, object> Extras = new Dictionary<string, object>();
 
-        public Intent()
-        {
-        }
-
         public Intent(string action)
         {
             Action = action;
@@ -95,22 +83,17 @@ namespace Android.Content
             Component = type;
         }
 
-        public string Action { get; set; }
-        public Android.Net.Uri Data { get; private set; }
+        public string Action { get; }
 
         /// <summary>The activity class to start, when given.</summary>
         internal Type Component;
 
         public Intent SetData(Android.Net.Uri data)
         {
-            Data = data;
             return this;
         }
 
         public Intent PutExtra(string name, string value) => Put(name, value);
-        public Intent PutExtra(string name, int value) => Put(name, value);
-        public Intent PutExtra(string name, long value) => Put(name, value);
-        public Intent PutExtra(string name, bool value) => Put(name, value);
         public Intent PutExtra(string name, IParcelable value) => Put(name, value);
 
         private Intent Put(string name, object value)
@@ -120,9 +103,9 @@ namespace Android.Content
         }
 
         public string GetStringExtra(string name) => Extras.TryGetValue(name, out object v) ? v as string : null;
-        public int GetIntExtra(string name, int defaultValue) => Extras.TryGetValue(name, out object v) && v is int i ? i : defaultValue;
-        public bool GetBooleanExtra(string name, bool defaultValue) => Extras.TryGetValue(name, out object v) && v is bool b ? b : defaultValue;
-        public Java.Lang.Object GetParcelableExtra(string name) => Extras.TryGetValue(name, out object v) ? v as Java.Lang.Object : null;
+
+        /// <summary>An IParcelable extra (the camera reads EXTRA_OUTPUT with it).</summary>
+        internal object GetParcelableExtra(string name) => Extras.TryGetValue(name, out object v) ? v : null;
 
         /// <summary>The component that handles this intent, or null when no app on the phone does.</summary>
         public ComponentName ResolveActivity(PackageManager pm) => pm.QueryIntentActivities(this, 0).Count > 0 ? new ComponentName() : null;
@@ -133,22 +116,9 @@ namespace Android.Content
     {
     }
 
-    /// <summary>A dialog, as its buttons' handlers see it.</summary>
-    public interface IDialogInterface
-    {
-        void Dismiss();
-        void Cancel();
-    }
-
-    /// <summary>Arguments of a dialog button's Click: which button.</summary>
+    /// <summary>Arguments of a dialog button's Click.</summary>
     public class DialogClickEventArgs : EventArgs
     {
-        public DialogClickEventArgs(int which)
-        {
-            Which = which;
-        }
-
-        public int Which { get; }
     }
 
     /// <summary>Key-value settings kept in a file.</summary>
@@ -156,10 +126,6 @@ namespace Android.Content
     {
         string GetString(string key, string defValue);
         int GetInt(string key, int defValue);
-        long GetLong(string key, long defValue);
-        bool GetBoolean(string key, bool defValue);
-        float GetFloat(string key, float defValue);
-        bool Contains(string key);
         ISharedPreferencesEditor Edit();
     }
 
@@ -168,11 +134,7 @@ namespace Android.Content
     {
         ISharedPreferencesEditor PutString(string key, string value);
         ISharedPreferencesEditor PutInt(string key, int value);
-        ISharedPreferencesEditor PutLong(string key, long value);
-        ISharedPreferencesEditor PutBoolean(string key, bool value);
-        ISharedPreferencesEditor PutFloat(string key, float value);
         ISharedPreferencesEditor Remove(string key);
-        ISharedPreferencesEditor Clear();
         bool Commit();
         void Apply();
     }
@@ -191,15 +153,7 @@ namespace Android.Content
             {
                 foreach (XElement e in XDocument.Load(path).Root.Elements())
                 {
-                    string v = (string)e.Attribute("value") ?? e.Value;
-                    values[(string)e.Attribute("name")] = e.Name.LocalName switch
-                    {
-                        "int" => int.Parse(v),
-                        "long" => long.Parse(v),
-                        "boolean" => bool.Parse(v),
-                        "float" => float.Parse(v, System.Globalization.CultureInfo.InvariantCulture),
-                        _ => (object)v
-                    };
+                    values[(string)e.Attribute("name")] = e.Name.LocalName == "int" ? int.Parse((string)e.Attribute("value")) : (object)e.Value;
                 }
             }
         }
@@ -236,25 +190,12 @@ namespace Android.Content
 
         public string GetString(string key, string defValue) => Get(key, defValue);
         public int GetInt(string key, int defValue) => Get(key, defValue);
-        public long GetLong(string key, long defValue) => Get(key, defValue);
-        public bool GetBoolean(string key, bool defValue) => Get(key, defValue);
-        public float GetFloat(string key, float defValue) => Get(key, defValue);
-
-        public bool Contains(string key)
-        {
-            lock (values)
-            {
-                return values.ContainsKey(key);
-            }
-        }
-
         public ISharedPreferencesEditor Edit() => new Editor(this);
 
         private sealed class Editor : ISharedPreferencesEditor
         {
             private readonly SharedPreferences prefs;
             private readonly Dictionary<string, object> changes = new Dictionary<string, object>();
-            private bool clear;
 
             public Editor(SharedPreferences prefs)
             {
@@ -269,17 +210,7 @@ namespace Android.Content
 
             public ISharedPreferencesEditor PutString(string key, string value) => Put(key, value);
             public ISharedPreferencesEditor PutInt(string key, int value) => Put(key, value);
-            public ISharedPreferencesEditor PutLong(string key, long value) => Put(key, value);
-            public ISharedPreferencesEditor PutBoolean(string key, bool value) => Put(key, value);
-            public ISharedPreferencesEditor PutFloat(string key, float value) => Put(key, value);
             public ISharedPreferencesEditor Remove(string key) => Put(key, null);
-
-            public ISharedPreferencesEditor Clear()
-            {
-                clear = true;
-                return this;
-            }
-
             public void Apply() => Commit();
 
             /// <summary>Applies the changes in memory and writes the whole file.</summary>
@@ -287,10 +218,6 @@ namespace Android.Content
             {
                 lock (prefs.values)
                 {
-                    if (clear)
-                    {
-                        prefs.values.Clear();
-                    }
                     foreach (var change in changes)
                     {
                         if (change.Value == null)
@@ -302,10 +229,9 @@ namespace Android.Content
                             prefs.values[change.Key] = change.Value;
                         }
                     }
-                    var root = new XElement("map", prefs.values.Select(p => p.Value is string s
-                        ? new XElement("string", new XAttribute("name", p.Key), s)
-                        : new XElement(p.Value is bool ? "boolean" : p.Value.GetType().Name.ToLowerInvariant().Replace("int32", "int").Replace("int64", "long").Replace("single", "float"),
-                            new XAttribute("name", p.Key), new XAttribute("value", Convert.ToString(p.Value, System.Globalization.CultureInfo.InvariantCulture).ToLowerInvariant()))));
+                    var root = new XElement("map", prefs.values.Select(p => p.Value is int i
+                        ? new XElement("int", new XAttribute("name", p.Key), new XAttribute("value", i))
+                        : new XElement("string", new XAttribute("name", p.Key), p.Value)));
                     Directory.CreateDirectory(Path.GetDirectoryName(prefs.path));
                     new XDocument(root).Save(prefs.path);
                 }
@@ -320,8 +246,6 @@ namespace Android.Content.PM
     /// <summary>Screen orientation of an activity.</summary>
     public enum ScreenOrientation
     {
-        Unspecified = -1,
-        Landscape = 0,
         Portrait = 1
     }
 

@@ -88,13 +88,18 @@ namespace Android.Host
         /// <summary>The network; true by default.</summary>
         public static bool Connected { get; set; } = true;
 
+        private static int idleWorkers;
+
         internal static bool IsUiThread => ui != null && ui.IsCurrent;
 
         /// <summary>Starts the UI thread and the launcher activity (MainLauncher = true); returns once the screen has settled.</summary>
         public static void Start(Assembly app)
         {
             Stop();
+            // The app's data folder (SpecialFolder.Personal) must exist, or .NET answers an empty path.
+            System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal, System.Environment.SpecialFolderOption.Create);
             App = app;
+            idleWorkers = BusyWorkers();
             Res.Load(app);
             ui = new UiThread();
             Type launcher = app.GetTypes().First(t => t.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true);
@@ -137,7 +142,7 @@ namespace Android.Host
             });
         }
 
-        /// <summary>Runs the function on the UI thread and returns its value; its exception is rethrown here.</summary>
+        /// <summary>Runs the function on the UI thread and returns its value; its exception is rethrown here (a UI thread blocked for a minute is an ANR).</summary>
         public static T Run<T>(Func<T> func)
         {
             if (IsUiThread)
@@ -146,24 +151,25 @@ namespace Android.Host
             }
             T result = default;
             Exception error = null;
-            using (var done = new ManualResetEventSlim())
+            var done = new ManualResetEventSlim();
+            Post(() =>
             {
-                Post(() =>
+                try
                 {
-                    try
-                    {
-                        result = func();
-                    }
-                    catch (Exception ex)
-                    {
-                        error = ex;
-                    }
-                    finally
-                    {
-                        done.Set();
-                    }
-                });
-                done.Wait();
+                    result = func();
+                }
+                catch (Exception ex)
+                {
+                    error = ex;
+                }
+                finally
+                {
+                    done.Set();
+                }
+            });
+            if (!done.Wait(60000))
+            {
+                throw new TimeoutException("El hilo de la UI no responde (ANR)");
             }
             if (error != null)
             {
@@ -176,11 +182,6 @@ namespace Android.Host
         public static void Post(Action action)
         {
             (ui ?? throw new InvalidOperationException("The app is not started")).Enqueue(action);
-        }
-
-        internal static void PostDelayed(Action action, int delayMs)
-        {
-            ui?.Enqueue(action, delayMs);
         }
 
         /// <summary>Checks the condition on the UI thread until it holds; false after the timeout.</summary>
@@ -201,18 +202,15 @@ namespace Android.Host
             }
         }
 
-        /// <summary>Waits until the app is quiet: no UI work due within 2 s, no busy HUD, no thread-pool work, for 300 ms in a row (at most timeoutMs).</summary>
+        /// <summary>Waits until the app is quiet: no UI work, no busy HUD, no more busy thread-pool workers than at Start, for 300 ms in a row (at most timeoutMs).</summary>
         public static bool Settle(int timeoutMs = 30000)
         {
             DateTime end = DateTime.UtcNow.AddMilliseconds(timeoutMs);
             DateTime quietSince = DateTime.UtcNow;
-            long completed = ThreadPool.CompletedWorkItemCount;
             while (DateTime.UtcNow < end)
             {
                 Thread.Sleep(25);
-                long now = ThreadPool.CompletedWorkItemCount;
-                bool busy = ui == null ? false : !ui.IsIdle(2000) || hudBusy || ThreadPool.PendingWorkItemCount > 0 || now != completed;
-                completed = now;
+                bool busy = ui == null ? false : !ui.IsIdle || hudBusy || ThreadPool.PendingWorkItemCount > 0 || BusyWorkers() > idleWorkers;
                 if (busy)
                 {
                     quietSince = DateTime.UtcNow;
@@ -223,6 +221,14 @@ namespace Android.Host
                 }
             }
             return false;
+        }
+
+        /// <summary>Thread-pool workers busy now; more than at Start means the app still works in the background.</summary>
+        private static int BusyWorkers()
+        {
+            ThreadPool.GetMaxThreads(out int max, out _);
+            ThreadPool.GetAvailableThreads(out int available, out _);
+            return max - available;
         }
 
         /// <summary>Shows the HUD (AndHUD calls this); a timeout dismisses it later. A HUD without a short timeout counts as busy for Settle.</summary>

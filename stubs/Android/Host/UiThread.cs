@@ -5,13 +5,11 @@ using System.Threading;
 
 namespace Android.Host
 {
-    /// <summary>The UI thread: runs queued messages in order (delayed ones when due); await on it comes back to it.</summary>
+    /// <summary>The UI thread: runs queued messages in order; await on it comes back to it.</summary>
     internal sealed class UiThread : SynchronizationContext
     {
-        private readonly object gate = new object();
-        private readonly List<(DateTime Due, long Seq, Action Action)> queue = new List<(DateTime, long, Action)>();
+        private readonly Queue<Action> queue = new Queue<Action>();
         private readonly Thread thread;
-        private long seq;
         private bool stopping;
         private bool running;
 
@@ -24,34 +22,35 @@ namespace Android.Host
         /// <summary>True when called on the UI thread.</summary>
         public bool IsCurrent => Thread.CurrentThread == thread;
 
-        /// <summary>Queues an action, after a delay when given.</summary>
-        public void Enqueue(Action action, int delayMs = 0)
+        /// <summary>True when nothing runs or waits.</summary>
+        public bool IsIdle
         {
-            lock (gate)
+            get
             {
-                queue.Add((DateTime.UtcNow.AddMilliseconds(Math.Max(0, delayMs)), seq++, action));
-                Monitor.PulseAll(gate);
+                lock (queue)
+                {
+                    return !running && queue.Count == 0;
+                }
             }
         }
 
-        /// <summary>True when nothing runs and no message falls due within the horizon.</summary>
-        public bool IsIdle(int horizonMs)
+        public void Enqueue(Action action)
         {
-            lock (gate)
+            lock (queue)
             {
-                DateTime limit = DateTime.UtcNow.AddMilliseconds(horizonMs);
-                return !running && !queue.Exists(m => m.Due <= limit);
+                queue.Enqueue(action);
+                Monitor.Pulse(queue);
             }
         }
 
         /// <summary>Ends the loop; queued messages are dropped.</summary>
         public void Stop()
         {
-            lock (gate)
+            lock (queue)
             {
                 stopping = true;
                 queue.Clear();
-                Monitor.PulseAll(gate);
+                Monitor.Pulse(queue);
             }
             if (!IsCurrent)
             {
@@ -71,32 +70,19 @@ namespace Android.Host
             while (true)
             {
                 Action next;
-                lock (gate)
+                lock (queue)
                 {
-                    while (true)
+                    running = false;
+                    while (queue.Count == 0 && !stopping)
                     {
-                        if (stopping)
-                        {
-                            return;
-                        }
-                        int index = -1;
-                        for (int i = 0; i < queue.Count; i++)
-                        {
-                            if (index < 0 || queue[i].Due < queue[index].Due || (queue[i].Due == queue[index].Due && queue[i].Seq < queue[index].Seq))
-                            {
-                                index = i;
-                            }
-                        }
-                        TimeSpan wait = index < 0 ? TimeSpan.FromMilliseconds(-1) : queue[index].Due - DateTime.UtcNow;
-                        if (index >= 0 && wait <= TimeSpan.Zero)
-                        {
-                            next = queue[index].Action;
-                            queue.RemoveAt(index);
-                            running = true;
-                            break;
-                        }
-                        Monitor.Wait(gate, index < 0 ? Timeout.Infinite : (int)Math.Ceiling(wait.TotalMilliseconds));
+                        Monitor.Wait(queue);
                     }
+                    if (stopping)
+                    {
+                        return;
+                    }
+                    next = queue.Dequeue();
+                    running = true;
                 }
                 try
                 {
@@ -106,13 +92,6 @@ namespace Android.Host
                 {
                     // Android would end the app here; the stand-in reports it and keeps the UI thread alive.
                     Console.Error.WriteLine("FATAL EXCEPTION: main\n" + ex);
-                }
-                finally
-                {
-                    lock (gate)
-                    {
-                        running = false;
-                    }
                 }
             }
         }

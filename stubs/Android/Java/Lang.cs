@@ -8,12 +8,9 @@ namespace Java.Lang
     /// <summary>Base of every Java-side object; here a plain .NET object that can carry a value.</summary>
     public class Object : IDisposable
     {
-        /// <summary>True once Dispose ran (nothing is released: there is no Java side).</summary>
-        internal bool Disposed;
-
+        /// <summary>Nothing to release: there is no Java side.</summary>
         public void Dispose()
         {
-            Disposed = true;
         }
 
         /// <summary>Wraps an array of Java objects as one Java object.</summary>
@@ -39,9 +36,6 @@ namespace Java.Lang
 
         public static implicit operator Object(string value) => value == null ? null : new String(value);
         public static implicit operator Object(int value) => new Integer(value);
-        public static implicit operator Object(long value) => new String(value.ToString());
-        public static implicit operator Object(bool value) => new String(value ? "true" : "false");
-        public static explicit operator string(Object value) => value?.ToString();
 
         private sealed class JavaArray : Object
         {
@@ -57,8 +51,6 @@ namespace Java.Lang
     /// <summary>Text that Java APIs take and return.</summary>
     public interface ICharSequence : IDisposable
     {
-        int Length();
-        char CharAt(int index);
     }
 
     /// <summary>java.lang.String: an immutable .NET string.</summary>
@@ -72,8 +64,6 @@ namespace Java.Lang
         }
 
         internal override object NetValue => text;
-        public int Length() => text.Length;
-        public char CharAt(int index) => text[index];
         public override string ToString() => text;
         public override bool Equals(object obj) => obj is String s && s.text == text;
         public override int GetHashCode() => text.GetHashCode();
@@ -132,37 +122,10 @@ namespace Java.Lang
         public override string ToString() => builder.ToString();
     }
 
-    /// <summary>java.lang.Runnable.</summary>
-    public interface IRunnable
+    /// <summary>java.lang.Exception: a .NET exception.</summary>
+    public class Exception : System.Exception
     {
-        void Run();
-    }
-
-    /// <summary>A Runnable made from a .NET action.</summary>
-    public class Runnable : Object, IRunnable
-    {
-        private readonly Action action;
-
-        public Runnable(Action handler)
-        {
-            action = handler;
-        }
-
-        public void Run() => action();
-    }
-
-    /// <summary>java.lang.Throwable: a .NET exception.</summary>
-    public class Throwable : System.Exception
-    {
-        public Throwable(string message = null, System.Exception inner = null) : base(message, inner)
-        {
-        }
-    }
-
-    /// <summary>java.lang.Exception.</summary>
-    public class Exception : Throwable
-    {
-        public Exception(string message = null, System.Exception inner = null) : base(message, inner)
+        public Exception(string message) : base(message)
         {
         }
     }
@@ -170,7 +133,7 @@ namespace Java.Lang
     /// <summary>java.lang.RuntimeException.</summary>
     public class RuntimeException : Exception
     {
-        public RuntimeException(string message = null) : base(message)
+        public RuntimeException(string message) : base(message)
         {
         }
     }

@@ -178,7 +178,5 @@ namespace Android.Support.V4.Content
     public static class ContextCompat
     {
         public static Drawable GetDrawable(Context context, int id) => context.Resources.GetDrawable(id);
-
-        public static int GetColor(Context context, int id) => context.Resources.GetColor(id);
     }
 }

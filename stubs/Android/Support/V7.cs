@@ -41,12 +41,6 @@ namespace Android.Support.V7.App
             set => Toolbar.Title = value;
         }
 
-        public string Subtitle
-        {
-            get => Toolbar.Subtitle;
-            set => Toolbar.Subtitle = value;
-        }
-
         /// <summary>True when the toolbar shows the Up arrow.</summary>
         internal bool HomeAsUp;
 
@@ -118,12 +112,6 @@ namespace Android.Support.V7.App
                 return this;
             }
 
-            public Builder SetCancelable(bool cancelable)
-            {
-                inner.SetCancelable(cancelable);
-                return this;
-            }
-
             public Builder SetPositiveButton(string text, EventHandler<DialogClickEventArgs> handler)
             {
                 inner.SetPositiveButton(text, handler);
@@ -188,8 +176,6 @@ namespace Android.Support.V7.Widget
             }
             Rebuild();
         }
-
-        public Adapter GetAdapter() => adapter;
 
         private void Rebuild()
         {

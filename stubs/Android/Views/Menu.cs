@@ -10,8 +10,6 @@ namespace Android.Views
     public interface IMenu
     {
         IMenuItem FindItem(int id);
-        IMenuItem GetItem(int index);
-        int Size();
     }
 
     /// <summary>An item of a menu.</summary>
@@ -29,8 +27,6 @@ namespace Android.Views
         public readonly List<Item> Items = new List<Item>();
 
         public IMenuItem FindItem(int id) => Items.FirstOrDefault(i => i.ItemId == id);
-        public IMenuItem GetItem(int index) => Items[index];
-        public int Size() => Items.Count;
 
         /// <summary>A menu item; IdName is the id as written in the menu file.</summary>
         internal sealed class Item : Java.Lang.Object, IMenuItem

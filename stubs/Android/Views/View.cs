@@ -16,11 +16,6 @@ namespace Android.Views
         Gone = 8
     }
 
-    /// <summary>Something that holds views (a ViewGroup).</summary>
-    public interface IViewParent
-    {
-    }
-
     /// <summary>A view: id, visibility, enabled state, tag, background and click/focus events.</summary>
     public class View : Java.Lang.Object
     {
@@ -40,7 +35,6 @@ namespace Android.Views
         public ViewStates Visibility { get; set; }
         public Java.Lang.Object Tag { get; set; }
         public bool Focusable { get; set; } = true;
-        public bool Clickable { get; set; } = true;
         public Drawable Background { get; set; }
 
         public virtual bool Enabled
@@ -49,17 +43,13 @@ namespace Android.Views
             set => enabled = value;
         }
 
-        public IViewParent Parent => ParentGroup;
-
         internal ViewGroup ParentGroup;
 
         /// <summary>True when a Click handler is attached.</summary>
         public bool HasOnClickListeners => Click != null;
 
         /// <summary>The window this view is in; null until attached to an activity or dialog.</summary>
-        public IBinder WindowToken => RootView is Window.Decor decor ? decor.Token : null;
-
-        public View RootView
+        public IBinder WindowToken
         {
             get
             {
@@ -68,11 +58,9 @@ namespace Android.Views
                 {
                     v = v.ParentGroup;
                 }
-                return v;
+                return (v as Window.Decor)?.Token;
             }
         }
-
-        public bool IsFocused => focused == this;
 
         public event EventHandler Click;
         public event EventHandler<FocusChangeEventArgs> FocusChange;
@@ -88,11 +76,6 @@ namespace Android.Views
         public void SetBackgroundColor(Color color)
         {
             Background = new ColorDrawable(color);
-        }
-
-        public void SetBackgroundResource(int resid)
-        {
-            Background = resid == 0 ? null : Context.GetDrawable(resid);
         }
 
         /// <summary>Gives this view the focus; the view that had it gets FocusChange(false).</summary>
@@ -153,7 +136,7 @@ namespace Android.Views
     }
 
     /// <summary>A view holding child views, in order.</summary>
-    public class ViewGroup : View, IViewParent
+    public class ViewGroup : View
     {
         internal readonly List<View> Children = new List<View>();
 
@@ -166,22 +149,17 @@ namespace Android.Views
 
         public View GetChildAt(int index) => index >= 0 && index < Children.Count ? Children[index] : null;
 
-        public virtual void AddView(View child)
-        {
-            AddView(child, Children.Count);
-        }
-
-        public virtual void AddView(View child, int index)
+        public void AddView(View child)
         {
             if (child.ParentGroup != null)
             {
                 throw new Java.Lang.RuntimeException("The specified child already has a parent. You must call removeView() on the child's parent first.");
             }
             child.ParentGroup = this;
-            Children.Insert(index < 0 ? Children.Count : index, child);
+            Children.Add(child);
         }
 
-        public virtual void RemoveView(View view)
+        public void RemoveView(View view)
         {
             if (Children.Remove(view))
             {
@@ -189,7 +167,7 @@ namespace Android.Views
             }
         }
 
-        public virtual void RemoveAllViews()
+        public void RemoveAllViews()
         {
             foreach (View child in Children)
             {

@@ -22,11 +22,8 @@ namespace Android.Views
         /// <summary>The root view of the window; the device walks it to show the screen.</summary>
         public View DecorView { get; }
 
-        public Drawable Background { get; private set; }
-
         public void SetBackgroundDrawable(Drawable drawable)
         {
-            Background = drawable;
         }
 
         /// <summary>The root view type: a FrameLayout that carries the window token.</summary>
@@ -58,8 +55,6 @@ namespace Android.Views.InputMethods
     /// <summary>Flags of HideSoftInputFromWindow.</summary>
     public enum HideSoftInputFlags
     {
-        None = 0,
-        ImplicitOnly = 1,
         NotAlways = 2
     }
 

@@ -204,13 +204,9 @@ namespace Android.Widget
 
         protected abstract void PublishResults(Java.Lang.ICharSequence constraint, FilterResults results);
 
-        public void InvokeFilter(string constraint)
+        public void InvokeFilter(string text)
         {
-            InvokeFilter(constraint == null ? null : new Java.Lang.String(constraint));
-        }
-
-        public void InvokeFilter(Java.Lang.ICharSequence constraint)
-        {
+            Java.Lang.ICharSequence constraint = text == null ? null : new Java.Lang.String(text);
             FilterResults results = PerformFiltering(constraint);
             Driver.Post(() => PublishResults(constraint, results ?? new FilterResults()));
         }
@@ -239,16 +235,16 @@ namespace Android.Widget
 
         public Java.Lang.Object GetItemAtPosition(int position) => RawAdapter?.GetItem(position);
 
-        /// <summary>Raises ItemClick for the item at the position.</summary>
-        public bool PerformItemClick(View view, int position, long id)
+        /// <summary>Raises ItemClick for the item at the position (a tap on it).</summary>
+        internal bool PerformItemClick(int position)
         {
-            ItemClick?.Invoke(this, new ItemClickEventArgs(this, view, position, id));
+            ItemClick?.Invoke(this, new ItemClickEventArgs(position));
             return ItemClick != null;
         }
 
         internal void RaiseItemSelected(int position)
         {
-            ItemSelected?.Invoke(this, new ItemSelectedEventArgs(this, GetChildAt(0), position, position));
+            ItemSelected?.Invoke(this, new ItemSelectedEventArgs(position));
         }
 
         /// <summary>Listens to a new adapter (and stops listening to the old one), then builds the items.</summary>
@@ -270,35 +266,23 @@ namespace Android.Widget
         /// <summary>Arguments of ItemClick.</summary>
         public class ItemClickEventArgs : EventArgs
         {
-            public ItemClickEventArgs(AdapterView parent, View view, int position, long id)
+            public ItemClickEventArgs(int position)
             {
-                Parent = parent;
-                View = view;
                 Position = position;
-                Id = id;
             }
 
-            public AdapterView Parent { get; }
-            public View View { get; }
             public int Position { get; }
-            public long Id { get; }
         }
 
         /// <summary>Arguments of ItemSelected.</summary>
         public class ItemSelectedEventArgs : EventArgs
         {
-            public ItemSelectedEventArgs(AdapterView parent, View view, int position, long id)
+            public ItemSelectedEventArgs(int position)
             {
-                Parent = parent;
-                View = view;
                 Position = position;
-                Id = id;
             }
 
-            public AdapterView Parent { get; }
-            public View View { get; }
             public int Position { get; }
-            public long Id { get; }
         }
     }
 
@@ -440,11 +424,6 @@ namespace Android.Widget
             IsPopupShowing = adapter != null;
         }
 
-        public void DismissDropDown()
-        {
-            IsPopupShowing = false;
-        }
-
         /// <summary>Chooses item n of the drop-down: its text goes into the field, then ItemClick.</summary>
         internal void Complete(int position)
         {
@@ -459,7 +438,7 @@ namespace Android.Widget
                 completing = false;
             }
             IsPopupShowing = false;
-            ItemClick?.Invoke(this, new AdapterView.ItemClickEventArgs(null, null, position, adapter.GetItemId(position)));
+            ItemClick?.Invoke(this, new AdapterView.ItemClickEventArgs(position));
         }
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for Android.Widget layouts, images, bars, SearchView and Toast (Mono.Android).
+// Stand-in for Android.Widget layouts, images, SeekBar, SearchView, PopupMenu and Toast (Mono.Android).
 using System;
 using Android.Content;
 using Android.Graphics;
@@ -12,14 +12,6 @@ namespace Android.Widget
     public class LinearLayout : ViewGroup
     {
         public LinearLayout(Context context) : base(context)
-        {
-        }
-    }
-
-    /// <summary>Children placed relative to each other.</summary>
-    public class RelativeLayout : ViewGroup
-    {
-        public RelativeLayout(Context context) : base(context)
         {
         }
     }
@@ -40,14 +32,6 @@ namespace Android.Widget
         }
     }
 
-    /// <summary>A scrolling row (the device shows all of it).</summary>
-    public class HorizontalScrollView : FrameLayout
-    {
-        public HorizontalScrollView(Context context) : base(context)
-        {
-        }
-    }
-
     /// <summary>Shows an image: a Bitmap, a Drawable or a drawable resource.</summary>
     public class ImageView : View
     {
@@ -57,8 +41,6 @@ namespace Android.Widget
 
         /// <summary>What the view shows now (a Bitmap or a Drawable), null when empty.</summary>
         internal object Image;
-
-        public Drawable Drawable => Image as Drawable;
 
         public void SetImageBitmap(Bitmap bm)
         {
@@ -82,9 +64,7 @@ namespace Android.Widget
         /// <summary>How the image fits the view.</summary>
         public enum ScaleType
         {
-            FitCenter,
-            CenterCrop,
-            FitXy
+            FitCenter
         }
     }
 
@@ -96,64 +76,14 @@ namespace Android.Widget
         }
     }
 
-    /// <summary>A progress bar.</summary>
-    public class ProgressBar : View
-    {
-        private int progress;
-
-        public ProgressBar(Context context) : base(context)
-        {
-        }
-
-        public int Max { get; set; } = 100;
-
-        public int Progress
-        {
-            get => progress;
-            set
-            {
-                int v = Math.Max(0, Math.Min(Max, value));
-                if (v != progress)
-                {
-                    progress = v;
-                    OnProgressChanged(v);
-                }
-            }
-        }
-
-        internal virtual void OnProgressChanged(int value)
-        {
-        }
-    }
-
-    /// <summary>A draggable bar; moving it raises ProgressChanged.</summary>
-    public class SeekBar : ProgressBar
+    /// <summary>A draggable bar.</summary>
+    public class SeekBar : View
     {
         public SeekBar(Context context) : base(context)
         {
         }
 
-        public event EventHandler<ProgressChangedEventArgs> ProgressChanged;
-
-        internal override void OnProgressChanged(int value)
-        {
-            ProgressChanged?.Invoke(this, new ProgressChangedEventArgs(this, value, true));
-        }
-
-        /// <summary>Arguments of ProgressChanged.</summary>
-        public class ProgressChangedEventArgs : EventArgs
-        {
-            public ProgressChangedEventArgs(SeekBar seekBar, int progress, bool fromUser)
-            {
-                SeekBar = seekBar;
-                Progress = progress;
-                FromUser = fromUser;
-            }
-
-            public SeekBar SeekBar { get; }
-            public int Progress { get; }
-            public bool FromUser { get; }
-        }
+        public int Progress { get; set; }
     }
 
     /// <summary>A search field; changing the query raises QueryTextChange.</summary>
@@ -170,19 +100,17 @@ namespace Android.Widget
         public void SetQuery(string query, bool submit)
         {
             Query = query ?? "";
-            QueryTextChange?.Invoke(this, new QueryTextChangeEventArgs(false, Query));
+            QueryTextChange?.Invoke(this, new QueryTextChangeEventArgs(Query));
         }
 
         /// <summary>Arguments of QueryTextChange.</summary>
         public class QueryTextChangeEventArgs : EventArgs
         {
-            public QueryTextChangeEventArgs(bool handled, string newText)
+            public QueryTextChangeEventArgs(string newText)
             {
-                Handled = handled;
                 NewText = newText;
             }
 
-            public bool Handled { get; set; }
             public string NewText { get; }
         }
     }
@@ -210,8 +138,6 @@ namespace Android.Widget
         }
 
         public static Toast MakeText(Context context, string text, ToastLength duration) => new Toast(text);
-
-        public static Toast MakeText(Context context, int resId, ToastLength duration) => new Toast(context.GetString(resId));
 
         public void Show()
         {

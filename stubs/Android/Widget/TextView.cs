@@ -1,4 +1,4 @@
-// Stand-in for Android.Widget text and button views (Mono.Android): TextView, EditText, Button, CompoundButton, CheckBox, RadioButton, Switch, RadioGroup.
+// Stand-in for Android.Widget text and button views (Mono.Android): TextView, EditText, Button, CompoundButton, CheckBox, RadioButton.
 using System;
 using System.Linq;
 using Android.Content;
@@ -17,20 +17,17 @@ namespace Android.Widget
         {
         }
 
-        public string Hint { get; set; }
-
-        /// <summary>Colour set by SetTextColor.</summary>
-        internal Color? TextColor;
+        /// <summary>The layout's android:hint, shown while the text is empty.</summary>
+        internal string Hint;
 
         public virtual string Text
         {
             get => text;
             set
             {
-                string old = text;
                 text = value ?? "";
-                TextChanged?.Invoke(this, new TextChangedEventArgs(text, 0, old.Length, text.Length));
-                AfterTextChanged?.Invoke(this, new AfterTextChangedEventArgs(new Editable(text)));
+                TextChanged?.Invoke(this, new TextChangedEventArgs(text));
+                AfterTextChanged?.Invoke(this, new AfterTextChangedEventArgs());
             }
         }
 
@@ -46,7 +43,6 @@ namespace Android.Widget
 
         public void SetTextColor(Color color)
         {
-            TextColor = color;
         }
     }
 
@@ -84,14 +80,13 @@ namespace Android.Widget
                 {
                     isChecked = value;
                     CheckedChange?.Invoke(this, new CheckedChangeEventArgs(value));
-                    (ParentGroup as RadioGroup)?.OnChildChecked(this, value);
                 }
             }
         }
 
         public event EventHandler<CheckedChangeEventArgs> CheckedChange;
 
-        public virtual void Toggle()
+        internal virtual void Toggle()
         {
             Checked = !Checked;
         }
@@ -122,14 +117,6 @@ namespace Android.Widget
         }
     }
 
-    /// <summary>A switch.</summary>
-    public class Switch : CompoundButton
-    {
-        public Switch(Context context) : base(context)
-        {
-        }
-    }
-
     /// <summary>A radio button: a tap checks it, never unchecks it.</summary>
     public class RadioButton : CompoundButton
     {
@@ -137,61 +124,9 @@ namespace Android.Widget
         {
         }
 
-        public override void Toggle()
+        internal override void Toggle()
         {
             Checked = true;
-        }
-    }
-
-    /// <summary>Radio buttons of which one is checked; checking one unchecks the others.</summary>
-    public class RadioGroup : LinearLayout
-    {
-        public RadioGroup(Context context) : base(context)
-        {
-        }
-
-        public int CheckedRadioButtonId => Children.OfType<RadioButton>().FirstOrDefault(r => r.Checked)?.Id ?? -1;
-
-        public event EventHandler<CheckedChangeEventArgs> CheckedChange;
-
-        public void Check(int id)
-        {
-            RadioButton button = Children.OfType<RadioButton>().FirstOrDefault(r => r.Id == id);
-            if (button != null)
-            {
-                button.Checked = true;
-            }
-        }
-
-        public void ClearCheck()
-        {
-            foreach (RadioButton r in Children.OfType<RadioButton>())
-            {
-                r.Checked = false;
-            }
-        }
-
-        internal void OnChildChecked(CompoundButton button, bool isChecked)
-        {
-            if (isChecked)
-            {
-                foreach (RadioButton other in Children.OfType<RadioButton>().Where(r => r != button))
-                {
-                    other.Checked = false;
-                }
-                CheckedChange?.Invoke(this, new CheckedChangeEventArgs(button.Id));
-            }
-        }
-
-        /// <summary>Arguments of RadioGroup.CheckedChange.</summary>
-        public class CheckedChangeEventArgs : EventArgs
-        {
-            public CheckedChangeEventArgs(int checkedId)
-            {
-                CheckedId = checkedId;
-            }
-
-            public int CheckedId { get; }
         }
     }
 }
