@@ -22,6 +22,7 @@ namespace Android.Host
         private static string hud;
         private static bool hudBusy;
         private static int hudShown;
+        private static Timer hudTimer;
 
         public static Assembly App { get; private set; }
 
@@ -239,7 +240,7 @@ namespace Android.Host
             hudBusy = timeout == null || timeout.Value.TotalSeconds >= 10;
             if (timeout != null)
             {
-                new Timer(_ =>
+                hudTimer = new Timer(_ =>
                 {
                     if (hudShown == shown)
                     {
