@@ -18,9 +18,16 @@ namespace Android.Media
         {
         }
 
-        /// <summary>Loads the raw resource resId and returns its sound id (1, 2, ...).</summary>
+        /// <summary>Loads the raw resource resId and returns its sound id (1, 2, ...); a missing one throws, as on Android.</summary>
         public int Load(Context context, int resId, int priority)
         {
+            using (var sound = Android.Host.Res.Open(resId))
+            {
+                if (sound == null)
+                {
+                    throw new Android.Content.Res.Resources.NotFoundException("Resource ID #0x" + resId.ToString("x"));
+                }
+            }
             return ++loaded;
         }
 
