@@ -444,6 +444,7 @@ namespace NavigationDrawer
                         Bitmap bitmap = BitmapFactory.DecodeByteArray(rev, 0, rev.Length);
 
                         img1 = bitmap;
+                        bImage1 = rev;
                         ImgPreview1.SetScaleType(ImageView.ScaleType.FitCenter);
                         ImgPreview1.SetImageBitmap(img1);
 
@@ -453,6 +454,7 @@ namespace NavigationDrawer
                             Bitmap bitmap2 = BitmapFactory.DecodeByteArray(rev2, 0, rev2.Length);
 
                             img2 = bitmap2;
+                            bImage2 = rev2;
                             ImgPreview2.SetImageBitmap(img2);
 
                             if (insCode.Image3 != null)
@@ -461,6 +463,7 @@ namespace NavigationDrawer
                                 Bitmap bitmap3 = BitmapFactory.DecodeByteArray(rev3, 0, rev3.Length);
 
                                 img3 = bitmap3;
+                                bImage3 = rev3;
                                 ImgPreview3.SetImageBitmap(img3);
                             }
                         }
@@ -528,9 +531,8 @@ namespace NavigationDrawer
 
         public void EnableDisableSave()
         {
-            // Save is enabled only when neither the damage code nor the area code equals the empty
-            // string.
-            if (selectedDamageCode != string.Empty && selectedAreaCode != string.Empty)
+            // Save is enabled only when both the damage code and the area code are set.
+            if (!string.IsNullOrEmpty(selectedDamageCode) && !string.IsNullOrEmpty(selectedAreaCode))
             {
                 btnSave.Enabled = true;
             }
@@ -790,6 +792,7 @@ namespace NavigationDrawer
                    }
 
                    img3 = null;
+                   bImage3 = null;
                    // Removing slot 3 sets the counter to 2, so the next camera result goes to slot
                    // 3.
                    imageSelector = 2;
@@ -818,15 +821,18 @@ namespace NavigationDrawer
                   {
                       ImgPreview2.SetImageBitmap(img3);
                       img2 = img3;
+                      bImage2 = bImage3;
                       imageSelector = 2;
 
                       ImgPreview3.SetImageDrawable(ContextCompat.GetDrawable(this, Android.Resource.Drawable.IcMenuGallery));
                       img3 = null;
+                      bImage3 = null;
                   }
                   else
                   {
                       ImgPreview2.SetImageDrawable(ContextCompat.GetDrawable(this, Android.Resource.Drawable.IcMenuGallery));
                       img2 = null;
+                      bImage2 = null;
                       imageSelector = 1;
                   }
 
@@ -851,16 +857,19 @@ namespace NavigationDrawer
                    {
                        ImgPreview1.SetImageBitmap(img2);
                        img1 = img2;
+                       bImage1 = bImage2;
 
                        if (img3 != null)
                        {
                            ImgPreview2.SetImageBitmap(img3);
                            img2 = img3;
+                           bImage2 = bImage3;
                            // When slot 3 shifted into slot 2, slot 3 becomes the next one to fill.
                            imageSelector = 2;
 
                            ImgPreview3.SetImageDrawable(ContextCompat.GetDrawable(this, Android.Resource.Drawable.IcMenuGallery));
                            img3 = null;
+                           bImage3 = null;
                        }
                        else
                        {
@@ -869,12 +878,14 @@ namespace NavigationDrawer
 
                            ImgPreview2.SetImageDrawable(ContextCompat.GetDrawable(this, Android.Resource.Drawable.IcMenuGallery));
                            img2 = null;
+                           bImage2 = null;
                        }
 
                    }
                    else
                    {
                        img1 = null;
+                       bImage1 = null;
                        // With no photos left, the counter is reset so the next camera result goes
                        // to slot 1.
                        imageSelector = 0;
@@ -1219,6 +1230,7 @@ namespace NavigationDrawer
             string val = string.Format("{0}", spinner.GetItemAtPosition(e.Position)).Split('&')[0];
 
             selectedSeverityCode = val;
+            tvSeverityRange.Text = val;
 
             EnableDisableSave();
 

@@ -200,7 +200,7 @@ namespace NavigationDrawer
             {
                     string areaCode = inspection.Substring(1, 2);
                     string damageCode = inspection.Substring(3, 2);
-                    string severityCode = inspection.Substring(5, 2);
+                    string severityCode = inspection.Substring(5, 2).Trim();
                     // The code is looked up by VIN plus the three parts, and its id is then used
                     // to delete it. Addcode then reloads the list from the database.
                     InspectionCode code = db.GetCodeFromVin(vin, areaCode, damageCode, severityCode);
