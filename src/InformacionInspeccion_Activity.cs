@@ -366,15 +366,15 @@ namespace NavigationDrawer
             }
         }
         /// <summary>
-        /// Same save-as-typed rule as for Line. Text that does not parse as an int, including
-        /// values beyond int range, leaves the stored Length unchanged.
+        /// Same save-as-typed rule as for Line, as a decimal number. Text that does not parse
+        /// leaves the stored Length unchanged.
         /// </summary>
         void OnLengthTextChanged(object sender, TextChangedEventArgs e)
         {
             try
             {
-                int num = 0;
-                if (int.TryParse(edLength.Text, out num))
+                double num = 0;
+                if (double.TryParse(edLength.Text, out num))
                 {
                     GetCurrentInspection().Length = num;
                     db.UpdateMountingInspection(GetCurrentInspection());
@@ -386,14 +386,14 @@ namespace NavigationDrawer
             }
         }
         /// <summary>
-        /// Same save-as-typed rule as for Line, applied to Height.
+        /// Same save-as-typed rule as for Length, applied to Height.
         /// </summary>
         void OnHeightTextChanged(object sender, TextChangedEventArgs e)
         {
             try
             {
-                int num = 0;
-                if (int.TryParse(edHeight.Text, out num))
+                double num = 0;
+                if (double.TryParse(edHeight.Text, out num))
                 {
                     GetCurrentInspection().Height = num;
                     db.UpdateMountingInspection(GetCurrentInspection());

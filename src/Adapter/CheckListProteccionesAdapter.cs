@@ -61,6 +61,7 @@ namespace NavigationDrawer.Adapter
                 checkBox = view.FindViewById<CheckBox>(Resource.Id.checkProteccion);
 
                 descripcionProteccion.Text = ListaMontaje[position].Description;
+                checkBox.Checked = ListaMontaje[position].Checked;
 
                 // The int position is wrapped so it can be stored in the Java Tag; OnClickCheck
                 // reads it back to find the list entry.
