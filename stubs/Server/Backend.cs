@@ -390,7 +390,7 @@ namespace Server
 
         /// <summary>
         /// The last inspection stored for the VIN and type, with its reception data, damages,
-        /// tanks (the n-th L/R side posted is tank n) and accessories; Result null when none.
+        /// tanks (the n-th L/R side posted is tank n) and accessories of each kind; Result null when none.
         /// </summary>
         static object GetInspectionExist(Store s, JObject b)
         {
@@ -411,7 +411,9 @@ namespace Server
             var right = tanks.Where(d => d.Side == "R").ToList();
             int Measure(List<Diesel> side, int n) => (int)Math.Round(side.ElementAtOrDefault(n)?.Measure ?? 0);
             var accessories = s.InspectionAccessories.Where(a => a.InspectionId == i.InspectionId).ToList();
-            List<InspectionAccessory> OfType(int type) => accessories.Where(a => s.Accessories.Any(c => c.AccessoriesId == a.AccesoriesId && c.AccesoryTypeId == type)).ToList();
+            // Every active accessory of the kind, as the inspection stored it; unchecked when it stored none.
+            List<InspectionAccessory> OfType(int type) => s.Accessories.Where(c => c.IsActive && c.AccesoryTypeId == type)
+                .Select(c => accessories.LastOrDefault(a => a.AccesoriesId == c.AccessoriesId) ?? new InspectionAccessory { AccesoriesId = c.AccessoriesId, Description = c.Name }).ToList();
             return Ok(new
             {
                 Result = new
