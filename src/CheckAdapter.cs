@@ -143,12 +143,27 @@ namespace NavigationDrawer
                 }
                 // A record already stored for this VIN with the same Name and ID is updated;
                 // otherwise a new one is inserted.
-                if (database.GetChecklistByVin(AyudaClass.VIN).Any(x => x.Name == checkItem.Name && x.ID == checkItem.ID))
-                    database.UpdateChecklist(checkItem);
-                else
-                    database.SaveChecklist(checkItem);
+                Store(checkItem);
 
             }
+        }
+
+        /// <summary>
+        /// Writes the row's tick, quantity and comment into the stored record of the VIN with the
+        /// same Name and ID (under that record's own key), or inserts the row when none is stored.
+        /// </summary>
+        void Store(CheckListmodel item)
+        {
+            var stored = database.GetChecklistByVin(AyudaClass.VIN).FirstOrDefault(x => x.Name == item.Name && x.ID == item.ID);
+            if (stored == null)
+            {
+                database.SaveChecklist(item);
+                return;
+            }
+            stored.Check = item.Check;
+            stored.Cantidad = item.Cantidad;
+            stored.Description = item.Description;
+            database.UpdateChecklist(stored);
         }
         /// <summary>
         /// Raising the quantity always ticks the item, so a count above zero is never left
@@ -233,13 +248,11 @@ namespace NavigationDrawer
             builder.Create();
             builder.SetView(view);
             var alert = builder.Show();
-            // Adding a comment calls only UpdateChecklist, unlike the other handlers, which insert
-            // when no record exists.
             addBtn.Click += (a, c) =>
                                 {
                                     Console.WriteLine(comentariotext.Text);
                                     selectedItem.Description = comentariotext.Text;
-                                    database.UpdateChecklist(selectedItem);
+                                    Store(selectedItem);
                                     alert.Dismiss();
                                     Toast.MakeText(context, "Se ha agregado el comentario correctamente", ToastLength.Long).Show();
                                 };
