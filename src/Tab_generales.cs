@@ -133,11 +133,9 @@ namespace NavigationDrawer
                 colores = db.GetColores();
                 if (colores != null && colores.Count > 0)
                 {
-
+                    // Slot 0 holds the "Seleccione" placeholder, ahead of every color.
+                    colores.Insert(0, new Model.ColorModel { Color = "Seleccione" });
                     coloreslist = new string[colores.Count];
-                    // Slot 0 always holds the "Seleccione" placeholder, which hides the color at
-                    // index 0. For example, with 4 colors the spinner shows the placeholder plus
-                    // colors 1 to 3.
                     coloreslist[0] = "Seleccione";
                     for (int i = 1; i < colores.Count; i++)
                     {
@@ -270,9 +268,7 @@ namespace NavigationDrawer
                     if (colores != null && colores.Count > 0)
                         if (reception.Color != null && reception.Color != "")
                         {
-                            // Returns -1 when the stored color is missing from the list. An index
-                            // of 0 lands on the placeholder, and itemSeleccionado is not set by
-                            // this.
+                            // Returns -1 when the stored color is missing from the list.
                             int position = colores.FindIndex(x => x.Color == reception.Color);
                             this.spinnerColor.SetSelection(position);
                         }
