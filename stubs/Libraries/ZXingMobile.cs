@@ -1,4 +1,5 @@
 // Stand-in for ZXing.Mobile (ZXing.Net.Mobile): the camera barcode scanner; it reads the code given to the host's camera feed.
+using System.Linq;
 using System.Text;
 using System.Threading.Tasks;
 using Android.App;
@@ -35,12 +36,26 @@ namespace ZXing.Mobile
         {
         }
 
-        /// <summary>The code in front of the camera (the host's Barcode feed, used up by this read); null when none (cancelled).</summary>
-        public Task<Result> Scan(MobileBarcodeScanningOptions options)
+        /// <summary>
+        /// The code in front of the camera (the host's Barcode feed, used up by this read). With none yet, the
+        /// custom overlay shows until a code is fed, or back closes it: then null (cancelled).
+        /// </summary>
+        public async Task<Result> Scan(MobileBarcodeScanningOptions options)
         {
+            if (Driver.Barcode == null && UseCustomOverlay && CustomOverlay != null)
+            {
+                var screen = new Dialog(CustomOverlay.Context);
+                ((ViewGroup)screen.Window.DecorView).AddView(CustomOverlay);
+                screen.Show();
+                while (Driver.Barcode == null && Driver.Dialogs.Contains(screen))
+                {
+                    await Task.Delay(100);
+                }
+                screen.Dismiss();
+            }
             string text = Driver.Barcode;
             Driver.Barcode = null;
-            return Task.FromResult(text == null ? null : new Result(text, Encoding.ASCII.GetBytes(text), new ResultPoint[0], BarcodeFormat.CODE_128));
+            return text == null ? null : new Result(text, Encoding.ASCII.GetBytes(text), new ResultPoint[0], BarcodeFormat.CODE_128);
         }
     }
 }
