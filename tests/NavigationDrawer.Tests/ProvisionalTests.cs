@@ -39,7 +39,7 @@ namespace NavigationDrawer.Tests
             Assert.StartsWith("== MainActivity: FOTOS 4 ESQUINAS ==", screen);
             Assert.Contains("EditText#txtvin \"" + Vin + "\"", screen);
 
-            Assert.Contains("EditText#txtvin \"\"", Do("tap btnScan"));
+            Assert.Contains("EditText#txtvin \"\"", Do("tap btnScan", "back"));
         }
 
         [Fact]
