@@ -78,9 +78,7 @@ namespace NavigationDrawer
         }
 
         /// <summary>
-        /// reception is static, so it is shared by every instance of this fragment and survives
-        /// recreation. After the first load, userId is ignored until EnviarCodigos reloads the
-        /// value.
+        /// The reception of the current VIN, loaded once per fragment; EnviarCodigos reloads it.
         /// </summary>
         public Reception GetReception(int userId)
         {
@@ -109,11 +107,7 @@ namespace NavigationDrawer
         NavigationDrawer.DB.Services service;
         NavigationDrawer.DB.ZalsanixItemDatabase db;
         Session session;
-        /// <summary>
-        /// Static state means a fragment opened for a different VIN keeps using the earlier
-        /// reception until EnviarCodigos reassigns it.
-        /// </summary>
-        static Reception reception;
+        Reception reception;
         static ReceptionModel receptionResult;
 
         public override View OnCreateView(Android.Views.LayoutInflater inflater, Android.Views.ViewGroup container,
@@ -688,9 +682,10 @@ namespace NavigationDrawer
                                     }
                                 }
                                 // result is the instance field that each Send method resets to
-                                // true at its start and sets to false when its upload fails, and
+                                // true at its start and sets to false when its upload fails
+                                // (SendDiesel also when no tank form was saved), and
                                 // SaveInspectionJsonCreator sets to false when it fails. So it
-                                // reflects the last upload of the chain that ran.
+                                // reflects the last step of the chain that ran.
                                 if (result == true)
                                 {
                                     AndHUD.Shared.Dismiss((Context)this.Activity);
@@ -1251,6 +1246,7 @@ namespace NavigationDrawer
                 }
                 else
                 {
+                    result = false;
                     ((Activity)this.Activity).RunOnUiThread(() =>
                     {
                         if (AndHUD.Shared.CurrentDialog != null)
