@@ -25,7 +25,7 @@ namespace NavigationDrawer.Tests
         void FillReception()
         {
             LogIn("recepcion", "rec123");
-            Do("type vin " + Versa, "tap next", "pick generales_spinner_color 2", "type generales_et_km 150", "tap btn_save", "tab 2", "tap checkBox 0");
+            Do("type vin " + Versa, "tap next", "pick generales_spinner_color 3", "type generales_et_km 150", "tap btn_save", "tab 2", "tap checkBox 0");
             Do(Damage);
             Do(Tanks);
             Do("tab 5", "tap takePicture", "tab 6");
