@@ -9,7 +9,6 @@ namespace AndroidHUD
     /// <summary>How the HUD covers the screen behind it.</summary>
     public enum MaskType
     {
-        None = 1,
         Clear = 2,
         Black = 3
     }

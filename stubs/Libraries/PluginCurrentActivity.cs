@@ -1,4 +1,4 @@
-// Stand-in for Plugin.CurrentActivity: keeps the activity the app hands it.
+// Stand-in for Plugin.CurrentActivity: the Init the app calls; nothing reads the activity back.
 using Android.App;
 using Android.OS;
 
@@ -10,14 +10,11 @@ namespace Plugin.CurrentActivity
         public static CurrentActivityImplementation Current { get; } = new CurrentActivityImplementation();
     }
 
-    /// <summary>Holds the app's current activity.</summary>
+    /// <summary>Takes the app's current activity.</summary>
     public class CurrentActivityImplementation
     {
-        public Activity Activity { get; private set; }
-
         public void Init(Activity activity, Bundle bundle)
         {
-            Activity = activity;
         }
     }
 }

@@ -43,14 +43,8 @@ namespace Android.App
         internal readonly List<Action> PendingResults = new List<Action>();
         private Activity caller;
         private int requestCode = -1;
-        private Result resultCode = Result.Canceled;
-        private Intent resultData;
         private Window window;
         private FragmentManager fragmentManager;
-
-        public Activity()
-        {
-        }
 
         public Intent Intent { get; set; }
         public bool IsFinishing { get; private set; }
@@ -144,17 +138,6 @@ namespace Android.App
             Launch(intent, this, requestCode);
         }
 
-        public void SetResult(Result resultCode)
-        {
-            SetResult(resultCode, null);
-        }
-
-        public void SetResult(Result resultCode, Intent data)
-        {
-            this.resultCode = resultCode;
-            resultData = data;
-        }
-
         /// <summary>Ends the activity: it leaves the stack and the one below resumes.</summary>
         public void Finish()
         {
@@ -242,7 +225,7 @@ namespace Android.App
             if (activity.caller != null && activity.requestCode >= 0)
             {
                 Activity caller = activity.caller;
-                caller.PendingResults.Add(() => caller.OnActivityResult(activity.requestCode, activity.resultCode, activity.resultData));
+                caller.PendingResults.Add(() => caller.OnActivityResult(activity.requestCode, Result.Canceled, null));
             }
             Activity top = Driver.CurrentActivity;
             if (wasTop && top != null && !top.IsFinishing)

@@ -86,11 +86,6 @@ namespace Android.App
         {
         }
 
-        public void SetTitle(string title)
-        {
-            this.title = title;
-        }
-
         public void SetMessage(string message)
         {
             this.message = message;

@@ -259,7 +259,6 @@ namespace Android.Content.PM
     /// <summary>Result of a permission check.</summary>
     public enum Permission
     {
-        Denied = -1,
         Granted = 0
     }
 

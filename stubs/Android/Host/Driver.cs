@@ -38,18 +38,6 @@ namespace Android.Host
             }
         }
 
-        /// <summary>The activity stack, bottom first.</summary>
-        public static IReadOnlyList<Activity> Activities
-        {
-            get
-            {
-                lock (gate)
-                {
-                    return activities.ToList();
-                }
-            }
-        }
-
         /// <summary>Showing dialogs, oldest first.</summary>
         public static IReadOnlyList<Dialog> Dialogs
         {
@@ -185,24 +173,6 @@ namespace Android.Host
             (ui ?? throw new InvalidOperationException("The app is not started")).Enqueue(action);
         }
 
-        /// <summary>Checks the condition on the UI thread until it holds; false after the timeout.</summary>
-        public static bool WaitUntil(Func<bool> condition, int timeoutMs = 20000)
-        {
-            DateTime end = DateTime.UtcNow.AddMilliseconds(timeoutMs);
-            while (true)
-            {
-                if (Run(condition))
-                {
-                    return true;
-                }
-                if (DateTime.UtcNow > end)
-                {
-                    return false;
-                }
-                Thread.Sleep(20);
-            }
-        }
-
         /// <summary>Waits until the app is quiet: no UI work, no busy HUD, no more busy thread-pool workers than at Start, for 300 ms in a row (at most timeoutMs).</summary>
         public static bool Settle(int timeoutMs = 30000)
         {
@@ -259,9 +229,6 @@ namespace Android.Host
 
         /// <summary>Name of a resource constant through the app's Resource class ("etUser").</summary>
         public static string ResourceName(int id) => Res.Name(id);
-
-        /// <summary>Constant of a resource; kind is the Resource nested class name in lower case ("id").</summary>
-        public static int ResourceId(string kind, string name) => Res.Id(kind, name);
 
         internal static void Push(Activity activity)
         {

@@ -7,9 +7,6 @@ namespace Android
         /// <summary>Framework layouts: each is one TextView with id Text1.</summary>
         public static class Layout
         {
-            public const int SimpleListItem1 = 0x01090003;
-            public const int SimpleSpinnerItem = 0x01090008;
-            public const int SimpleSpinnerDropDownItem = 0x01090009;
             public const int SelectDialogItem = 0x01090011;
         }
 

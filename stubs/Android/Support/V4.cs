@@ -66,16 +66,9 @@ namespace Android.Support.V4.View
     /// <summary>Gives the pages of a ViewPager and their titles.</summary>
     public abstract class PagerAdapter : Java.Lang.Object
     {
-        internal event System.Action Changed;
-
         public abstract int Count { get; }
 
         public virtual Java.Lang.ICharSequence GetPageTitleFormatted(int position) => null;
-
-        public void NotifyDataSetChanged()
-        {
-            Changed?.Invoke();
-        }
     }
 
     /// <summary>Shows one page of its adapter at a time; the device's "tab n" sets CurrentItem.</summary>
@@ -93,16 +86,8 @@ namespace Android.Support.V4.View
             get => adapter;
             set
             {
-                if (adapter != null)
-                {
-                    adapter.Changed -= Populate;
-                }
                 adapter = value;
                 current = 0;
-                if (adapter != null)
-                {
-                    adapter.Changed += Populate;
-                }
                 Populate();
             }
         }

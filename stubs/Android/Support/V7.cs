@@ -236,19 +236,17 @@ namespace Android.Support.Design.Widget
         /// <summary>Raises NavigationItemSelected for an item (the device's tap on a drawer item).</summary>
         internal void Select(IMenuItem item)
         {
-            NavigationItemSelected?.Invoke(this, new NavigationItemSelectedEventArgs(true, item));
+            NavigationItemSelected?.Invoke(this, new NavigationItemSelectedEventArgs(item));
         }
 
         /// <summary>Arguments of NavigationItemSelected.</summary>
         public class NavigationItemSelectedEventArgs : EventArgs
         {
-            public NavigationItemSelectedEventArgs(bool handled, IMenuItem menuItem)
+            public NavigationItemSelectedEventArgs(IMenuItem menuItem)
             {
-                Handled = handled;
                 MenuItem = menuItem;
             }
 
-            public bool Handled { get; set; }
             public IMenuItem MenuItem { get; }
         }
     }

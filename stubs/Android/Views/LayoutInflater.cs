@@ -10,7 +10,7 @@ using Android.Widget;
 
 namespace Android.Views
 {
-    /// <summary>Builds view trees from layout files: element name to class, android:id to the Resource.Id constant, and the attributes text, hint, visibility, enabled, checked, entries, src and app:menu.</summary>
+    /// <summary>Builds view trees from layout files: element name to class, android:id to the Resource.Id constant, and the attributes text, hint, visibility and app:menu.</summary>
     public class LayoutInflater : Java.Lang.Object
     {
         private static readonly XNamespace AppNs = "http://schemas.android.com/apk/res-auto";
@@ -51,13 +51,6 @@ namespace Android.Views
 
         private View Build(XElement e)
         {
-            if (e.Name.LocalName == "include")
-            {
-                string layout = ((string)e.Attribute("layout")).Split('/').Last();
-                View included = Build(Res.Xml(Res.Id("layout", layout)));
-                Apply(included, e);
-                return included;
-            }
             Type type = types.GetOrAdd(e.Name.LocalName, Find) ?? (e.HasElements ? typeof(LinearLayout) : typeof(View));
             ConstructorInfo ctor = type.GetConstructors().Where(c => c.GetParameters().FirstOrDefault()?.ParameterType == typeof(Context)).OrderBy(c => c.GetParameters().Length).First();
             object[] args = ctor.GetParameters().Select((p, i) => i == 0 ? Context : (p.HasDefaultValue ? p.DefaultValue : null)).ToArray();
@@ -105,10 +98,6 @@ namespace Android.Views
                 case "invisible": view.Visibility = ViewStates.Invisible; break;
                 case "visible": view.Visibility = ViewStates.Visible; break;
             }
-            if (A("enabled") == "false")
-            {
-                view.Enabled = false;
-            }
             if (view is TextView text)
             {
                 if (A("text") != null)
@@ -118,26 +107,6 @@ namespace Android.Views
                 if (A("hint") != null)
                 {
                     text.Hint = Res.Text(A("hint"));
-                }
-            }
-            if (view is CompoundButton compound && A("checked") == "true")
-            {
-                compound.Checked = true;
-            }
-            if (view is ImageView image && A("src") != null)
-            {
-                image.SetImageResource(Res.Id("drawable", A("src").Split('/').Last()));
-            }
-            if (A("entries") != null)
-            {
-                var adapter = new ArrayAdapter(Context, Android.Resource.Layout.SimpleSpinnerItem, Res.Array(Res.Id("array", A("entries").Split('/').Last())));
-                if (view is Spinner spinner)
-                {
-                    spinner.Adapter = adapter;
-                }
-                else if (view is ListView list)
-                {
-                    list.Adapter = adapter;
                 }
             }
             string menu = (string)e.Attribute(AppNs + "menu");

@@ -85,8 +85,8 @@ namespace Android.Views
             {
                 View old = focused;
                 focused = this;
-                old?.FocusChange?.Invoke(old, new FocusChangeEventArgs(false));
-                FocusChange?.Invoke(this, new FocusChangeEventArgs(true));
+                old?.FocusChange?.Invoke(old, new FocusChangeEventArgs());
+                FocusChange?.Invoke(this, new FocusChangeEventArgs());
             }
             return true;
         }
@@ -96,7 +96,7 @@ namespace Android.Views
             if (focused == this)
             {
                 focused = null;
-                FocusChange?.Invoke(this, new FocusChangeEventArgs(false));
+                FocusChange?.Invoke(this, new FocusChangeEventArgs());
             }
         }
 
@@ -126,12 +126,6 @@ namespace Android.Views
         /// <summary>Arguments of FocusChange.</summary>
         public class FocusChangeEventArgs : EventArgs
         {
-            public FocusChangeEventArgs(bool hasFocus)
-            {
-                HasFocus = hasFocus;
-            }
-
-            public bool HasFocus { get; }
         }
     }
 

@@ -26,7 +26,7 @@ namespace Android.Widget
             set
             {
                 text = value ?? "";
-                TextChanged?.Invoke(this, new TextChangedEventArgs(text));
+                TextChanged?.Invoke(this, new TextChangedEventArgs());
                 AfterTextChanged?.Invoke(this, new AfterTextChangedEventArgs());
             }
         }
@@ -79,7 +79,7 @@ namespace Android.Widget
                 if (isChecked != value)
                 {
                     isChecked = value;
-                    CheckedChange?.Invoke(this, new CheckedChangeEventArgs(value));
+                    CheckedChange?.Invoke(this, new CheckedChangeEventArgs());
                 }
             }
         }
@@ -100,12 +100,6 @@ namespace Android.Widget
         /// <summary>Arguments of CheckedChange.</summary>
         public class CheckedChangeEventArgs : EventArgs
         {
-            public CheckedChangeEventArgs(bool isChecked)
-            {
-                IsChecked = isChecked;
-            }
-
-            public bool IsChecked { get; }
         }
     }
 
