@@ -784,6 +784,7 @@ namespace NavigationDrawer
             try {
                 if (type != null)
                 {
+                    AyudaClass.typeOfInspectionId = type.TypeOfInspectionId;
                     var result = RevisarDisponibilidadPort(type.TypeOfInspectionId);
                     if (result.Item1)
                     {

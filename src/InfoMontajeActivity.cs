@@ -215,6 +215,7 @@ namespace NavigationDrawer
                 // This reads the session field directly, so it relies on AssignInfo having already
                 // filled it; without a stored login this line throws inside the task.
                 var mountingInspection = db.GetCurrentMountingInspection(new Configuration().GetCurrentOrder(), this.session.UserId);
+                mountingInspection.Comments = observaciones.Text;
                 // These read all stored points and protections rather than filtering by
                 // inspection; the local tables are expected to hold only the current inspection,
                 // since they are cleared after each send.

@@ -165,8 +165,8 @@ namespace Server
         }
 
         /// <summary>
-        /// The vehicle with the requested type when the user's role may run it (type 0: the first
-        /// one it may run), unless the user cancelled its capture.
+        /// The vehicle with the requested type when the user's role may run it, unless the user
+        /// cancelled its capture.
         /// </summary>
         static object GetVinInTransit(Store s, JObject b)
         {
@@ -181,7 +181,7 @@ namespace Server
                 return Fail($"La captura del VIN {vehicle.Vin} fue cancelada.");
             }
             int typeId = Val<int>(b, "TypeOfInspectionId");
-            var type = s.TypesFor(vehicle.Inspections, user.UserRoleId).FirstOrDefault(t => typeId == 0 || t.TypeOfInspectionId == typeId);
+            var type = s.TypesFor(vehicle.Inspections, user.UserRoleId).FirstOrDefault(t => t.TypeOfInspectionId == typeId);
             if (type == null)
             {
                 return Fail($"El VIN {vehicle.Vin} no tiene esa inspección disponible para su rol.");

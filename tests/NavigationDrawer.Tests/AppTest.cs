@@ -1,9 +1,12 @@
 using System;
+using System.Collections.Generic;
+using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using Android.Host;
 using Device;
 using Microsoft.AspNetCore.Builder;
+using Microsoft.AspNetCore.Http;
 using NavigationDrawer.DB;
 using Server;
 
@@ -18,6 +21,9 @@ namespace NavigationDrawer.Tests
         static string url;
 
         public static Store Store => Backend.Store;
+
+        /// <summary>Each request's path and body, oldest first, as the app sent them.</summary>
+        public static readonly List<(string Path, string Body)> Requests = new List<(string Path, string Body)>();
 
         public static void Up()
         {
@@ -34,6 +40,17 @@ namespace NavigationDrawer.Tests
                 Environment.SetEnvironmentVariable("API_BASE_ADDRESS", url + "/Services/");
             }
             server = Backend.Create(new[] { "--urls", url });
+            server.Use(async (context, next) =>
+            {
+                context.Request.EnableBuffering();
+                string body = await new StreamReader(context.Request.Body, leaveOpen: true).ReadToEndAsync();
+                context.Request.Body.Position = 0;
+                lock (Requests)
+                {
+                    Requests.Add((context.Request.Path.Value, body));
+                }
+                await next();
+            });
             server.StartAsync().GetAwaiter().GetResult();
         }
 

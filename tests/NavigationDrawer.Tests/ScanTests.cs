@@ -1,4 +1,5 @@
 using System.Linq;
+using Newtonsoft.Json.Linq;
 using Android.Host;
 using Xunit;
 
@@ -17,6 +18,15 @@ namespace NavigationDrawer.Tests
             LogIn(user, password);
             Do("type vin " + vin, "tap next");
             return Do("tab " + tab);
+        }
+
+        /// <summary>The inspection type of the app's last VIN lookup, as the server received it.</summary>
+        static int AskedType()
+        {
+            lock (TestBackend.Requests)
+            {
+                return (int)JObject.Parse(TestBackend.Requests.Last(r => r.Path.EndsWith("/GetVinInTransit")).Body)["TypeOfInspectionId"];
+            }
         }
 
         [Fact]
@@ -50,6 +60,7 @@ namespace NavigationDrawer.Tests
         {
             const string vin = "3N6AD33C5LK800102";
             string screen = OpenScan("recepcion", "rec123", vin, 1);
+            Assert.Equal(1, AskedType());
             Assert.Contains("Spinner#spinnerChasis [Chasis Largo]", screen);
             Assert.Contains("Spinner#spinnerTipoTraslado [Exportación]", screen);
             Assert.Contains("Spinner#spinnerCombustible [Otro]", screen);
@@ -91,6 +102,7 @@ namespace NavigationDrawer.Tests
             screen = Do("tap button2");
 
             Assert.StartsWith("== MainActivity: CAPTURA VIN ==", screen);
+            Assert.Equal(11, AskedType());
             var cancel = TestBackend.Store.Cancellations.Last();
             Assert.Equal((106, vin, Db.GetLogin().UserId), (cancel.VinCaptureId, cancel.Vin, cancel.UserId));
             Assert.Equal("", Driver.Run(() => new Configuration().GetCurrentVin()));

@@ -137,11 +137,12 @@ namespace NavigationDrawer.Tests
             Capture("tecnico", "tec123", "5001");
             Do("type ed_altura 4.2", "type ed_largo 22", "type ed_linea 3", "tap sig_btn", "pick ListViewMontaje 0", "tap radioSi", "tap btnAccept",
                 "tap btnSiguiente", "tap checkProteccion 1", "tap btn_nextProteccion");
-            string screen = Do("sign sigInspector", "tap btnGuardar");
+            string screen = Do("type textObservaciones Lona rota en el eje 2", "sign sigInspector", "tap btnGuardar");
 
             Assert.StartsWith("== MainActivity", screen);
             Assert.Equal("Inspección de montaje guardada", Driver.Hud);
             var saved = TestBackend.Store.MountingInspections.Last();
+            Assert.Equal("Lona rota en el eje 2", saved.Comments);
             Assert.Equal((5001, 2, 4.2, 22.0, 3, 2), (saved.CveOrder, saved.UserId, saved.Height, saved.Length, saved.Line, saved.TypeOfInspectionId));
             Assert.NotEmpty(saved.InspectorSign);
             Assert.Equal(new[] { 2 }, saved.mountingInspectionProtection.Where(p => p.Checked).Select(p => p.MountingProtectionId));
