@@ -22,7 +22,7 @@ using Android.App;
 [assembly: UsesPermission (Android.Manifest.Permission.Camera)]
 [assembly: UsesPermission (Android.Manifest.Permission.Flashlight)]
 [assembly: UsesFeature ("android.hardware.camera.autofocus")]
-[assembly: UsesFeature ("android.hardware.SCREEN_ORIENTATION_PORTRAIT")]
+[assembly: UsesFeature ("android.hardware.screen.portrait")]
 [assembly: UsesPermission (Android.Manifest.Permission.AccessNetworkState)]
 [assembly: UsesPermission (Android.Manifest.Permission.Internet)]
 [assembly: UsesFeature ("android.hardware.wifi")]

@@ -9,7 +9,7 @@ namespace NavigationDrawer
     {
         /// <summary>
         /// Downsamples while decoding so the full image never sits in memory. If the image already
-        /// fits within the requested size, the sample size stays at 3. If the file is missing or
+        /// fits within the requested size, the sample size stays at 1. If the file is missing or
         /// not an image, the bounds are 0 and null is returned.
         /// </summary>
         public static Bitmap LoadAndResizeBitmap(this string fileName, int width, int height)
@@ -22,7 +22,7 @@ namespace NavigationDrawer
             // in order to fit the requested dimensions.
             int outHeight = options.OutHeight;
             int outWidth = options.OutWidth;
-            int inSampleSize = 3;
+            int inSampleSize = 1;
 
             if (outHeight > height || outWidth > width)
             {

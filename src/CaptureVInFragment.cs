@@ -433,7 +433,7 @@ namespace NavigationDrawer
                     massageError = Resources.GetString(Resource.String.error_vin_in_transit);
                 }
             }
-            catch (Java.Lang.Exception ex)
+            catch (Exception ex)
             {
                 Crashes.TrackError(ex);
                 resultReception = false;
@@ -569,7 +569,7 @@ namespace NavigationDrawer
                     if (reception != null)
                     {
                         // Km arrives as a string and is parsed as a float. If it cannot be parsed,
-                        // the exception is caught below and the rest of the loading is skipped.
+                        // the rest of the loading is skipped and StartInspection reports it.
                         reception.Kilometraje = resultado.Data.Result.Km != null ? float.Parse(resultado.Data.Result.Km) : 0;
                         reception.Color = resultado.Data.Result.Color != null ? resultado.Data.Result.Color : "";
                         reception.Modelo = resultado.Data.Result.Modelo != null ? resultado.Data.Result.Modelo : "";
@@ -771,6 +771,8 @@ namespace NavigationDrawer
             catch (Exception ex)
             {
                 Crashes.TrackError(ex);
+                // A half-loaded inspection is not opened: StartInspection reports the failure.
+                throw;
             }
         }
 
@@ -827,6 +829,11 @@ namespace NavigationDrawer
             catch (Exception ex)
             {
                 Crashes.TrackError(ex);
+                Activity.RunOnUiThread(() =>
+                {
+                    AndHUD.Shared.Dismiss(this.Activity);
+                    AndHUD.Shared.ShowError(this.Activity, Resources.GetString(Resource.String.error_connection), MaskType.Clear, TimeSpan.FromSeconds(3));
+                });
             }
 
 

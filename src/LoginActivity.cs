@@ -76,8 +76,8 @@ namespace NavigationDrawer
                         var login = service.Login(etUser.Text, etPass.Text);
                         if(login != null) {
                             if(login.Success) {
-                                // The session is saved before the catalogs load, so it stays
-                                // stored even when the catalog load fails below.
+                                // The session is saved before the catalogs load; a failed load
+                                // below deletes it again.
                                 db.SaveLogin(new Session() { userName = login.Data.Item.Name , userRole = login.Data.Item.UserRoleId, UserId = login.Data.Item.UserId, DealerCode = login.Data.Item.DealerCode});
                                 // Colors load outside the pass/fail check of GetCodesAsync; a
                                 // color failure never blocks entry.
@@ -93,9 +93,10 @@ namespace NavigationDrawer
                                         this.Finish();
                                     });
                                 } else {
-                                    // A failed load removes the partly saved catalogs but leaves
-                                    // colors and the session in place.
+                                    // A failed load removes the partly saved catalogs and the
+                                    // session but leaves colors in place.
                                     CleanCodesData();
+                                    db.DeleteSession();
                                     RunOnUiThread(() => {
                                         AndHUD.Shared.Dismiss(this);
                                         AndHUD.Shared.ShowError(this, "Ocurrió un error al cargar la información", MaskType.Black, TimeSpan.FromSeconds(1));
@@ -413,10 +414,10 @@ namespace NavigationDrawer
 
     /// <summary>
     /// Hides the keyboard when the background layout is tapped. CurrentFocus is null when no view
-    /// has focus.
+    /// has focus, and then no window token is passed.
     /// </summary>
     private void OnLayoutClick(object sender, EventArgs e) {
-            ((Android.Views.InputMethods.InputMethodManager)GetSystemService(Context.InputMethodService)).HideSoftInputFromWindow(CurrentFocus.WindowToken, Android.Views.InputMethods.HideSoftInputFlags.NotAlways);
+            ((Android.Views.InputMethods.InputMethodManager)GetSystemService(Context.InputMethodService)).HideSoftInputFromWindow(CurrentFocus?.WindowToken, Android.Views.InputMethods.HideSoftInputFlags.NotAlways);
         }
         private void OnLoginClick(object sender, EventArgs e) {
             // Timeout of 100 seconds: every GetLogin branch dismisses this HUD explicitly.

@@ -377,12 +377,13 @@ namespace NavigationDrawer
                 return;
             }
 
-            // If the system wants a rationale shown, nothing is requested at all.
             if (ShouldShowRequestPermissionRationale(permission) == false)
             {
                 RequestPermissions(PermissionGroup, RequestPermissionID);
                 return;
             }
+            // Denied once before: the system wants a rationale, and the group is asked for again.
+            RequestPermissions(PermissionGroup, RequestPermissionID);
         }
         [Obsolete]
         private void NavigationView_NavigationItemSelected(object sender, NavigationItemSelectedEventArgs e)

@@ -73,7 +73,7 @@ namespace NavigationDrawer
                 alert.Create();
                 alert.SetView(view);
                 var Alert = alert.Show();
-                btnAccept.Click += delegate { base.OnBackPressed(); };
+                btnAccept.Click += delegate { Alert.Dismiss(); base.OnBackPressed(); };
                 btnCancel.Click += delegate { Alert.Dismiss(); };
             }
             catch (Exception ex) { Crashes.TrackError(ex); }

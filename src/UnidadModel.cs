@@ -3,13 +3,9 @@ using NavigationDrawer.Model;
 
 namespace NavigationDrawer
 {
-    /// <summary>
-    /// Data has the type UnidadModel itself, so DataUnidadCode is never reached through this
-    /// wrapper.
-    /// </summary>
     public class UnidadModel : DataResult
     {
-        public UnidadModel Data { get; set; }
+        public DataUnidadCode Data { get; set; }
     }
 
     public class DataUnidadCode

@@ -907,9 +907,7 @@ namespace NavigationDrawer.DB
 
 
         /// <summary>
-        /// Returns the first session with isActive set. If no session is active, First throws
-        /// InvalidOperationException. That type is not in the catch list, so the exception
-        /// propagates to the caller instead of producing null.
+        /// Returns the first session with isActive set, or null if no session is active.
         /// </summary>
         public Session GetCurrentLogin()
         {
@@ -920,7 +918,7 @@ namespace NavigationDrawer.DB
                 {
                     using (var connection = new SQLiteConnection(DatabasePath))
                     {
-                        Session session = connection.Table<Session>().First(x => x.isActive == true);
+                        Session session = connection.Table<Session>().FirstOrDefault(x => x.isActive == true);
                         return session;
 
                     }

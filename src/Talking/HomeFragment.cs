@@ -128,9 +128,7 @@ namespace Talking
             }
 
 
-            // This compares a constant with its own literal value, so it never reads the device
-            // hardware.
-            if (PackageManager.FeatureMicrophone != "android.hardware.microphone")
+            if (!Activity.PackageManager.HasSystemFeature(PackageManager.FeatureMicrophone))
             {
                 Utils.ExibirAlerta(Resources.GetString(Resource.String.semmic), Resources.GetString(Resource.String.mensemmic), base.Activity);
             }

@@ -496,7 +496,7 @@ namespace Server
             tag.VIN = vehicle.Vin;
             tag.Date = DateTime.Now;
             s.RfidTags.Add(tag);
-            return Ok(new { tag.VIN, tag.TID, tag.EPC });
+            return Ok(new { Result = new[] { new { tag.VIN, tag.TID, tag.EPC } } });
         }
 
         static object GetTypeOfMountingInspection(Store s, JObject b)

@@ -16,6 +16,7 @@ namespace NavigationDrawer.Tests
         {
             var db = new ZalsanixItemDatabase();
             Assert.Null(db.GetLogin());
+            Assert.Null(db.GetCurrentLogin());
 
             Assert.True(db.SaveLogin(new Session { userName = "Ana", userRole = 5, UserId = 7, DealerCode = "D01" }));
 

@@ -19,6 +19,12 @@ namespace NavigationDrawer.Tests
             LogIn("recepcion", "mal");
             Assert.Equal("Usuario o contraseña incorrecta", Driver.Hud);
 
+            TestBackend.Store.Axes.Clear();
+            LogIn("recepcion", "rec123");
+            Assert.Equal("Ocurrió un error al cargar la información", Driver.Hud);
+            Reopen();
+            Assert.StartsWith("== LoginActivity", Phone.Screen());
+
             TestBackend.Down();
             string screen = LogIn("recepcion", "rec123");
             Assert.Equal("Ocurrio un error al comunicarse con el servicio", Driver.Hud);
