@@ -156,9 +156,9 @@ namespace NavigationDrawer
         }
 
         /// <summary>
-        /// Loads every stored photo for the current VIN, whatever its type or reception, and writes
-        /// them into the first free evidence slots. Counts above 8 match no case and change
-        /// nothing.
+        /// Loads every stored photo for the current VIN, whatever its type or reception, that
+        /// InitUnitImages has not already put in a slot, and writes them into the first free
+        /// evidence slots. Counts above 8 match no case and change nothing.
         /// </summary>
         public void LlenaImagenes()
         {
@@ -166,7 +166,7 @@ namespace NavigationDrawer
             {
                 // GetFotos is filtered in memory. The null check below only guards against ToList
                 // results, which are never null.
-                var images = db.GetFotos().Where(x => x.VIN == vin).ToList();
+                var images = db.GetFotos().Where(x => x.VIN == vin && !imagesEvidencia.Any(i => i.hasImage && i.internalId == x.internalId)).ToList();
 
                 if (images != null && images.Count > 0)
                 {
@@ -269,6 +269,9 @@ namespace NavigationDrawer
                                 ImgPreview8.SetImageBitmap(listImages[7].image);
                                 break;
                         }
+                        // The previews follow the slots, which may start with photos InitUnitImages
+                        // loaded.
+                        ReassignImagesEvidencia();
                     }
                 }
             }
@@ -534,6 +537,13 @@ namespace NavigationDrawer
             {
                 await CrossMedia.Current.Initialize();
 
+                // Stops at 3 filled slots. Writing at index 3 would fall outside the list.
+                if (imagesRemovidos.Where(x => x.hasImage).Count() == 3)
+                {
+                    Toast.MakeText(Activity, "Ha alcanzado el número máximo de imágenes", ToastLength.Long).Show();
+                    return;
+                }
+
                 // On devices without a usable camera, this returns silently with no message.
                 if (!CrossMedia.Current.IsCameraAvailable || !CrossMedia.Current.IsTakePhotoSupported)
                 {
@@ -761,8 +771,8 @@ namespace NavigationDrawer
         }
 
         /// <summary>
-        /// Tapping a filled removed-component slot asks for confirmation before deleting it. Empty
-        /// slots ignore taps.
+        /// Tapping a filled removed-component slot asks for confirmation before deleting it; slot n
+        /// holds the n-th stored removed component. Empty slots ignore taps.
         /// </summary>
         void OnClickImg11(object sender, EventArgs e)
         {
@@ -776,7 +786,7 @@ namespace NavigationDrawer
                     // the dialog was open.
                     if (imagesRemovidos[2].hasImage == true)
                     {
-                        db.DeleteFotosByInternalId(imagesRemovidos[2].internalId);
+                        db.DeleteRemovedComponentAt(2);
 
                         // The entry is removed and a placeholder is appended, rather than just
                         // replaced. This shifts later photos forward and keeps filled slots at the
@@ -800,7 +810,7 @@ namespace NavigationDrawer
 
                     if (imagesRemovidos[1].hasImage == true)
                     {
-                        db.DeleteFotosByInternalId(imagesRemovidos[1].internalId);
+                        db.DeleteRemovedComponentAt(1);
 
                         imagesRemovidos.RemoveAt(1);
                         imagesRemovidos.Add(new ImageModel { image = BitmapFactory.DecodeResource(Activity.Resources, Android.Resource.Drawable.IcMenuGallery), hasImage = false });
@@ -821,7 +831,7 @@ namespace NavigationDrawer
 
                     if (imagesRemovidos[0].hasImage == true)
                     {
-                        db.DeleteFotosByInternalId(imagesRemovidos[0].internalId);
+                        db.DeleteRemovedComponentAt(0);
 
                         imagesRemovidos.RemoveAt(0);
                         imagesRemovidos.Add(new ImageModel { image = BitmapFactory.DecodeResource(Activity.Resources, Android.Resource.Drawable.IcMenuGallery), hasImage = false });
@@ -1084,12 +1094,12 @@ namespace NavigationDrawer
         }
 
         /// <summary>
-        /// Saves camera-result bytes as a removed component and fills the next free slot. Nothing
-        /// here stops a write past the third slot.
+        /// Saves camera-result bytes as a removed component and fills the next free slot, while
+        /// one of the three is free.
         /// </summary>
         public void CargaImagenesRemovidos(byte[] result, Bitmap bitmap)
         {
-            if (bitmap != null)
+            if (bitmap != null && imagesRemovidos.Where(x => x.hasImage).Count() < 3)
             {
                 var id = System.Guid.NewGuid();
 
@@ -1110,7 +1120,7 @@ namespace NavigationDrawer
         /// </summary>
         public void CargaImagenesEvidencia(byte[] result, Bitmap bitmap)
         {
-            if (bitmap != null)
+            if (bitmap != null && imagesEvidencia.Where(x => x.hasImage).Count() < 8)
             {
                 var id = System.Guid.NewGuid();
 
@@ -1123,8 +1133,6 @@ namespace NavigationDrawer
                     ReceptionId = (reception == null)? GetReception(session.UserId).ReceptionID : reception.ReceptionID
                 });
 
-                // This has no eight-photo limit check. With all 8 slots filled, the index is 8 and
-                // the write throws.
                 imagesEvidencia[imagesEvidencia.Where(x => x.hasImage).Count()] = new ImageModel { image = bitmap, hasImage = true, internalId = id };
             }
 

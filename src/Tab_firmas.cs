@@ -526,9 +526,10 @@ namespace NavigationDrawer
                             if (inspeccion != null && inspeccion.Success)
                             {
                                 int inspectionId = inspeccion.Data.Result.InspectionId;
-                                // An inspection id of 0 skips every detail upload, but the code
-                                // still falls through to the result check below. A stale true
-                                // result can therefore report success and clear local data.
+                                // The saved header counts as success unless its id is 0, which
+                                // skips every detail upload; a type and role with no upload step
+                                // below keeps this outcome.
+                                result = inspectionId != 0;
                                 if (inspectionId != 0)
                                 {
                                     // The upload order per inspection type and role is a chain.
@@ -681,11 +682,10 @@ namespace NavigationDrawer
                                             break;
                                     }
                                 }
-                                // result is the instance field that each Send method resets to
-                                // true at its start and sets to false when its upload fails
-                                // (SendDiesel also when no tank form was saved), and
-                                // SaveInspectionJsonCreator sets to false when it fails. So it
-                                // reflects the last step of the chain that ran.
+                                // result is the instance field set above from the saved header,
+                                // which each Send method resets to true at its start and sets to
+                                // false when its upload fails (SendDiesel also when no tank form
+                                // was saved). So it reflects the last step of the chain that ran.
                                 if (result == true)
                                 {
                                     AndHUD.Shared.Dismiss((Context)this.Activity);
@@ -702,8 +702,11 @@ namespace NavigationDrawer
                                 }
                                 else
                                 {
-                                    AndHUD.Shared.Dismiss((Context)this.Activity);
-                                    AndHUD.Shared.ShowSuccess((Context)this.Activity, "Ocurrio un error al guardar información", MaskType.Black, System.TimeSpan.FromSeconds(2.0), null, null);
+                                    ((Activity)this.Activity).RunOnUiThread(() =>
+                                    {
+                                        AndHUD.Shared.Dismiss((Context)this.Activity);
+                                        AndHUD.Shared.ShowError((Context)this.Activity, "Ocurrio un error al guardar información", MaskType.Black, System.TimeSpan.FromSeconds(2.0), null, null);
+                                    });
                                 }
                             }
                             else
@@ -711,7 +714,7 @@ namespace NavigationDrawer
                                 ((Activity)this.Activity).RunOnUiThread(() => {
                                     if (AndHUD.Shared.CurrentDialog != null)
                                         AndHUD.Shared.Dismiss((Context)this.Activity);
-                                    AndHUD.Shared.ShowError((Context)this.Activity, "Ocurrio un problema al guardar la inspección " + inspeccion.HasError.Message, MaskType.Black, System.TimeSpan.FromSeconds(2.0), null, null);
+                                    AndHUD.Shared.ShowError((Context)this.Activity, "Ocurrio un problema al guardar la inspección " + inspeccion?.HasError?.Message, MaskType.Black, System.TimeSpan.FromSeconds(2.0), null, null);
                                 });
                             }
                         }
@@ -721,7 +724,7 @@ namespace NavigationDrawer
                             {
                                 if (AndHUD.Shared.CurrentDialog != null)
                                     AndHUD.Shared.Dismiss((Context)this.Activity);
-                                AndHUD.Shared.ShowError((Context)this.Activity, "Error " + receptionResult.HasError.Message, MaskType.Black, System.TimeSpan.FromSeconds(3.0), null, null);
+                                AndHUD.Shared.ShowError((Context)this.Activity, "Error " + receptionResult?.HasError?.Message, MaskType.Black, System.TimeSpan.FromSeconds(3.0), null, null);
                             });
                         }
                     }
@@ -820,15 +823,15 @@ namespace NavigationDrawer
                                 if (insCode.Success)
                                 {
                                     // Up to three photos go with each damage code, posted against
-                                    // the server's InspectionCodeId. Their responses are not
-                                    // checked, so a failed photo upload still lets the code row be
-                                    // deleted.
+                                    // the server's InspectionCodeId. A photo the server does not
+                                    // accept keeps the code row and fails the upload.
+                                    bool photosSent = true;
                                     if (item.Image1 != null)
                                     {
                                         JObject jsonPhoto = new JObject();
                                         jsonPhoto.Add("InspectionCodeId", insCode.Data.Result.InspectionCodeId);
                                         jsonPhoto.Add("Image", item.Image1);
-                                        service.SaveImageCode(jsonPhoto);
+                                        photosSent &= service.SaveImageCode(jsonPhoto)?.Success == true;
                                     }
 
                                     if (item.Image2 != null)
@@ -836,7 +839,7 @@ namespace NavigationDrawer
                                         JObject jsonPhoto = new JObject();
                                         jsonPhoto.Add("InspectionCodeId", insCode.Data.Result.InspectionCodeId);
                                         jsonPhoto.Add("Image", item.Image2);
-                                        service.SaveImageCode(jsonPhoto);
+                                        photosSent &= service.SaveImageCode(jsonPhoto)?.Success == true;
                                     }
 
                                     if (item.Image3 != null)
@@ -844,11 +847,19 @@ namespace NavigationDrawer
                                         JObject jsonPhoto = new JObject();
                                         jsonPhoto.Add("InspectionCodeId", insCode.Data.Result.InspectionCodeId);
                                         jsonPhoto.Add("Image", item.Image3);
-                                        service.SaveImageCode(jsonPhoto);
+                                        photosSent &= service.SaveImageCode(jsonPhoto)?.Success == true;
                                     }
                                     // The local damage row is deleted only after the server
-                                    // accepts it. A retry then resends only what is left.
-                                    db.DeleteInspectionCodesById(item.InspectionCodeId);
+                                    // accepts it and its photos. A retry then resends only what is
+                                    // left.
+                                    if (photosSent)
+                                    {
+                                        db.DeleteInspectionCodesById(item.InspectionCodeId);
+                                    }
+                                    else
+                                    {
+                                        result = false;
+                                    }
                                 }
                                 else
                                 {
@@ -909,8 +920,8 @@ namespace NavigationDrawer
                                 if (checkList.Check == true)
                                 {
                                     CheckItemModel chkModel = service.AddCheckItem(inspectionId, checkList.ID, checkList.Cantidad, true, checkList.Description);
-                                    // A null response leaves result true, and the loop continues
-                                    // without deleting that item.
+                                    // A null response (no answer) is a failure, and the item is
+                                    // kept.
                                     if (chkModel != null)
                                     {
                                         if (chkModel.Success)
@@ -918,6 +929,10 @@ namespace NavigationDrawer
                                             db.DeleteCheckListById(checkList.CheckListmodelId);
                                         }
                                         result = chkModel.Success;
+                                    }
+                                    else
+                                    {
+                                        result = false;
                                     }
                                 }
                                 else
@@ -982,11 +997,15 @@ namespace NavigationDrawer
                             if (result)
                             {
                                 CheckItemModel chkModel = service.AddCheckItem(inspectionId, item.ID, item.Cantidad, item.Check, item.Description);
-                                // A null response is treated as success here, unlike
-                                // SendUnitImages, which treats null as a failure.
+                                // A null response (no answer) is a failure, as in
+                                // SendUnitImages.
                                 if (chkModel != null)
                                 {
                                     result = chkModel.Success;
+                                }
+                                else
+                                {
+                                    result = false;
                                 }
                             }
                         }
@@ -1051,9 +1070,8 @@ namespace NavigationDrawer
                             {
                                 // Each success deletes all type 2 photos for the VIN, and its
                                 // return value becomes the method result. The first failure stops
-                                // the loop. A null response, however, throws when the error
-                                // message is read, and the exception path returns whatever
-                                // vinDelete held.
+                                // the loop. A null response throws when the error message is read,
+                                // and the exception path returns false.
                                 vinDelete = db.DeleteFotosByVinAndType(vin, 2);
                             }
                             else
@@ -1068,6 +1086,8 @@ namespace NavigationDrawer
                         // This Dismiss runs on the background thread without RunOnUiThread, unlike
                         // the other HUD calls.
                         AndHUD.Shared.Dismiss((Context)this.Activity);
+                        // The outcome goes to the shared result field, which EnviarCodigos checks.
+                        this.result = vinDelete;
                         if (error)
                         {
                             ((Activity)this.Activity).RunOnUiThread(() =>
@@ -1080,7 +1100,7 @@ namespace NavigationDrawer
                             return vinDelete;
                     }
                     else
-                        return vinDelete;
+                        return this.result = false;
                 }
                 else
                     return vinDelete;
@@ -1094,7 +1114,7 @@ namespace NavigationDrawer
                         AndHUD.Shared.Dismiss((Context)this.Activity);
                     AndHUD.Shared.ShowError((Context)this.Activity, "Error al sincronizar las imagenes de componentes removidos, contacte al administrador del sistema", MaskType.Black, System.TimeSpan.FromSeconds(3.0), null, null);
                 });
-                return vinDelete;
+                return this.result = false;
             }
 
         }
@@ -1159,10 +1179,9 @@ namespace NavigationDrawer
                     });
                 }
 
-                // This path always returns true, even after a failed or offline upload has shown
-                // an error. The upload chain therefore continues past an image failure. Only an
-                // exception returns false.
-                return true;
+                // A failed or offline upload returns false, so the chain stops there and the
+                // photos stay on the device.
+                return result;
             }
             catch (Exception ex)
             {

@@ -36,12 +36,12 @@ namespace NavigationDrawer
         LinearLayout lyReception,line1,line2,line3,line4;
 
         /// <summary>
-        /// Static, so the color list and the selection are shared by every instance and outlive the
-        /// fragment.
+        /// Static, so the color list is shared by every instance and outlives the fragment; the
+        /// selection belongs to this fragment's unit.
         /// </summary>
         public static List<Model.ColorModel> colores;
         public static String[] coloreslist;
-        public static Model.ColorModel itemSeleccionado;
+        public Model.ColorModel itemSeleccionado;
 
         private ZalsanixItemDatabase db;
         private Reception reception;
@@ -89,9 +89,9 @@ namespace NavigationDrawer
             // Loads the reception into this.reception, which InitInformational and OnClickSave
             // read later.
             this.GetReception(session != null ? this.session.UserId : this.GetSession().UserId);
-            // Runs a second lookup; if it returns null, reading TypeOfInspection throws, and Init
-            // has no catch for it.
-            this.EnableOnTypeOfInspection(this.GetReception(this.GetSession().UserId).TypeOfInspection);
+            // Runs a second lookup; with no stored reception the type is 0, which leaves both sets
+            // of views visible.
+            this.EnableOnTypeOfInspection(this.GetReception(this.GetSession().UserId)?.TypeOfInspection ?? 0);
         }
 
         public Session GetSession()
@@ -274,7 +274,7 @@ namespace NavigationDrawer
                         }
 
                     this.etNoMotor.Text = reception.NoMotor;
-                    this.etKilometraje.Text = reception.Kilometraje.ToString();
+                    this.etKilometraje.Text = reception.Kilometraje.ToString(System.Globalization.CultureInfo.InvariantCulture);
                     this.comment.Text = reception.comment;
                 }
             }
@@ -316,7 +316,7 @@ namespace NavigationDrawer
                 {
                     this.etModelo.Text = reception.Modelo;
                     this.etNoMotor.Text = reception.NoMotor;
-                    this.etKilometraje.Text = reception.Kilometraje.ToString();
+                    this.etKilometraje.Text = reception.Kilometraje.ToString(System.Globalization.CultureInfo.InvariantCulture);
                     this.comment.Text = reception.comment;
                 }
             }
@@ -330,8 +330,8 @@ namespace NavigationDrawer
         private void OnClickReception(object sender, EventArgs e)
         {
             var inputManager = (InputMethodManager)this.Activity.GetSystemService(Context.InputMethodService);
-            // CurrentFocus is null when no view has focus, and this handler has no catch.
-            inputManager.HideSoftInputFromWindow(this.Activity.CurrentFocus.WindowToken, HideSoftInputFlags.NotAlways);
+            // CurrentFocus is null when no view has focus; there is then no keyboard to hide.
+            inputManager.HideSoftInputFromWindow(this.Activity.CurrentFocus?.WindowToken, HideSoftInputFlags.NotAlways);
         }
 
         private void OnClickSave(object sender, EventArgs e)
@@ -341,13 +341,12 @@ namespace NavigationDrawer
                 if (reception != null)
                 {
                     
-                    // An empty field counts as 0. Parsing uses the invariant culture, so "12.5" is
-                    // accepted and a comma separator throws, which is logged without saving.
+                    // An empty field counts as 0. Parsing uses the invariant culture, as the field
+                    // is filled, so "12.5" is accepted.
                     float flKilometraje = float.Parse(etKilometraje.Text == string.Empty ? "0" : etKilometraje.Text, System.Globalization.CultureInfo.InvariantCulture.NumberFormat);
 
-                    // With no color chosen in the spinner, the saved color is empty and any
-                    // earlier color is dropped.
-                    reception.Color = itemSeleccionado != null ? itemSeleccionado.Color : "";
+                    // With no color chosen in the spinner, the stored color is kept.
+                    reception.Color = itemSeleccionado != null ? itemSeleccionado.Color : reception.Color;
                     reception.Kilometraje = flKilometraje;
                     reception.Modelo = etModelo.Text;
                     reception.NoMotor = etNoMotor.Text;
@@ -366,9 +365,7 @@ namespace NavigationDrawer
                     else
                     {
                         AndroidHUD.AndHUD.Shared.Dismiss(this.Activity);
-                        // Failure is reported through ShowSuccess, so it shows with the success
-                        // style.
-                        AndroidHUD.AndHUD.Shared.ShowSuccess(this.Activity, "Error al guardar los datos de la unidad", AndroidHUD.MaskType.Clear, TimeSpan.FromSeconds(3));
+                        AndroidHUD.AndHUD.Shared.ShowError(this.Activity, "Error al guardar los datos de la unidad", AndroidHUD.MaskType.Clear, TimeSpan.FromSeconds(3));
                     }
                 }
             }

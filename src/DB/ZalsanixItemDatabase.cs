@@ -689,6 +689,30 @@ namespace NavigationDrawer.DB
             }
         }
 
+        /// <summary>
+        /// Deletes the removed component at this position of GetRemovedComponents' order (the
+        /// rows have no key of their own).
+        /// </summary>
+        public bool DeleteRemovedComponentAt(int position)
+        {
+            lock (locker)
+            {
+                using (var connection = new SQLiteConnection(DatabasePath))
+                {
+                    try
+                    {
+                        connection.Execute("DELETE FROM InspectionRemoveComponentsModel WHERE rowid = (SELECT rowid FROM InspectionRemoveComponentsModel ORDER BY rowid LIMIT 1 OFFSET ?)", position);
+                        return true;
+                    }
+                    catch (Exception ex)
+                    {
+                        Log.Info("DeleteRemovedComponentAt;Database", ex.Message);
+                        return false;
+                    }
+                }
+            }
+        }
+
 
         /// <summary>
         /// Inserts a new row. Saving the same edition again adds a second row.

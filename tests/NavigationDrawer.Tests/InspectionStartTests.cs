@@ -134,6 +134,21 @@ namespace NavigationDrawer.Tests
             Assert.Equal(("VERSA ADVANCE", "ROJO", "HR16-X", 12.5f, "Sin refacción"), (reception.Modelo, reception.Color, reception.NoMotor, reception.Kilometraje, reception.comment));
         }
 
+        /// <summary>The next unit keeps its own stored colour, not the one picked on the unit before.</summary>
+        [Fact]
+        public void AColourPickedOnOneUnitIsNotSavedForTheNext()
+        {
+            const string Jetta = "3VWFE21C04M000106";
+            Start("recepcion", "rec123", Versa);
+            Do("pick generales_spinner_color 4", "tap btn_save", "back", "tap btnAccept");
+
+            Do("type vin " + Jetta, "tap next", "type generales_et_km 20", "tap btn_save");
+
+            Assert.Equal("Datos guardados", Driver.Hud);
+            var reception = Db.GetReceptionByVin(Jetta, Db.GetLogin().UserId);
+            Assert.Equal(("AZUL MARINO", 20f), (reception.Color, reception.Kilometraje));
+        }
+
         [Fact]
         public void ChecklistTicksCountsCommentsAndSearchesAreStored()
         {

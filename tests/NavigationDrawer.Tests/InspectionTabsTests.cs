@@ -179,6 +179,26 @@ namespace NavigationDrawer.Tests
             Do("tap ImgRemovidos1");
             screen = Do("tap OK");
             Assert.Contains("ImgRemovidos1 [imagen 640x480]\n  ImageView#ImgRemovidos2 [imagen 48x48]", screen);
+            Assert.Single(Db.GetRemovedComponents());
+
+            Do("tap takePictureR", "tap takePictureR", "tap takePictureR");
+            Assert.Equal("Ha alcanzado el número máximo de imágenes", Driver.Toasts.Last());
+            Assert.Equal(3, Db.GetRemovedComponents().Count);
+        }
+
+        /// <summary>The tab made again, as Android does when it rebuilds the activity, holds each stored photo once.</summary>
+        [Fact]
+        public void EvidencePhotosShowOnceWhenTheTabIsMadeAgain()
+        {
+            OpenTab("recepcion", "rec123", 5);
+            Do("tap takePicture", "tap takePicture");
+            Driver.Run(() => Driver.CurrentActivity.StartActivity(new Android.Content.Intent(Driver.CurrentActivity, typeof(Tab_Host))));
+
+            string screen = Do("tab 5", "tap ImgPreview3");
+            Assert.Contains("ImgPreview2 [imagen 640x480]\n  ImageView#ImgPreview3 [imagen 48x48]", screen);
+            Assert.Empty(Driver.Dialogs);
+            Do(Enumerable.Repeat("tap takePicture", 6).ToArray());
+            Assert.Equal(8, Db.GetFotos().Count);
         }
     }
 }

@@ -125,6 +125,54 @@ namespace NavigationDrawer.Tests
             Assert.NotNull(Db.GetReceptionByVin(Versa, Db.GetLogin().UserId));
         }
 
+        /// <summary>Each failed save keeps what the server did not take; the last one sends it all.</summary>
+        [Fact]
+        public void AnUnansweredUploadFailsTheSaveAndKeepsWhatItDidNotSend()
+        {
+            var down = TestBackend.Store.Unavailable;
+            LogIn("proveedor", "pro123");
+            Do("type vin " + Versa, "tap next", "tab 1", "tap checkBox 0", "tab 2", "tap checkBox 0");
+            Do(Damage);
+            Do(Tanks);
+            Do("tab 5", "tap takePicture", "tab 6", "type recibe Pedro Ruiz", "sign signatureOpe", "sign signatureRecib");
+
+            foreach (string route in new[] { "Receptions/AddReception", "Inspections/AddInspectionConTransaction" })
+            {
+                down.Add(route);
+                Assert.StartsWith("== Tab_Host", Do("tap save"));
+                Assert.StartsWith(route.EndsWith("AddReception") ? "Error" : "Ocurrio un problema al guardar la inspección", Driver.Hud);
+                down.Remove(route);
+            }
+            down.Add("Inspections/AddCodeImage");
+            Assert.StartsWith("== Tab_Host", Do("tap save"));
+            Assert.Equal("Ocurrio un error al guardar información", Driver.Hud);
+            Assert.Single(Db.GetInspectionCodes());
+            down.Remove("Inspections/AddCodeImage");
+
+            down.Add("Inspections/AddInspectionAccesories");
+            Assert.StartsWith("== Tab_Host", Do("tap save"));
+            Assert.Equal("Ocurrio un error al guardar información", Driver.Hud);
+            Assert.Equal(2, Db.GetChecklistByVin(Versa).Count(c => c.Check));
+            down.Remove("Inspections/AddInspectionAccesories");
+
+            Assert.StartsWith("== MainActivity", Do("tap save"));
+            Assert.Single(TestBackend.Store.CodeImages);
+            Assert.Equal(new[] { 1, 9 }, Accessories(Stored(Versa, 5)));
+        }
+
+        /// <summary>Montaje sends its photos before its checklist: photos the server did not take stay.</summary>
+        [Fact]
+        public void UnitPhotosTheServerDidNotTakeStayOnThePhone()
+        {
+            LogIn("tecnico", "tec123");
+            Do("type vin 3N6AD33C5LK800102", "tap next", "tap Montaje", "tab 1", "tap checkBox 0", "tab 3", "tap takePicture", "tab 4", "sign signatureIns", "sign signatureOpe");
+            TestBackend.Store.Unavailable.Add("Inspections/AddUnitPicture");
+
+            Assert.StartsWith("== Tab_Host", Do("tap save"));
+            Assert.Equal("Ocurrio un error al guardar información", Driver.Hud);
+            Assert.Single(Db.GetFotos());
+        }
+
         [Fact]
         public void CancelDeletesTheLocalInspectionAndClosesTheTabs()
         {
