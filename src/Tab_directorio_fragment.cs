@@ -91,13 +91,13 @@ namespace NavigationDrawer
 
             session = db.GetLogin();
             // The reception is looked up by the current VIN and the logged-in user. A null session
-            // or reception throws here, and Init has no catch of its own.
+            // throws here, and Init has no catch of its own.
             reception = db.GetReceptionByVin(new Configuration().GetCurrentVin(), session.UserId);
 
             // This creates imagesEvidencia and imagesRemovidos and attaches the click handlers.
-            // For a type not listed in the switch, neither list is created and no taps are
-            // handled.
-            EnableOnTypeOfInspection(reception.TypeOfInspection);
+            // For a type not listed in the switch, or no stored reception, neither list is created
+            // and no taps are handled.
+            EnableOnTypeOfInspection(reception?.TypeOfInspection ?? 0);
 
             LlenaImagenes();
 

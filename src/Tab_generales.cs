@@ -345,8 +345,9 @@ namespace NavigationDrawer
                     // is filled, so "12.5" is accepted.
                     float flKilometraje = float.Parse(etKilometraje.Text == string.Empty ? "0" : etKilometraje.Text, System.Globalization.CultureInfo.InvariantCulture.NumberFormat);
 
-                    // With no color chosen in the spinner, the stored color is kept.
-                    reception.Color = itemSeleccionado != null ? itemSeleccionado.Color : reception.Color;
+                    // With no color chosen in the spinner, the saved color is empty and any
+                    // earlier color is dropped.
+                    reception.Color = itemSeleccionado != null ? itemSeleccionado.Color : "";
                     reception.Kilometraje = flKilometraje;
                     reception.Modelo = etModelo.Text;
                     reception.NoMotor = etNoMotor.Text;

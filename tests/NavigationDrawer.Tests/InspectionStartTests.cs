@@ -134,11 +134,27 @@ namespace NavigationDrawer.Tests
             Assert.Equal(("VERSA ADVANCE", "ROJO", "HR16-X", 12.5f, "Sin refacción"), (reception.Modelo, reception.Color, reception.NoMotor, reception.Kilometraje, reception.comment));
         }
 
-        /// <summary>The next unit keeps its own stored colour, not the one picked on the unit before.</summary>
+        /// <summary>The tabs made again (as Android rebuilds a page) for a VIN whose reception is gone still open.</summary>
+        [Fact]
+        public void GeneralDataAndPhotosOpenForAVinWithoutAStoredReception()
+        {
+            Start("recepcion", "rec123", Versa);
+            Db.DeleteReceptionById(Versa);
+            var page = new Tab_generales();
+            var photos = new Tab_directorio_fragment();
+            Driver.Run(() => ((Tab_Host)Driver.CurrentActivity).SupportFragmentManager.BeginTransaction().Add(Resource.Id.viewpager, page).Add(Resource.Id.viewpager, photos).Commit());
+            Phone.Screen();
+
+            Assert.Equal(Versa, Driver.Run(() => page.View.FindViewById<Android.Widget.TextView>(Resource.Id.vin_Editext).Text));
+            Assert.NotNull(photos.View);
+        }
+
+        /// <summary>A unit that arrives without a colour is not saved with the colour picked on the unit before.</summary>
         [Fact]
         public void AColourPickedOnOneUnitIsNotSavedForTheNext()
         {
             const string Jetta = "3VWFE21C04M000106";
+            TestBackend.Store.Vehicles.Single(v => v.Vin == Jetta).Color = "";
             Start("recepcion", "rec123", Versa);
             Do("pick generales_spinner_color 4", "tap btn_save", "back", "tap btnAccept");
 
@@ -146,7 +162,7 @@ namespace NavigationDrawer.Tests
 
             Assert.Equal("Datos guardados", Driver.Hud);
             var reception = Db.GetReceptionByVin(Jetta, Db.GetLogin().UserId);
-            Assert.Equal(("AZUL MARINO", 20f), (reception.Color, reception.Kilometraje));
+            Assert.Equal(("", 20f), (reception.Color, reception.Kilometraje));
         }
 
         [Fact]

@@ -62,7 +62,7 @@ namespace NavigationDrawer.Tests
             Assert.Empty(Db.GetFotos());
         }
 
-        /// <summary>The guard's blocks show even after another user's inspection on the same phone.</summary>
+        /// <summary>The guard's blocks show even after another user's inspection on the same phone; an unanswered upload keeps the checklist.</summary>
         [Fact]
         public void OperatorUploadsOnlyTheCtpatChecklist()
         {
@@ -74,7 +74,13 @@ namespace NavigationDrawer.Tests
             Assert.Contains("EditText#guardName \"Miguel Ángel Torres\"", screen);
             Assert.DoesNotContain("signatureIns", screen);
 
-            screen = Do("sign signatureGuard", "tap save");
+            TestBackend.Store.Unavailable.Add("Inspections/AddInspectionAccesories");
+            Assert.StartsWith("== Tab_Host", Do("sign signatureGuard", "tap save"));
+            Assert.Equal("Ocurrio un error al guardar información", Driver.Hud);
+            Assert.Equal(2, Db.GetChecklistByVin(Lobo).Count(c => c.Check));
+
+            TestBackend.Store.Unavailable.Clear();
+            screen = Do("tap save");
 
             Assert.StartsWith("== MainActivity", screen);
             Assert.Equal("Guardado Exitosamente!", Driver.Hud);
@@ -153,6 +159,7 @@ namespace NavigationDrawer.Tests
             Assert.StartsWith("== Tab_Host", Do("tap save"));
             Assert.Equal("Ocurrio un error al guardar información", Driver.Hud);
             Assert.Equal(2, Db.GetChecklistByVin(Versa).Count(c => c.Check));
+            Assert.NotEmpty(Db.GetTanqueVin(Versa));
             down.Remove("Inspections/AddInspectionAccesories");
 
             Assert.StartsWith("== MainActivity", Do("tap save"));
