@@ -233,25 +233,25 @@ namespace NavigationDrawer
                     {
                         // FindIndex returns -1 when the capacity is not in the list.
                         int index = db.GetCapaTanque().FindIndex(c => c.Capacidad == inspectionMedidas.CapIzq1);
-                        cap_derecho.SetSelection(index);
+                        cap_izquierdo.SetSelection(index);
                     }
 
                     if (inspectionMedidas.CapDer1 != null)
                     {
                         int index = db.GetCapaTanque().FindIndex(c => c.Capacidad == inspectionMedidas.CapDer1);
-                        cap_izquierdo.SetSelection(index);
+                        cap_derecho.SetSelection(index);
                     }
 
                     if (inspectionMedidas.CapIzq2 != null)
                     {
                         int index = db.GetCapaTanque().FindIndex(c => c.Capacidad == inspectionMedidas.CapIzq2);
-                        cap_derecho2.SetSelection(index);
+                        cap_izquierdo2.SetSelection(index);
                     }
 
                     if (inspectionMedidas.CapDer2 != null)
                     {
                         int index = db.GetCapaTanque().FindIndex(c => c.Capacidad == inspectionMedidas.CapDer2);
-                        cap_izquierdo2.SetSelection(index);
+                        cap_derecho2.SetSelection(index);
                     }
 
                     if (inspectionMedidas.TypeOfTank != null)
@@ -311,21 +311,14 @@ namespace NavigationDrawer
                             medizq2.Text = data[1].MedicaIzq.ToString();
                         });
 
-                        // The DEF capacity is saved by SaveData as "a / b". With spaces removed,
-                        // "12/34" (length 5) gives "12" and "34" from positions 0 and 3. "1/2"
-                        // (length 3) gives "1" and "2" from positions 0 and 2. Shorter strings,
-                        // such as the empty value stored when DEF does not apply, leave both
-                        // fields untouched.
-                        string qua = data[1].DefCapa.Replace(" ", "");
-                        if (qua.Length > 3)
+                        // The DEF capacity is saved by SaveData as "a / b", split here on "/" so
+                        // halves of any length come back. A value without "/", such as the empty
+                        // one stored when DEF does not apply, leaves both fields untouched.
+                        string[] qua = data[1].DefCapa.Split('/');
+                        if (qua.Length == 2)
                         {
-                            quadef1.Text = qua.Substring(0, 2);
-                            quadef2.Text = qua.Substring(3, 2);
-                        }
-                        else if (qua.Length >= 3)
-                        {
-                            quadef1.Text = qua.Substring(0, 1);
-                            quadef2.Text = qua.Substring(2, 1);
+                            quadef1.Text = qua[0].Trim();
+                            quadef2.Text = qua[1].Trim();
                         }
                         //0tipo tanque
                         tipo_tanque.SetSelection(adapterTipo.GetPosition(data[0].Tipo));
@@ -465,8 +458,8 @@ namespace NavigationDrawer
 
                 int tipoDef = tanqueDef.SelectedItemPosition;
 
-                // First throws if no tank type has this text. The catch below then records the
-                // error and nothing is deleted or saved.
+                // First throws if no tank type has this text. The catch below then records and
+                // shows the error, and nothing is deleted or saved.
                 int tipocargaId = db.GetTipoTanque().First(x => x.tipo == tipo).TipoTanqueId;
 
                 bool tanqueDefb = false;
@@ -480,6 +473,14 @@ namespace NavigationDrawer
                     capacidad = quadef1.Text + " / " + quadef2.Text;
                 }
 
+
+                // Each row carries the reception's id, so without a reception the save stops
+                // here, before the stored rows are deleted.
+                if (GetReception(GetSession().UserId) == null)
+                {
+                    AndHUD.Shared.ShowError(Activity, "No se encontró la recepción del VIN", MaskType.Clear, TimeSpan.FromSeconds(2));
+                    return;
+                }
 
                 // All rows for this VIN are deleted before exactly two are inserted: the first
                 // pair, then the second. GetSavedValues reloads them ordered by TanqueId and
@@ -682,6 +683,7 @@ namespace NavigationDrawer
             catch (Exception ex)
             {
                 Crashes.TrackError(ex);
+                AndHUD.Shared.ShowError(Activity, "Error al guardar tanques", MaskType.Clear, TimeSpan.FromSeconds(2));
             }
 
         }
