@@ -92,6 +92,10 @@ namespace NavigationDrawer
                 GrabViews();
                 InitDelegates();
                 InitSpinner();
+                // The entry being edited is loaded once here, so a later resume, such as the
+                // return from the camera, keeps the user's unsaved changes. A missing or empty id
+                // extra means a new entry and returns early.
+                TrySetIntentParameters();
 
                 ShouldTakePictureDaños += () => {
                     try
@@ -142,10 +146,6 @@ namespace NavigationDrawer
         protected override void OnResume()
         {
             base.OnResume();
-
-            // The entry being edited is reloaded on every resume, including the return from the
-            // camera. A missing or empty id extra means a new entry and returns early.
-            TrySetIntentParameters();
         }
 
         private bool IsThereAnAppToTakePictures()
@@ -310,7 +310,7 @@ namespace NavigationDrawer
                 lyInspect.Click += (sender, args) =>
                 {
                     var inputManager = (InputMethodManager)GetSystemService(Context.InputMethodService);
-                    inputManager.HideSoftInputFromWindow(CurrentFocus.WindowToken, HideSoftInputFlags.NotAlways);
+                    inputManager.HideSoftInputFromWindow(CurrentFocus?.WindowToken, HideSoftInputFlags.NotAlways);
                 };
 
                 btnSave.Click += OnClickSave;
@@ -360,9 +360,14 @@ namespace NavigationDrawer
 
                 if (insCode == null)
                 {
+                    // The id is not a stored one (an earlier inspection's own id), so the VIN's
+                    // stored entry with the same area, damage and severity codes is edited, and
+                    // its id takes the extra's place for the save.
                     inspectionCodeEdicion = db.GetCodeSoloVin(Intent.GetStringExtra(ExtraIntentVIN));
-                    if (inspectionCodeEdicion != null)
+                    insCode = inspectionCodeEdicion?.FirstOrDefault(c => c.AreaCode == Intent.GetStringExtra(ExtraIntentArea) && c.DamageCode == Intent.GetStringExtra(ExtraIntentDanos) && c.SeverityCode == Intent.GetStringExtra(ExtraIntentSeveridad));
+                    if (insCode != null)
                     {
+                        Intent.PutExtra(ExtraIntentInspectionCodeId, insCode.InspectionCodeId.ToString());
                         _areasAutoComplete.Text = "" + db.GetNameAreaByCodeIns(insCode.AreaCode);
                         _danosAutoComplete.Text = "" + db.GetNameDamageCodeIns(insCode.DamageCode);
                         edComment.Text = "" + insCode.comments;
@@ -392,6 +397,7 @@ namespace NavigationDrawer
                             Bitmap bitmap = BitmapFactory.DecodeByteArray(rev, 0, rev.Length);
 
                             img1 = bitmap;
+                            bImage1 = rev;
                             ImgPreview1.SetScaleType(ImageView.ScaleType.FitCenter);
                             ImgPreview1.SetImageBitmap(img1);
 
@@ -401,6 +407,7 @@ namespace NavigationDrawer
                                 Bitmap bitmap2 = BitmapFactory.DecodeByteArray(rev2, 0, rev2.Length);
 
                                 img2 = bitmap2;
+                                bImage2 = rev2;
                                 ImgPreview2.SetImageBitmap(img2);
 
                                 if (insCode.Image3 != null)
@@ -409,6 +416,7 @@ namespace NavigationDrawer
                                     Bitmap bitmap3 = BitmapFactory.DecodeByteArray(rev3, 0, rev3.Length);
 
                                     img3 = bitmap3;
+                                    bImage3 = rev3;
                                     ImgPreview3.SetImageBitmap(img3);
                                 }
                             }
@@ -909,8 +917,10 @@ namespace NavigationDrawer
                 int quantityDamage;
                 // An entry counts as existing when an entry with the same area, damage and
                 // severity codes is already stored. A new entry is inserted otherwise; an existing
-                // one is updated under the id passed in the intent.
-                var isNotExist = db.GetInspectionCodes().Where(c => c.AreaCode == selectedAreaCode && c.DamageCode == selectedDamageCode && c.SeverityCode == selectedSeverity).FirstOrDefault() == null;
+                // one is updated under the id passed in the intent, or under the stored entry's
+                // own id when a new entry repeats its codes.
+                var stored = db.GetInspectionCodes().Where(c => c.AreaCode == selectedAreaCode && c.DamageCode == selectedDamageCode && c.SeverityCode == selectedSeverity).FirstOrDefault();
+                var isNotExist = stored == null;
 
                 if (isNotExist)
                 {
@@ -934,7 +944,7 @@ namespace NavigationDrawer
                 {
                     var Icod = new InspectionCode
                     {
-                        InspectionCodeId = int.Parse(Intent.GetStringExtra(ExtraIntentInspectionCodeId)),
+                        InspectionCodeId = string.IsNullOrEmpty(Intent.GetStringExtra(ExtraIntentInspectionCodeId)) ? stored.InspectionCodeId : int.Parse(Intent.GetStringExtra(ExtraIntentInspectionCodeId)),
                         VIN = new Configuration().GetCurrentVin(),
                         AreaCode = selectedAreaCode,
                         DamageCode = selectedDamageCode,
