@@ -182,10 +182,15 @@ namespace NavigationDrawer
                 var i = db.GetInspectionCode().Where(c => c.Code == code.Trim()).FirstOrDefault();                
                 db.DeleteAllInspectionCodeById(code.Trim());
                 db.DeleteInspectionCodeImageById(i.InspectionCodeId);
-                // The list is reset before rebuilding. If no stored codes remain,
-                // LlenaListaDañosEdicion leaves this empty list in place and keeps the current
-                // adapter.
-                insList = new List<InspectionCode>();
+                // The VIN's own copy of the code goes too, as that copy is what gets uploaded.
+                var local = db.GetCodeFromVin(vin, areaCode, damageCode, severityCode.Trim());
+                if (local != null)
+                {
+                    db.DeleteCode(local.InspectionCodeId);
+                }
+                // The list the current adapter shows is emptied before rebuilding. If no stored
+                // codes remain, LlenaListaDañosEdicion keeps that adapter, now with no rows.
+                insList.Clear();
                 LlenaListaDañosEdicion();
                 _adapterDamages.NotifyDataSetChanged();
             }
@@ -255,26 +260,32 @@ namespace NavigationDrawer
                             SeverityCode = severidad != null ? severidad : "",
                             VIN = AyudaClass.VIN != null ? AyudaClass.VIN : "",
                             RecepetionId = GetReception(GetSession().UserId).ReceptionID,
-                            comments = inscode.Comments
+                            comments = inscode.Comments,
+                            Quantity = inscode.Quantity ?? 0
                         };
-                        // This flag is overwritten on every pass, so after the loop it reflects
-                        // only the last stored code. That last code alone decides whether the
-                        // whole list is saved below.
-                        existe = db.GetInspectionCodes().Any(e => e.AreaCode == this.Area && e.DamageCode == this.Damage && e.SeverityCode == severidad);
+                        // Each code is saved on its own unless the VIN already has a stored code
+                        // with the same triple; then the row takes that stored code's id, so
+                        // editing it opens and updates the stored code.
+                        var stored = db.GetInspectionCodes().FirstOrDefault(e => e.AreaCode == this.Area && e.DamageCode == this.Damage && e.SeverityCode == severidad);
+                        existe = stored != null;
                         // Entries are unique by the area, damage and severity triple. When the
                         // same triple appears more than once, the first stored code and its images
                         // are kept.
                         if (!insList.Any(e => e.AreaCode == this.Area && e.DamageCode == this.Damage && e.SeverityCode == severidad))
                         {
                             insList.Add(ins);
+                            if (existe)
+                            {
+                                ins.InspectionCodeId = stored.InspectionCodeId;
+                            }
+                            else
+                            {
+                                db.SaveInspectionCode(ins);
+                            }
                         }
                     }
                     if (insList != null && insList.Count>0)
                     {
-                        if (!existe)
-                        {
-                            db.SaveInspectionCodeList(insList);
-                        }
                         // A fresh adapter is created on each rebuild, so the click handlers are
                         // attached to that new instance.
                         _adapterDamages = new DamagesAdapter(insList);
