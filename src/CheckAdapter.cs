@@ -235,6 +235,7 @@ namespace NavigationDrawer
             {
                 checkBox.Checked = selectedItem.Check = true;
             }
+            Store(selectedItem);
 
             var view = ((LayoutInflater)context.GetSystemService(Context.LayoutInflaterService)).Inflate(Resource.Layout.alert_comentario, null);
             var builder = new Android.Support.V7.App.AlertDialog.Builder(new ContextThemeWrapper(context, Resource.Style.AlertDialogCustom));
@@ -323,8 +324,8 @@ namespace NavigationDrawer
                     var values = results.Values;
                     if (values != null)
                     {
-                        // Items are rebuilt from the wrapped copies, so handlers after filtering
-                        // change those copies, not the objects in originalCheck.
+                        // The holders carry the very objects of originalCheck, so handlers after
+                        // filtering change the items the full list shows.
                         _adapter.items = values.ToArray<Java.Lang.Object>()
                             .Select(r => r.ToNetObject<CheckListmodel>()).ToList();
 

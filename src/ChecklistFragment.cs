@@ -13,7 +13,7 @@ using NavigationDrawer.ReceivingModels;
 namespace NavigationDrawer
 {
     /// <summary>
-    /// Shows exterior (TipoId 1) and interior (TipoId 2) accessory checklists, each with its own
+    /// Shows interior (TipoId 1) and exterior (TipoId 2) accessory checklists, each with its own
     /// search box.
     /// </summary>
     public class ChecklistFragment : Android.Support.V4.App.Fragment

@@ -97,9 +97,9 @@ namespace NavigationDrawer
                 //Modificación para agregar anticorrosivo a la lista de accesorios.
                 var ant = db.GetChecklistByVin(new Configuration().GetCurrentVin()).Where(x => x.TipoId == 3).FirstOrDefault(); // se obtiene el registro de anticorrosivo
                 if (ant != null) {
-                    // The anti-corrosion flag comes from the first inspection edition row, so this
-                    // line requires at least one such row.
-                    var anti = db.GetInspectionEdition().FirstOrDefault().Anticorrosivo;
+                    // The anti-corrosion flag comes from the first inspection edition row; without
+                    // one, the stored row keeps its own tick.
+                    var anti = db.GetInspectionEdition()?.FirstOrDefault()?.Anticorrosivo ?? ant.Check;
                     ant.Check = anti;
                     CheckListmodel NewItem1 = new CheckListmodel() { Cantidad = 1, Check = anti, Description = ant.Description, Name = ant.Description, TipoId = 3, ID = ant.ID, VIN = AyudaClass.VIN };
                     list2.Add(NewItem1);
