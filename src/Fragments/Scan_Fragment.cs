@@ -243,14 +243,17 @@ namespace NavigationDrawer.Fragments
                         var isConnected = CrossConnectivity.Current.IsConnected;
 
                         VinModel result = service.GetVinInTransit(vin, db.GetLogin().DealerCode, db.GetLogin().UserId, AyudaClass.typeOfInspectionId);
-                        if (result != null)
+                        if (result != null && result.Success)
                         {
-                            // Assumes Data.result is present whenever the lookup returned a model;
-                            // the vin is removed only after the cancel completes.
+                            // The vin is removed only after the cancel completes.
                             await service.CancelByUserAsync(result.Data.result.VinCaptureId, db.GetLogin().DealerCode, db.GetLogin().UserId, vin);
 
                             Activity.RunOnUiThread(() => Activity.Finish());
                             new Configuration().RemoveCurrentVin();
+                        }
+                        else
+                        {
+                            Activity.RunOnUiThread(() => CreateDialogMensaje("ERROR: No se pudo cancelar la inspección.", 2));
                         }
                     });
                 };
@@ -303,8 +306,6 @@ namespace NavigationDrawer.Fragments
                         return;
                     });
                 }
-                // Skipped if any call above throws, leaving the reader initialised.
-                RFIDWithUHF.Instance.Free();
             }
             catch (System.Exception ex)
             {
@@ -314,6 +315,11 @@ namespace NavigationDrawer.Fragments
                     AndHUD.Shared.ShowError(Activity, ex.Message, MaskType.Clear, TimeSpan.FromSeconds(2));
                     return;
                 });
+            }
+            finally
+            {
+                // Freed on every path, so the reader never stays initialised after a scan.
+                RFIDWithUHF.Instance.Free();
             }
         }
 
@@ -417,8 +423,7 @@ namespace NavigationDrawer.Fragments
                 string hexValue2 = i.ToString("X").PadLeft(24, '0');
 
                 {
-                    // These Toasts are called from a worker thread; returning here also skips
-                    // Free.
+                    // These Toasts are called from a worker thread.
                     if (hexValue == string.Empty)
                     {
                         Android.Widget.Toast.MakeText(Activity, "La escritura no debe estar vacia!", ToastLength.Short).Show();
@@ -442,14 +447,14 @@ namespace NavigationDrawer.Fragments
                     // 24-digit serial.
                     var isSuccessful2 = RFIDWithUHF.Instance.WriteData_Ex(password, bank2, 2, 6, hexValue2);
 
-                    // A second attempt happens only when both writes failed. If just one failed,
-                    // the tag is still registered as fully written.
-                    if (!isSuccessful && !isSuccessful2)
+                    // A bank whose write failed is written a second time; the tag is registered
+                    // only when both banks are written.
+                    if (!isSuccessful || !isSuccessful2)
                     {
-                        var isSuccessful3 = RFIDWithUHF.Instance.WriteData_Ex(password, bank, 0, 12, hexValue);
-                        isSuccessful2 = RFIDWithUHF.Instance.WriteData_Ex(password, bank2, 2, 6, hexValue2);
+                        var isSuccessful3 = isSuccessful || RFIDWithUHF.Instance.WriteData_Ex(password, bank, 0, 12, hexValue);
+                        isSuccessful2 = isSuccessful2 || RFIDWithUHF.Instance.WriteData_Ex(password, bank2, 2, 6, hexValue2);
 
-                        if (isSuccessful3 || isSuccessful2)
+                        if (isSuccessful3 && isSuccessful2)
                         {
                             // hexValue2 is passed as the EPC and contenido as the user memory
                             // text, not its hex form.
@@ -471,15 +476,23 @@ namespace NavigationDrawer.Fragments
                     }
                 }
 
-                // After a failed write this frees the reader while the warning dialog is still
-                // queued on the UI thread.
-                RFIDWithUHF.Instance.Free();
                 Console.WriteLine(RFIDWithUHF.Instance);
 
             }
             catch (System.Exception ex)
             {
                 Crashes.TrackError(ex);
+                Activity.RunOnUiThread(() =>
+                {
+                    AndHUD.Shared.Dismiss(Activity);
+                    CreateDialogMensaje("ERROR: En el servicio al guardar etiqueta.", 2);
+                });
+            }
+            finally
+            {
+                // Freed on every path, early returns and errors included. After a failed write
+                // this frees the reader while the warning dialog is still queued on the UI thread.
+                RFIDWithUHF.Instance.Free();
             }
         }
 

@@ -64,15 +64,16 @@ namespace Com.Rscja.Deviceapi
 
         /// <summary>
         /// Writes cnt words of data (hex, zero-filled when short) into bank from word ptr. Writing the
-        /// EPC words of the Uii bank changes the tag's EPC. False when no tag answers or an argument
-        /// is not valid.
+        /// EPC words of the Uii bank changes the tag's EPC. False when no tag answers, an argument
+        /// is not valid or the words lie past the tag's user memory.
         /// </summary>
         public bool WriteData_Ex(string accessPwd, BankEnum bank, int ptr, int cnt, string data)
         {
             lock (gate)
             {
                 string epc = Driver.TagEpc;
-                if (!open || string.IsNullOrEmpty(epc) || accessPwd?.Length != 8 || !IsHex(accessPwd) || data == null || !IsHex(data) || ptr < 0 || cnt <= 0)
+                if (!open || string.IsNullOrEmpty(epc) || accessPwd?.Length != 8 || !IsHex(accessPwd) || data == null || !IsHex(data) || ptr < 0 || cnt <= 0
+                    || (bank == BankEnum.User && ptr + cnt > (Driver.TagUserWords ?? int.MaxValue)))
                 {
                     return false;
                 }

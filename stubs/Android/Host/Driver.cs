@@ -74,6 +74,9 @@ namespace Android.Host
         /// <summary>Memory banks of that tag written by the reader ("User", "Uii" -> hex data).</summary>
         public static IDictionary<string, string> TagBanks { get; } = new Dictionary<string, string>();
 
+        /// <summary>Size of that tag's user memory in words; null = as large as any write.</summary>
+        public static int? TagUserWords { get; set; }
+
         /// <summary>The network; true by default.</summary>
         public static bool Connected { get; set; } = true;
 
@@ -116,6 +119,7 @@ namespace Android.Host
             Barcode = null;
             TagEpc = null;
             TagBanks.Clear();
+            TagUserWords = null;
             Connected = true;
             Application.Instance = null;
             Android.Content.SharedPreferences.Reset();
