@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using Android.Host;
 using Xunit;
@@ -155,6 +156,10 @@ namespace NavigationDrawer.Tests
             Assert.Contains("TextView#textView \"Tapetes\"", screen);
             Assert.DoesNotContain("TextView#textView \"Radio\"", screen);
             Assert.Contains("TextView#textView \"Antena\"", screen);
+
+            // A comment opened and cancelled keeps the tick and quantity it gave.
+            Do("type search_1 ", "tap comentario_button 2", "tap cancelComentBtn");
+            Assert.Equal((true, 1), (Row(Versa, 3).Check, Row(Versa, 3).Cantidad));
         }
 
         [Fact]
@@ -170,6 +175,17 @@ namespace NavigationDrawer.Tests
             Do("tap checkBox 1", "tap checkBox 0");
             Assert.False(Row(Versa, 2).Check);
             Assert.True(Row(Versa, 1).Check);
+        }
+
+        [Fact]
+        public void StoredCtpatChecksWithoutAnEarlierInspectionListTheAntiCorrosionItem()
+        {
+            Start("operador", "ope123", Frontier, "Montaje");
+            Db.SaveAccesoriesCTPATchecks(new List<ReceivingModels.InspectionAccesoriesCtpadModel> { new ReceivingModels.InspectionAccesoriesCtpadModel { InspectionAccessoriesId = 1, AccesoriesId = 10, Quantity = 1, Check = true, Description = "Llantas y rines" } });
+
+            string screen = Do("tab 1");
+
+            Assert.Matches("\\[ \\] \"\"\\s+TextView#textView \"Anticorrosivo aplicado\"(.|\\n)*\\[x\\] \"\"\\s+TextView#textView \"Llantas y rines\"", screen);
         }
 
         [Fact]

@@ -129,6 +129,73 @@ namespace NavigationDrawer.Tests
         }
 
         [Fact]
+        public void ANewDamageWithTheCodesOfAStoredOneUpdatesIt()
+        {
+            OpenTab("recepcion", "rec123", 3);
+            AddDamage(1, 1);
+
+            Assert.StartsWith("== Tab_Host", AddDamage(1, 3));
+            Assert.Equal(3, Assert.Single(Db.GetInspectionCodes()).Quantity);
+        }
+
+        [Fact]
+        public void AnEarlierInspectionsDamagesAreEditedWithTheirPhotosAndDeleted()
+        {
+            OpenTab("recepcion", "rec123", 3);
+            AddDamage(1, 1);
+            AddDamage(2, 2);
+            Do("tab 4", "tap check_der1", "type med_dert_1 10", "type med_izq_1 0", "type med_der_2 0", "type med_izq_2 0", "tap saveButton",
+                "tab 6", "sign signatureIns", "tap save");
+            Do("type vin " + Vin, "tap next", "tab 3");
+
+            string screen = Do("tap deleteDamagesButton 0", "tap tv_Ok", "tap editDamagesButton 0");
+            Assert.Contains("EditText#ed_quantity \"2\"", screen);
+            Do("type ed_quantity 4", "tap BtnSave");
+            var code = Assert.Single(Db.GetInspectionCodes());
+            Assert.Equal(("3", 4), (code.SeverityCode, code.Quantity));
+            Assert.NotNull(code.Image1);
+
+            screen = Do("tap deleteDamagesButton 0", "tap tv_Ok");
+            Assert.DoesNotContain("user_textview", screen);
+            Assert.Empty(Db.GetInspectionCodes());
+        }
+
+        [Fact]
+        public void AnEarlierInspectionsTanksShowEachCapacityOnItsSide()
+        {
+            OpenTab("recepcion", "rec123", 4);
+            Do("pick spin_tipo_tanque 1", "tap check_der1", "pick cap_der_1 2", "tap check_izq1", "pick cap_izq_1 4",
+                "type med_dert_1 35", "type med_izq_1 20", "type med_der_2 0", "type med_izq_2 0", "tap saveButton",
+                "tab 6", "sign signatureIns", "tap save");
+
+            string screen = Do("type vin " + Vin, "tap next", "tab 4");
+
+            Assert.Contains("Spinner#cap_der_1 [80]", screen);
+            Assert.Contains("Spinner#cap_izq_1 [120]", screen);
+        }
+
+        [Fact]
+        public void TanksKeepADefCapacityOfAnyLengthAndTheirRowsWhenTheReceptionIsMissing()
+        {
+            OpenTab("recepcion", "rec123", 4);
+            Do("pick spin_tipo_tanque 1", "tap check_der1", "type med_dert_1 35", "type med_izq_1 0", "type med_der_2 0", "type med_izq_2 0",
+                "type cuadef1 5", "type cuadef2 123", "tap saveButton");
+            string screen = Do("tab 3", "tap btnAdd", "tap BtnCancel", "tab 4");
+            Assert.Contains("EditText#cuadef1 \"5\"", screen);
+            Assert.Contains("EditText#cuadef2 \"123\"", screen);
+
+            Reopen();
+            Do("type vin " + Vin, "tap next");
+            Db.SaveTanque(new Tanque { Vin = Vin, Tipo = "Gasolina", CapDer = 80, MedidaDer = 35, checkedDer = true, DefCapa = "" });
+            Db.SaveTanque(new Tanque { Vin = Vin, Tipo = "Gasolina", DefCapa = "" });
+            int rows = Db.GetTanqueVin(Vin).Count;
+            Db.DeleteReceptionById(Vin);
+            Do("tab 4", "type med_dert_1 40", "tap saveButton");
+            Assert.Equal("No se encontró la recepción del VIN", Driver.Hud);
+            Assert.Equal(rows, Db.GetTanqueVin(Vin).Count);
+        }
+
+        [Fact]
         public void TanksNeedTheirMeasurementsThenStoreBothRowsAndShowThemAgain()
         {
             OpenTab("recepcion", "rec123", 4);

@@ -88,6 +88,29 @@ namespace NavigationDrawer.Tests
         }
 
         [Fact]
+        public void SaveRegistersTheTagOnlyWhenBothBanksAreWrittenAndReportsAServerFailure()
+        {
+            OpenScan("recepcion", "rec123", "3N6AD33C5LK800102", 1);
+            Do("tag " + Epc, "tap btnScan");
+            int tags = TestBackend.Store.RfidTags.Count;
+
+            Driver.TagUserWords = 0;
+            string screen = Do("tap btnGuardar");
+            Assert.Contains("TextView#txtmensaje \"ADVERTENCIA: Fallo Escritura! Intentelo nuevamente\"", screen);
+            Assert.Equal(tags, TestBackend.Store.RfidTags.Count);
+
+            Driver.TagUserWords = null;
+            TestBackend.Down();
+            screen = Do("tap btnOk", "tap btnGuardar");
+            Assert.Contains("TextView#txtmensaje \"ERROR: En el servicio al guardar etiqueta.\"", screen);
+            Assert.Null(Driver.Hud);
+
+            screen = Do("tap btnOk", "tap btnSalir", "tap button2");
+            Assert.Contains("TextView#txtmensaje \"ERROR: No se pudo cancelar la inspección.\"", screen);
+            Assert.StartsWith("== Tab_Host", screen);
+        }
+
+        [Fact]
         public void ExitAsksThenCancelsTheCaptureOnTheServerAndClosesTheTabs()
         {
             const string vin = "3VWFE21C04M000106";
