@@ -915,12 +915,13 @@ namespace NavigationDrawer
                 if (!ValidateInputs()) return;
 
                 int quantityDamage;
-                // An entry counts as existing when an entry with the same area, damage and
-                // severity codes is already stored. A new entry is inserted otherwise; an existing
-                // one is updated under the id passed in the intent, or under the stored entry's
-                // own id when a new entry repeats its codes.
+                // An entry counts as existing when it was opened for editing (an id extra) or
+                // when an entry with the same area, damage and severity codes is already stored.
+                // A new entry is inserted otherwise; an existing one is updated under the id
+                // passed in the intent, or under the stored entry's own id when a new entry
+                // repeats its codes.
                 var stored = db.GetInspectionCodes().Where(c => c.AreaCode == selectedAreaCode && c.DamageCode == selectedDamageCode && c.SeverityCode == selectedSeverity).FirstOrDefault();
-                var isNotExist = stored == null;
+                var isNotExist = stored == null && string.IsNullOrEmpty(Intent.GetStringExtra(ExtraIntentInspectionCodeId));
 
                 if (isNotExist)
                 {
