@@ -96,49 +96,57 @@ namespace NavigationDrawer.Fragments
                 adapter3.SetDropDownViewResource(Resource.Layout.spinner_item);
                 SpinnerCombustible.Adapter = adapter3;
 
-                // Preloads the spinners and AyudaClass from the server's record. Any value other
-                // than "S", "N" or "O" falls to the second spinner entry, so new codes need new
-                // branches here and in the spinner handlers.
-                VinModel result = service.GetVinInTransit(vin, db.GetLogin().DealerCode, db.GetLogin().UserId, AyudaClass.typeOfInspectionId);
-
-                if (result != null)
+                // A failed lookup leaves the presets as they are; the rest of the setup still runs.
+                try
                 {
-                    if (result.Success)
+                    // Preloads the spinners and AyudaClass from the server's record. Any value
+                    // other than "S", "N" or "O" falls to the second spinner entry, so new codes
+                    // need new branches here and in the spinner handlers.
+                    VinModel result = service.GetVinInTransit(vin, db.GetLogin().DealerCode, db.GetLogin().UserId, AyudaClass.typeOfInspectionId);
+
+                    if (result != null)
                     {
-                        AyudaClass.manofacuturer = result.Data.result.Manufacturer;
-                        if (result.Data.result.ChasisType == "S")
+                        if (result.Success)
                         {
-                            SpinnerChasis.SetSelection(position: 0);
-                            AyudaClass.chasis = "S";
-                        }
-                        else
-                        {
-                            SpinnerChasis.SetSelection(position: 1);
-                            AyudaClass.chasis = "L";
-                        }
+                            AyudaClass.manofacuturer = result.Data.result.Manufacturer;
+                            if (result.Data.result.ChasisType == "S")
+                            {
+                                SpinnerChasis.SetSelection(position: 0);
+                                AyudaClass.chasis = "S";
+                            }
+                            else
+                            {
+                                SpinnerChasis.SetSelection(position: 1);
+                                AyudaClass.chasis = "L";
+                            }
 
-                        if (result.Data.result.Destination == "N")
-                        {
-                            SpinnerTraslado.SetSelection(position: 0);
-                            AyudaClass.traslado = "N";
-                        }
-                        else
-                        {
-                            SpinnerTraslado.SetSelection(position: 1);
-                            AyudaClass.traslado = "E";
-                        }
+                            if (result.Data.result.Destination == "N")
+                            {
+                                SpinnerTraslado.SetSelection(position: 0);
+                                AyudaClass.traslado = "N";
+                            }
+                            else
+                            {
+                                SpinnerTraslado.SetSelection(position: 1);
+                                AyudaClass.traslado = "E";
+                            }
 
-                        if (result.Data.result.FuelType == "O")
-                        {
-                            SpinnerCombustible.SetSelection(position: 0);
-                            AyudaClass.combustible = "O";
-                        }
-                        else
-                        {
-                            SpinnerCombustible.SetSelection(position: 1);
-                            AyudaClass.combustible = "G";
+                            if (result.Data.result.FuelType == "O")
+                            {
+                                SpinnerCombustible.SetSelection(position: 0);
+                                AyudaClass.combustible = "O";
+                            }
+                            else
+                            {
+                                SpinnerCombustible.SetSelection(position: 1);
+                                AyudaClass.combustible = "G";
+                            }
                         }
                     }
+                }
+                catch (System.Exception ex)
+                {
+                    Crashes.TrackError(ex);
                 }
 
                 tagList = new List<IDictionary<string, object>>();
