@@ -129,13 +129,16 @@ namespace NavigationDrawer.Tests
         }
 
         [Fact]
-        public void ANewDamageWithTheCodesOfAStoredOneUpdatesIt()
+        public void ANewDamageWithTheCodesOfAStoredOneOrAnEditOfItsCodesUpdatesIt()
         {
             OpenTab("recepcion", "rec123", 3);
             AddDamage(1, 1);
 
             Assert.StartsWith("== Tab_Host", AddDamage(1, 3));
             Assert.Equal(3, Assert.Single(Db.GetInspectionCodes()).Quantity);
+
+            Do("tap editDamagesButton 0", "pick seveList 2", "tap BtnSave");
+            Assert.Equal("3", Assert.Single(Db.GetInspectionCodes()).SeverityCode);
         }
 
         [Fact]
