@@ -52,27 +52,29 @@ namespace NavigationDrawer.Adapter
         {
             view = convertView; //Si existe algo en el view se recupera
 
-            // Text and tag are set only when a new row is inflated, so a recycled view keeps the
-            // position and description it was first built with.
             if (view == null)//Si fuera la primera vez y no existe se realiza el proceso desde el principio
             {
                 view = LayoutInflater.From(context).Inflate(Resource.Layout.itemListaMonProteccion, parent, false);
-                descripcionProteccion = view.FindViewById<TextView>(Resource.Id.descripcionPlanView);
                 checkBox = view.FindViewById<CheckBox>(Resource.Id.checkProteccion);
 
-                descripcionProteccion.Text = ListaMontaje[position].Description;
-                checkBox.Checked = ListaMontaje[position].Checked;
-
-                // The int position is wrapped so it can be stored in the Java Tag; OnClickCheck
-                // reads it back to find the list entry.
-                MyWrapper<int> w = new MyWrapper<int>(position);
-                checkBox.Tag = w;
                 // CheckedChange does not register an OnClickListener, so this check is always true
                 // and the handler is attached once per new view.
                 if(!checkBox.HasOnClickListeners)
                     checkBox.CheckedChange += OnClickCheck;
 
             }
+
+            // A new or recycled view gets this position's text, tag and tick.
+            descripcionProteccion = view.FindViewById<TextView>(Resource.Id.descripcionPlanView);
+            checkBox = view.FindViewById<CheckBox>(Resource.Id.checkProteccion);
+
+            // The int position is wrapped so it can be stored in the Java Tag; OnClickCheck
+            // reads it back to find the list entry. The tag is set before the tick, so the
+            // tick's CheckedChange saves to this position's protection.
+            MyWrapper<int> w = new MyWrapper<int>(position);
+            checkBox.Tag = w;
+            descripcionProteccion.Text = ListaMontaje[position].Description;
+            checkBox.Checked = ListaMontaje[position].Checked;
 
             return view;
         }
