@@ -229,6 +229,7 @@ namespace NavigationDrawer
             builder.SetView(view);
             builder.SetCanceledOnTouchOutside(false);
             var title = view.FindViewById<TextView>(Resource.Id.itemName);
+            pos = posicion;
             image1 = view.FindViewById<ImageView>(Resource.Id.imageView1);
             image2 = view.FindViewById<ImageView>(Resource.Id.imageView2);
             image3 = view.FindViewById<ImageView>(Resource.Id.imageView3);
@@ -361,47 +362,56 @@ namespace NavigationDrawer
         /// </summary>
         public async void TomaFotos(int posicion)
         {
-            await CrossMedia.Current.Initialize();
-            if (CrossMedia.Current.IsCameraAvailable && CrossMedia.Current.IsTakePhotoSupported)
+            try
             {
-                var photo = CrossMedia.Current;
-                var item = new StoreCameraMediaOptions
+                await CrossMedia.Current.Initialize();
+                if (CrossMedia.Current.IsCameraAvailable && CrossMedia.Current.IsTakePhotoSupported)
                 {
-                    Directory = "Android/data/com.zalsanix.app.ralratec/files/Pictures",
-                    Name = "ejemplo.jpg",
-                    PhotoSize = PhotoSize.Small,
-                    DefaultCamera = Plugin.Media.Abstractions.CameraDevice.Rear,
-                    CompressionQuality = 50
-                };
-                MediaFile foto = await photo.TakePhotoAsync(item);
-
-                if (foto != null)
-                {
-                    var picture = BitmapFactory.DecodeStream(foto.GetStream());
-                    if (picture != null)
+                    var photo = CrossMedia.Current;
+                    var item = new StoreCameraMediaOptions
                     {
-                        if (GetInspectionPoints()[posicion].Image == null)
-                        {
-                            GetInspectionPoints()[posicion].Image = ConvertBitMapToByteArray(picture);
-                            db.UpdateMountingInspectionPoint(GetInspectionPoints()[posicion]);
-                            image1.SetImageBitmap(picture);
+                        Directory = "Android/data/com.zalsanix.app.ralratec/files/Pictures",
+                        Name = "ejemplo.jpg",
+                        PhotoSize = PhotoSize.Small,
+                        DefaultCamera = Plugin.Media.Abstractions.CameraDevice.Rear,
+                        CompressionQuality = 50
+                    };
+                    MediaFile foto = await photo.TakePhotoAsync(item);
 
-                        }
-                        else if (GetInspectionPoints()[posicion].Image2 == null)
+                    if (foto != null)
+                    {
+                        var fotoStream = foto.GetStream();
+                        var picture = BitmapFactory.DecodeStream(fotoStream);
+                        fotoStream.Dispose();
+                        if (picture != null)
                         {
-                            GetInspectionPoints()[posicion].Image2 = ConvertBitMapToByteArray(picture);
-                            db.UpdateMountingInspectionPoint(GetInspectionPoints()[posicion]);
-                            image2.SetImageBitmap(picture);
-                        }
+                            if (GetInspectionPoints()[posicion].Image == null)
+                            {
+                                GetInspectionPoints()[posicion].Image = ConvertBitMapToByteArray(picture);
+                                db.UpdateMountingInspectionPoint(GetInspectionPoints()[posicion]);
+                                image1.SetImageBitmap(picture);
 
-                        else if (GetInspectionPoints()[posicion].Image3 == null)
-                        {
-                            GetInspectionPoints()[posicion].Image3 = ConvertBitMapToByteArray(picture);
-                            db.UpdateMountingInspectionPoint(GetInspectionPoints()[posicion]);
-                            image3.SetImageBitmap(picture);
+                            }
+                            else if (GetInspectionPoints()[posicion].Image2 == null)
+                            {
+                                GetInspectionPoints()[posicion].Image2 = ConvertBitMapToByteArray(picture);
+                                db.UpdateMountingInspectionPoint(GetInspectionPoints()[posicion]);
+                                image2.SetImageBitmap(picture);
+                            }
+
+                            else if (GetInspectionPoints()[posicion].Image3 == null)
+                            {
+                                GetInspectionPoints()[posicion].Image3 = ConvertBitMapToByteArray(picture);
+                                db.UpdateMountingInspectionPoint(GetInspectionPoints()[posicion]);
+                                image3.SetImageBitmap(picture);
+                            }
                         }
                     }
                 }
+            }
+            catch (Exception ex)
+            {
+                Crashes.TrackError(ex);
             }
         }
         private void CreateDirectoryForPictures()
@@ -437,12 +447,16 @@ namespace NavigationDrawer
         }
 
         /// <summary>
-        /// Runs for any result, including a cancelled capture. It relies on App._file having been
-        /// set by the capture request.
+        /// Takes the photo written to App._file by the capture request; a cancelled capture, or
+        /// none made since the app started, adds nothing.
         /// </summary>
         protected override void OnActivityResult(int requestCode, Result resultCode, Intent data)
         {
             base.OnActivityResult(requestCode, resultCode, data);
+            if (resultCode != Result.Ok || App._file == null)
+            {
+                return;
+            }
 
             Intent mediaScanIntent = new Intent(Intent.ActionMediaScannerScanFile);
             Android.Net.Uri contentUri = Android.Net.Uri.FromFile(App._file);
@@ -461,7 +475,7 @@ namespace NavigationDrawer
             if (App.bitmap != null)
             {
                 Bitmap resultBitmap = Bitmap.CreateBitmap(App.bitmap, 0, 0, App.bitmap.Width, App.bitmap.Height, matrix, true);
-                // This uses pos, which is never assigned here, so it keeps its default of 0.
+                // pos is the point whose dialog is open, set in CreateDialog.
                 if (GetInspectionPoints()[pos].Image == null)
                 {
                     GetInspectionPoints()[pos].Image = ConvertBitMapToByteArray(resultBitmap);
