@@ -32,7 +32,7 @@ namespace NavigationDrawer
         public delegate void AddPopUpListDelegateMounting(string typeInspection);
 
         EditText noOrdenEditText;
-        static View mainView;
+        View mainView;
 
         Button next;
         Button scanCarga;
@@ -52,8 +52,6 @@ namespace NavigationDrawer
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
-            // mainView is static, so it is shared by every instance of this fragment and always
-            // points at the layout inflated most recently.
             mainView = inflater.Inflate(Resource.Layout.fragment_capture_carga, container, false);
             Init();
             return mainView;
@@ -210,16 +208,17 @@ namespace NavigationDrawer
                         {
 
                             // Both tasks share this tuple. Each task only runs its load while the
-                            // shared result is still true, and the last one to finish writes the
-                            // final outcome. Because the two tasks run in parallel, a failure in
-                            // one can be overwritten by a success in the other.
+                            // shared result is still true, and writes it only when its load fails,
+                            // so a success in one never overwrites a failure in the other.
                             var responseCargasModificadas = new Tuple<bool, string>(true, "");
 
                             var loadProteccions = Task.Run(() =>
                             {
                                 if (responseCargasModificadas.Item1)
                                 {
-                                    responseCargasModificadas = LoadProtections(0, response.Item3.MountingInspectionId);
+                                    var loaded = LoadProtections(0, response.Item3.MountingInspectionId);
+                                    if (!loaded.Item1)
+                                        responseCargasModificadas = loaded;
                                 }
                             });
 
@@ -227,7 +226,9 @@ namespace NavigationDrawer
                             {
                                 if (responseCargasModificadas.Item1)
                                 {
-                                    responseCargasModificadas = LoadInspectionPoints(0, response.Item3.MountingInspectionId);
+                                    var loaded = LoadInspectionPoints(0, response.Item3.MountingInspectionId);
+                                    if (!loaded.Item1)
+                                        responseCargasModificadas = loaded;
                                 }
                             });
 
@@ -247,12 +248,15 @@ namespace NavigationDrawer
                             }
                             else
                             {
-                                // On failure, the cached order, its vehicles and the new
-                                // inspection are all removed, so the next attempt starts from the
-                                // server again. The order is read from the current-order setting,
-                                // which was set during LoadMountingCompletedOrder.
+                                // On failure, the cached order, its vehicles, the new inspection
+                                // and whatever of its protections and checkpoints did load are all
+                                // removed, so the next attempt starts from the server again. The
+                                // order is read from the current-order setting, which was set
+                                // during LoadMountingCompletedOrder.
                                 CleanDatabase();
                                 db.DeleteMountingInspectionById(response.Item3.MountingInspectionId);
+                                db.DeleteMountingProtectionByInspectionId(response.Item3.MountingInspectionId);
+                                db.DeleteMountingInspectionPointsByInspectionId(response.Item3.MountingInspectionId);
                                 Activity.RunOnUiThread(() =>
                                 {
                                     AndHUD.Shared.Dismiss(Activity);
@@ -376,6 +380,10 @@ namespace NavigationDrawer
             {
                 Console.WriteLine(ex);
                 Crashes.TrackError(ex);
+                Activity.RunOnUiThread(() => {
+                    AndHUD.Shared.Dismiss(Activity);
+                    AndHUD.Shared.ShowError(Activity, Resources.GetString(Resource.String.unexpectedErrorMessage), timeout: TimeSpan.FromSeconds(3));
+                });
             }
         }
 
@@ -758,8 +766,20 @@ namespace NavigationDrawer
             TimeSpan.FromSeconds(200));
             new Thread(new ThreadStart(() =>
             {
-                TypeOfInspection type = types.FirstOrDefault(x => x.Name == typeInspection);
-                StartMountingInspection(type);
+                try
+                {
+                    TypeOfInspection type = types.FirstOrDefault(x => x.Name == typeInspection);
+                    StartMountingInspection(type);
+                }
+                catch (Exception ex)
+                {
+                    Crashes.TrackError(ex);
+                    Activity.RunOnUiThread(() =>
+                    {
+                        AndHUD.Shared.Dismiss(Activity);
+                        AndHUD.Shared.ShowError(Activity, Resources.GetString(Resource.String.unexpectedErrorMessage), timeout: TimeSpan.FromSeconds(3));
+                    });
+                }
             })).Start();
         }
 
