@@ -256,7 +256,7 @@ namespace NavigationDrawer
                 var inspectionResponse = services.SaveMountingInspection(inspection);
 
                 // Points are sent only after the server accepts the header; on any other outcome
-                // nothing below runs.
+                // none is sent and the error is shown.
                 if (inspectionResponse != null && inspectionResponse.Success == true)
                 {
                     foreach (var item in mountingInspectionPoints)
@@ -277,12 +277,12 @@ namespace NavigationDrawer
 
                         var response = services.SaveMountingInspectionDetail(mountingInspectionPointsEnvia);
 
-                        // A null response does not count as a failure here; only an explicit
-                        // Success == false stops the loop.
-                        if (response != null && response.Success == false)
+                        // A null response (no answer from the server) stops the loop like an
+                        // explicit Success == false.
+                        if (response == null || response.Success == false)
                         {
                             error = true;
-                            message = response.HasError.Message;
+                            message = response == null ? Resources.GetString(Resource.String.error_connection) : response.HasError.Message;
                             // Stops at the first rejected point. Points already sent stay on the
                             // server, and local data is kept so the inspection can be sent again.
                             break;
@@ -306,7 +306,24 @@ namespace NavigationDrawer
                     var intent = new Intent(this, typeof(MainActivity));
                     this.StartActivity(intent);
                 }
-            });
+                else
+                {
+                    // A refused or unanswered header keeps the local data, so it can be sent again.
+                    AndHUD.Shared.Dismiss(this);
+                    RunOnUiThread(() =>
+                    {
+                        CreateDialogError(inspectionResponse?.HashError?.Message ?? Resources.GetString(Resource.String.error_connection));
+                    });
+                }
+            }).ContinueWith(task =>
+            {
+                Crashes.TrackError(task.Exception);
+                AndHUD.Shared.Dismiss(this);
+                RunOnUiThread(() =>
+                {
+                    CreateDialogError(Resources.GetString(Resource.String.unexpectedErrorMessage));
+                });
+            }, TaskContinuationOptions.OnlyOnFaulted);
         }
 
         /// <summary>
