@@ -28,11 +28,7 @@ namespace NavigationDrawer
     [Obsolete]
     public class ProvisionalInspectionFragment : Fragment
     {
-        /// <summary>
-        /// The view is static, so it always points at the most recently inflated layout, shared by
-        /// every instance.
-        /// </summary>
-        static View mainView;
+        View mainView;
         EditText txtvin;
         ImageButton btnCamara;
         Button btnScan, btnCancelar, btnGuardar;
@@ -428,11 +424,13 @@ namespace NavigationDrawer
                         return;
 
                     MemoryStream memorystream = new MemoryStream();
-                    file.GetStream().CopyTo(memorystream);
+                    using (var fileStream = file.GetStream())
+                        fileStream.CopyTo(memorystream);
 
                     System.IO.Stream stream = file.GetStream();
                     byte[] arraypicture = memorystream.ToArray();
                     var bitmap = BitmapFactory.DecodeStream(stream);
+                    stream.Dispose();
 
                     // New photos fill the first empty slot, checked in order 1 to 4. The stored id
                     // matches the slot number, and that id is what the upload later sorts on. When
@@ -640,7 +638,17 @@ namespace NavigationDrawer
                        AndHUD.Shared.Dismiss(Activity);
                        AndHUD.Shared.ShowError(Activity, Resources.GetString(Resource.String.networkfailure), MaskType.Clear, TimeSpan.FromSeconds(3));
                    }
-               });
+               }).ContinueWith(task =>
+               {
+                   // An unanswered upload or a detached fragment ends here; the photos stay, so
+                   // Guardar can send them again.
+                   Crashes.TrackError(task.Exception);
+                   AndHUD.Shared.Dismiss(Activity);
+                   Activity?.RunOnUiThread(() =>
+                   {
+                       AndHUD.Shared.ShowError(Activity, Resources.GetString(Resource.String.unexpectedErrorMessage), MaskType.Clear, TimeSpan.FromSeconds(3));
+                   });
+               }, TaskContinuationOptions.OnlyOnFaulted);
 
             }
             catch (Exception ex)

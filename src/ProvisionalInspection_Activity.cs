@@ -130,6 +130,7 @@ namespace NavigationDrawer
 
                 var FileStream = file.GetStream();
                 var Bitmap = BitmapFactory.DecodeStream(FileStream);
+                FileStream.Dispose();
 
                 // If the stream cannot be decoded, no slot is filled and nothing is saved.
                 if (Bitmap != null)
