@@ -117,6 +117,22 @@ namespace NavigationDrawer.Tests
         }
 
         [Fact]
+        public void AnUnansweredGuardarShowsAnErrorAndKeepsThePhotosToSendAgain()
+        {
+            OpenWithPhotos(Vin, 4);
+            TestBackend.Down();
+
+            string screen = Do("tap btnGuardar");
+            Assert.Equal("Ocurrió un error inesperado, intente de nuevo", Driver.Hud);
+            Assert.Equal("1234", Filled(screen));
+            Assert.Equal(4, Db.GetProvisionalInspection().Count);
+
+            TestBackend.Up();
+            Do("tap btnGuardar");
+            Assert.Equal("Inspección guardada", Driver.Hud);
+        }
+
+        [Fact]
         public void GuardarRefusesWithoutVinFewPhotosOfflineAndShowsTheServersRefusal()
         {
             LogIn("recepcion", "rec123");

@@ -1,5 +1,10 @@
+using System;
 using System.Linq;
+using System.Reflection;
+using System.Threading;
+using Android.App;
 using Android.Host;
+using Android.Widget;
 using Xunit;
 
 namespace NavigationDrawer.Tests
@@ -58,6 +63,29 @@ namespace NavigationDrawer.Tests
             Assert.Equal(2, Db.GetMountingCompletedOrderVehiclesByOrder(5002).Count);
             Assert.Equal(TestBackend.Store.MountingProtections.Count, Db.GetMountingProtectionByInspectionId(Inspection(5002).MountingInspectionId).Count);
             Assert.Equal(TestBackend.Store.MountingInspectionPoints.Count, Db.GetMountingInspectionPointsByInspectionId(Inspection(5002).MountingInspectionId).Count);
+        }
+
+        [Fact]
+        public void AFailedProtectionsDownloadIsShownAndLeavesNoPoints()
+        {
+            LogIn("tecnico", "tec123");
+            try
+            {
+                lock (TestBackend.Store)
+                {
+                    TestBackend.Store.MountingProtections = null;
+                }
+                string screen = Do("tap nav_traslados", "type noOrdenEditText 5001", "tap btn_nextCarga");
+
+                Assert.StartsWith("== MainActivity", screen);
+                Assert.Equal("Error al cargar las protecciones", Driver.Hud);
+                Assert.Null(Inspection(5001));
+                Assert.Empty(Db.GetMountingInspectionPoints());
+            }
+            finally
+            {
+                TestBackend.Down();
+            }
         }
 
         [Fact]
@@ -132,6 +160,43 @@ namespace NavigationDrawer.Tests
         }
 
         [Fact]
+        public void ARecycledProtectionRowShowsAndSavesItsNewProtection()
+        {
+            Capture("tecnico", "tec123", "5001");
+            ToProtections();
+            Do("tap checkProteccion 0");
+            var list = Driver.CurrentActivity.FindViewById<ListView>(Resource.Id.mbsCheckList);
+
+            Driver.Run(() =>
+            {
+                var row = list.Adapter.GetView(2, list.Adapter.GetView(0, null, list), list);
+                Assert.Equal("Cubre tapetes", row.FindViewById<TextView>(Resource.Id.descripcionPlanView).Text);
+                var check = row.FindViewById<CheckBox>(Resource.Id.checkProteccion);
+                Assert.False(check.Checked);
+                check.Checked = true;
+            });
+            Assert.Equal(new[] { true, false, true, false }, Db.GetMountingProtection().Select(p => p.Checked));
+        }
+
+        [Fact]
+        public void ACameraResultLandsOnTheOpenPointAndACancelledOneAddsNothing()
+        {
+            Capture("tecnico", "tec123", "5001");
+            Do("tap sig_btn", "pick ListViewMontaje 1");
+            var activity = (CheckList_MontajeActivity)Driver.CurrentActivity;
+            var takePicture = (Action)typeof(CheckList_MontajeActivity).GetField("ShouldTakePictureMontaje", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(activity);
+
+            Driver.Run(takePicture);
+            Do();
+            var points = Db.GetMountingInspectionPoints();
+            Assert.Equal((false, true), (points[0].Image != null, points[1].Image != null));
+
+            var onResult = typeof(CheckList_MontajeActivity).GetMethod("OnActivityResult", BindingFlags.NonPublic | BindingFlags.Instance);
+            Driver.Run(() => onResult.Invoke(activity, new object[] { 0, Result.Canceled, null }));
+            Assert.Null(Db.GetMountingInspectionPoints()[1].Image2);
+        }
+
+        [Fact]
         public void SaveSendsTheInspectionAndEachPointAndReturnsToMain()
         {
             Capture("tecnico", "tec123", "5001");
@@ -151,6 +216,60 @@ namespace NavigationDrawer.Tests
             Assert.Equal(1, details.Single(d => d.MountingInspectionPointsId == 1).Status);
             Assert.Empty(Db.GetMountingInspectionPoints());
             Assert.Null(Inspection(5001));
+        }
+
+        [Fact]
+        public void ARefusedOrUnansweredSaveShowsAnErrorAndKeepsTheInspection()
+        {
+            Capture("tecnico", "tec123", "5001");
+            ToProtections();
+            Do("tap btn_nextProteccion", "sign sigInspector");
+            try
+            {
+                lock (TestBackend.Store)
+                {
+                    TestBackend.Store.Orders.RemoveAll(o => o.CveOrder == 5001);
+                }
+                string screen = Do("tap btnGuardar");
+                Assert.Null(Driver.Hud);
+                Assert.Contains("TextView#textMessage \"Ocurrió un error al comunicarse con el servicio\"", screen);
+                TestBackend.Down();
+                TestBackend.Up();
+
+                // The server stops once it has the inspection, so no point gets an answer.
+                int sent = TestBackend.Requests.Count;
+                var stop = new Thread(() =>
+                {
+                    while (!TestBackend.Requests.ToArray().Skip(sent).Any(r => r.Path.EndsWith("/SaveMountingInspection")))
+                    {
+                        Thread.Sleep(5);
+                    }
+                    TestBackend.Down();
+                });
+                stop.Start();
+                screen = Do("tap btnNO", "tap btnGuardar");
+                stop.Join();
+                Assert.Contains("TextView#textMessage \"Ocurrió un error al comunicarse con el servicio\"", screen);
+                Assert.Equal(6, Db.GetMountingInspectionPoints().Count);
+                Assert.NotNull(Inspection(5001));
+            }
+            finally
+            {
+                TestBackend.Down();
+            }
+        }
+
+        [Fact]
+        public void GuardarAgainAfterASaveShowsAnError()
+        {
+            Capture("tecnico", "tec123", "5001");
+            ToProtections();
+            Do("tap btn_nextProteccion", "sign sigInspector", "tap btnGuardar");
+            Assert.StartsWith("== MainActivity", Phone.Screen());
+
+            string screen = Do("back", "tap btnGuardar");
+            Assert.Null(Driver.Hud);
+            Assert.Contains("TextView#textMessage \"Ocurrió un error inesperado, intente de nuevo\"", screen);
         }
 
         [Fact]
