@@ -113,6 +113,9 @@ namespace Server
             return new { Success = false, HasError = new { Code = 1, Message = message, ExceptionMessage = exception }, Data = data };
         }
 
+        /// <summary>SaveMountingInspection's refusal: that response names its error HashError.</summary>
+        static object FailMounting(string message) => new { Success = false, HashError = new { Code = 1, Message = message } };
+
         static JToken Get(JObject body, string key) => body.GetValue(key, StringComparison.OrdinalIgnoreCase);
 
         static T Val<T>(JObject body, string key)
@@ -532,15 +535,15 @@ namespace Server
             inspection.mountingInspectionProtection ??= new List<MountingProtectionCheck>();
             if (!s.Orders.Any(o => o.CveOrder == inspection.CveOrder && o.MountingCompletedOrderId == inspection.MountingCompletedOrderId))
             {
-                return Fail($"La orden {inspection.CveOrder} no existe.");
+                return FailMounting($"La orden {inspection.CveOrder} no existe.");
             }
             if (s.FindUser(inspection.UserId) == null)
             {
-                return Fail("El usuario no existe.");
+                return FailMounting("El usuario no existe.");
             }
             if (inspection.mountingInspectionProtection.Any(p => !s.MountingProtections.Any(m => m.MountingProtectionId == p.MountingProtectionId)))
             {
-                return Fail("Una de las protecciones no existe.");
+                return FailMounting("Una de las protecciones no existe.");
             }
             inspection.MountingInspectionId = s.MountingInspections.Count + 1;
             int protect = s.MountingInspections.Sum(m => m.mountingInspectionProtection.Count);

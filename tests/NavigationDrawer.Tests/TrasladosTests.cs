@@ -232,7 +232,7 @@ namespace NavigationDrawer.Tests
                 }
                 string screen = Do("tap btnGuardar");
                 Assert.Null(Driver.Hud);
-                Assert.Contains("TextView#textMessage \"Ocurrió un error al comunicarse con el servicio\"", screen);
+                Assert.Contains("TextView#textMessage \"La orden 5001 no existe.\"", screen);
                 TestBackend.Down();
                 TestBackend.Up();
 
