@@ -746,7 +746,8 @@ namespace NavigationDrawer
                     }
 
                     // Unit photos are all tagged with the current AyudaClass.VIN, not with a VIN
-                    // from the reply.
+                    // from the reply. Each gets its own internalId, by which the photos tab
+                    // deletes it.
                     DatosInspeccionUnits iUnitPictures = service.GetInspectionUnitImg(resultado.Data.Result.InspectionId);
                     List<FotosModel> fotosResult = new List<FotosModel>();
                     foreach (InspectionUnitPicturesModel inspectionUnitPicturesModel in iUnitPictures.Data.Result)
@@ -754,6 +755,7 @@ namespace NavigationDrawer
                         FotosModel fotosModel = new FotosModel
                         {
                             FotoId = inspectionUnitPicturesModel.InspectionUnitPictureId,
+                            internalId = Guid.NewGuid(),
                             Image = inspectionUnitPicturesModel.Image,
                             InspectionId = inspectionUnitPicturesModel.InspectionId,
                             VIN = AyudaClass.VIN

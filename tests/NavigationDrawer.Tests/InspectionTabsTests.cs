@@ -238,6 +238,18 @@ namespace NavigationDrawer.Tests
         }
 
         [Fact]
+        public void AnEarlierInspectionsPhotoIsDeletedAlone()
+        {
+            OpenTab("recepcion", "rec123", 4);
+            Do("tap check_der1", "type med_dert_1 10", "type med_izq_1 0", "type med_der_2 0", "type med_izq_2 0", "tap saveButton",
+                "tab 5", "tap takePicture", "tap takePicture", "tab 6", "sign signatureIns", "tap save");
+
+            Do("type vin " + Vin, "tap next", "tab 5", "tap ImgPreview1", "tap OK");
+
+            Assert.Single(Db.GetFotos());
+        }
+
+        [Fact]
         public void RemovedComponentPhotosAreTakenAndDeletedForTypesThreeToSeven()
         {
             OpenTab("proveedor", "pro123", 5);
