@@ -568,11 +568,13 @@ namespace NavigationDrawer
                 // The photo stream is opened twice. CopyTo consumes the first stream, so the
                 // second one is needed to decode the bitmap.
                 MemoryStream ms = new MemoryStream();
-                file.GetStream().CopyTo(ms);
+                using (var fileStream = file.GetStream())
+                    fileStream.CopyTo(ms);
                 var stream = file.GetStream();
                 byte[] result = ms.ToArray();
 
                 Bitmap bitmap = BitmapFactory.DecodeStream(stream);
+                stream.Dispose();
 
                 if (bitmap != null)
                 {
@@ -1060,11 +1062,13 @@ namespace NavigationDrawer
                 // The stream is reopened for decoding because CopyTo has already consumed the
                 // first one.
                 MemoryStream ms = new MemoryStream();
-                file.GetStream().CopyTo(ms);
+                using (var fileStream = file.GetStream())
+                    fileStream.CopyTo(ms);
                 var stream = file.GetStream();
                 byte[] result = ms.ToArray();
 
                 Bitmap bitmap = BitmapFactory.DecodeStream(stream);
+                stream.Dispose();
 
                 if (bitmap != null)
                 {
