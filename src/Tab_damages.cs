@@ -231,6 +231,7 @@ namespace NavigationDrawer
                 if (inscodeAll != null && inscodeAll.Count() > 0)
                 {
                     insList = new List<InspectionCode>();
+                    var nuevos = new List<InspectionCode>();
                     foreach (var inscode in inscodeAll)
                     {
                         // FirstOrDefault followed by .Code throws when no matching area, damage or
@@ -263,9 +264,9 @@ namespace NavigationDrawer
                             comments = inscode.Comments,
                             Quantity = inscode.Quantity ?? 0
                         };
-                        // Each code is saved on its own unless the VIN already has a stored code
-                        // with the same triple; then the row takes that stored code's id, so
-                        // editing it opens and updates the stored code.
+                        // A code is saved below unless the VIN already has a stored code with the
+                        // same triple; then the row takes that stored code's id, so editing it
+                        // opens and updates the stored code.
                         var stored = db.GetInspectionCodes().FirstOrDefault(e => e.AreaCode == this.Area && e.DamageCode == this.Damage && e.SeverityCode == severidad);
                         existe = stored != null;
                         // Entries are unique by the area, damage and severity triple. When the
@@ -280,12 +281,13 @@ namespace NavigationDrawer
                             }
                             else
                             {
-                                db.SaveInspectionCode(ins);
+                                nuevos.Add(ins);
                             }
                         }
                     }
                     if (insList != null && insList.Count>0)
                     {
+                        db.SaveInspectionCodeList(nuevos);
                         // A fresh adapter is created on each rebuild, so the click handlers are
                         // attached to that new instance.
                         _adapterDamages = new DamagesAdapter(insList);

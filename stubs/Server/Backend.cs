@@ -83,10 +83,6 @@ namespace Server
                 app.MapPost("/Services/" + route.Key, async (HttpContext context) =>
                 {
                     string text = await new StreamReader(context.Request.Body).ReadToEndAsync();
-                    if (store.Unavailable.Contains(route.Key))
-                    {
-                        return Results.StatusCode(503);
-                    }
                     object answer;
                     lock (store)
                     {

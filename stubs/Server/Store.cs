@@ -42,8 +42,6 @@ namespace Server
         public List<RfidTag> RfidTags { get; } = new List<RfidTag>();
         public List<Cancellation> Cancellations { get; } = new List<Cancellation>();
         public List<MountingInspection> MountingInspections { get; } = new List<MountingInspection>();
-        /// <summary>Routes (e.g. "Inspections/AddUnitPicture") answered 503 with no body, as by an unreachable backend.</summary>
-        public HashSet<string> Unavailable { get; } = new HashSet<string>();
         public List<MountingDetail> MountingDetails { get; } = new List<MountingDetail>();
         public List<ProvisionalPhoto> ProvisionalPhotos { get; } = new List<ProvisionalPhoto>();
 

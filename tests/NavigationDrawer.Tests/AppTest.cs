@@ -25,6 +25,9 @@ namespace NavigationDrawer.Tests
         /// <summary>Each request's path and body, oldest first, as the app sent them.</summary>
         public static readonly List<(string Path, string Body)> Requests = new List<(string Path, string Body)>();
 
+        /// <summary>Routes (e.g. "Inspections/AddUnitPicture") answered 503 with no body, as by an unreachable backend.</summary>
+        public static readonly HashSet<string> Unavailable = new HashSet<string>();
+
         public static void Up()
         {
             if (server != null)
@@ -48,6 +51,11 @@ namespace NavigationDrawer.Tests
                 lock (Requests)
                 {
                     Requests.Add((context.Request.Path.Value, body));
+                }
+                if (Unavailable.Contains(context.Request.Path.Value.Replace("/Services/", "")))
+                {
+                    context.Response.StatusCode = 503;
+                    return;
                 }
                 await next();
             });
@@ -73,6 +81,7 @@ namespace NavigationDrawer.Tests
         protected AppTest()
         {
             TestBackend.Up();
+            TestBackend.Unavailable.Clear();
             Phone = new Phone();
             Db = new ZalsanixItemDatabase();
         }

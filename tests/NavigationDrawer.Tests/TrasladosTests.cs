@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using Android.App;
 using Android.Host;
 using Android.Widget;
@@ -236,19 +235,9 @@ namespace NavigationDrawer.Tests
                 TestBackend.Down();
                 TestBackend.Up();
 
-                // The server stops once it has the inspection, so no point gets an answer.
-                int sent = TestBackend.Requests.Count;
-                var stop = new Thread(() =>
-                {
-                    while (!TestBackend.Requests.ToArray().Skip(sent).Any(r => r.Path.EndsWith("/SaveMountingInspection")))
-                    {
-                        Thread.Sleep(5);
-                    }
-                    TestBackend.Down();
-                });
-                stop.Start();
+                // The server takes the inspection, but no point gets an answer.
+                TestBackend.Unavailable.Add("Inspections/SaveMountingInspectionDetail");
                 screen = Do("tap btnNO", "tap btnGuardar");
-                stop.Join();
                 Assert.Contains("TextView#textMessage \"Ocurrió un error al comunicarse con el servicio\"", screen);
                 Assert.Equal(6, Db.GetMountingInspectionPoints().Count);
                 Assert.NotNull(Inspection(5001));

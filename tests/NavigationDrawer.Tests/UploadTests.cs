@@ -74,12 +74,12 @@ namespace NavigationDrawer.Tests
             Assert.Contains("EditText#guardName \"Miguel Ángel Torres\"", screen);
             Assert.DoesNotContain("signatureIns", screen);
 
-            TestBackend.Store.Unavailable.Add("Inspections/AddInspectionAccesories");
+            TestBackend.Unavailable.Add("Inspections/AddInspectionAccesories");
             Assert.StartsWith("== Tab_Host", Do("sign signatureGuard", "tap save"));
             Assert.Equal("Ocurrio un error al guardar información", Driver.Hud);
             Assert.Equal(2, Db.GetChecklistByVin(Lobo).Count(c => c.Check));
 
-            TestBackend.Store.Unavailable.Clear();
+            TestBackend.Unavailable.Clear();
             screen = Do("tap save");
 
             Assert.StartsWith("== MainActivity", screen);
@@ -135,7 +135,7 @@ namespace NavigationDrawer.Tests
         [Fact]
         public void AnUnansweredUploadFailsTheSaveAndKeepsWhatItDidNotSend()
         {
-            var down = TestBackend.Store.Unavailable;
+            var down = TestBackend.Unavailable;
             LogIn("proveedor", "pro123");
             Do("type vin " + Versa, "tap next", "tab 1", "tap checkBox 0", "tab 2", "tap checkBox 0");
             Do(Damage);
@@ -173,7 +173,7 @@ namespace NavigationDrawer.Tests
         {
             LogIn("tecnico", "tec123");
             Do("type vin 3N6AD33C5LK800102", "tap next", "tap Montaje", "tab 1", "tap checkBox 0", "tab 3", "tap takePicture", "tab 4", "sign signatureIns", "sign signatureOpe");
-            TestBackend.Store.Unavailable.Add("Inspections/AddUnitPicture");
+            TestBackend.Unavailable.Add("Inspections/AddUnitPicture");
 
             Assert.StartsWith("== Tab_Host", Do("tap save"));
             Assert.Equal("Ocurrio un error al guardar información", Driver.Hud);
