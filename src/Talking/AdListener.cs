@@ -8,9 +8,9 @@ namespace Talking
         /// Static, so every listener calls whichever fragment was passed to the latest constructor.
         /// </summary>
         public static HomeFragment that;
-        public AdListener(HomeFragment t)
+        public AdListener(HomeFragment parent)
         {
-            that = t;
+            that = parent;
         }
 
 
