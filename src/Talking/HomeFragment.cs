@@ -190,26 +190,26 @@ namespace Talking
 
         private void SpinnerEsq_ItemSelected(object sender, AdapterView.ItemSelectedEventArgs e)
         {
-            var omg = spinnerEsq.GetItemAtPosition(e.Position);
+            var itemSelecionado = spinnerEsq.GetItemAtPosition(e.Position);
             // The spinner item is a wrapped object, and its Idioma is reached by reflection
             // through an Instance property.
-            var prop = omg.GetType().GetProperty("Instance").GetValue(omg, null);
-            Idioma idi = (Idioma)prop;
+            var instancia = itemSelecionado.GetType().GetProperty("Instance").GetValue(itemSelecionado, null);
+            Idioma idi = (Idioma)instancia;
             LANGUAGE_ESQ = idi.SiglaIdioma;
             // Hides the texto1 label inside the selected view; SelectedView is read here, not the
             // view passed in the event.
-            var teste = ((TextView)spinnerEsq.SelectedView.FindViewById(Resource.Id.texto1));
-            teste.Visibility = ViewStates.Gone;
+            var texto1 = ((TextView)spinnerEsq.SelectedView.FindViewById(Resource.Id.texto1));
+            texto1.Visibility = ViewStates.Gone;
         }
 
         private void SpinnerDir_ItemSelected(object sender, AdapterView.ItemSelectedEventArgs e)
         {
-            var omg = spinnerDir.GetItemAtPosition(e.Position);
-            var prop = omg.GetType().GetProperty("Instance").GetValue(omg, null);
-            Idioma idi = (Idioma)prop;
+            var itemSelecionado = spinnerDir.GetItemAtPosition(e.Position);
+            var instancia = itemSelecionado.GetType().GetProperty("Instance").GetValue(itemSelecionado, null);
+            Idioma idi = (Idioma)instancia;
             LANGUAGE_DIR = idi.SiglaIdioma;
-            var teste = ((TextView)spinnerDir.SelectedView.FindViewById(Resource.Id.texto1));
-            teste.Visibility = ViewStates.Gone;
+            var texto1 = ((TextView)spinnerDir.SelectedView.FindViewById(Resource.Id.texto1));
+            texto1.Visibility = ViewStates.Gone;
         }
 
         private void MsgListView_ItemLongClick(object sender, AdapterView.ItemLongClickEventArgs e)
@@ -731,8 +731,8 @@ namespace Talking
             if (view == null) // no view to re-use, create new
                 view = context.LayoutInflater.Inflate(Resource.Layout.ViewMensagem, null);
 
-            var texto1 = view.FindViewById<TextView>(Resource.Id.txtMensagem);
-            texto1.Text = item.Texto;
+            var txtMensagem = view.FindViewById<TextView>(Resource.Id.txtMensagem);
+            txtMensagem.Text = item.Texto;
             var linearMensagem = view.FindViewById<LinearLayout>(Resource.Id.linearMensagens);
             var linearText = view.FindViewById<LinearLayout>(Resource.Id.linearText);
             // Only "R" aligns right; every other side value, including "L" and "E", aligns left.
