@@ -85,8 +85,8 @@ namespace NavigationDrawer
         {
             try
             {
-                var dialogView = (LayoutInflater)GetSystemService(Context.LayoutInflaterService);
-                var dialogLayout = dialogView.Inflate(Resource.Layout.popup_info, null);
+                var inflater = (LayoutInflater)GetSystemService(Context.LayoutInflaterService);
+                var dialogLayout = inflater.Inflate(Resource.Layout.popup_info, null);
                 AlertDialog.Builder alert = new AlertDialog.Builder(new ContextThemeWrapper(this, Resource.Style.DialogTheme));
                 TextView header = dialogLayout.FindViewById<TextView>(Resource.Id.TvHeader);
                 TextView subTxt = dialogLayout.FindViewById<TextView>(Resource.Id.TvMessage);
@@ -353,10 +353,10 @@ namespace NavigationDrawer
         {
             try
             {
-                int num = 0;
-                if (int.TryParse(edLine.Text, out num))
+                int line = 0;
+                if (int.TryParse(edLine.Text, out line))
                 {
-                    GetCurrentInspection().Line = num;
+                    GetCurrentInspection().Line = line;
                     db.UpdateMountingInspection(GetCurrentInspection());
                 }
             }
@@ -373,10 +373,10 @@ namespace NavigationDrawer
         {
             try
             {
-                double num = 0;
-                if (double.TryParse(edLength.Text, out num))
+                double length = 0;
+                if (double.TryParse(edLength.Text, out length))
                 {
-                    GetCurrentInspection().Length = num;
+                    GetCurrentInspection().Length = length;
                     db.UpdateMountingInspection(GetCurrentInspection());
                 }
             }
@@ -392,10 +392,10 @@ namespace NavigationDrawer
         {
             try
             {
-                double num = 0;
-                if (double.TryParse(edHeight.Text, out num))
+                double height = 0;
+                if (double.TryParse(edHeight.Text, out height))
                 {
-                    GetCurrentInspection().Height = num;
+                    GetCurrentInspection().Height = height;
                     db.UpdateMountingInspection(GetCurrentInspection());
                 }
             }
