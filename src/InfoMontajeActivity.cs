@@ -344,9 +344,8 @@ namespace NavigationDrawer
             }
         }
 
-        public byte[] ConvertImageToArray(Android.Graphics.Bitmap imageView)
+        public byte[] ConvertImageToArray(Android.Graphics.Bitmap bitmap)
         {
-            var bitmap = imageView;
             var stream = new MemoryStream();
             // PNG is lossless and ignores the quality argument, so the 0 has no effect.
             bitmap.Compress(Android.Graphics.Bitmap.CompressFormat.Png, 0, stream);
