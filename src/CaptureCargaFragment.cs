@@ -673,16 +673,15 @@ namespace NavigationDrawer
         }
 
         /// <summary>
-        /// Mirrors LoadProtections for checkpoints. The local variable holds inspection points
-        /// despite its name.
+        /// Mirrors LoadProtections for checkpoints.
         /// </summary>
         Tuple<bool, string> LoadInspectionPoints(int contador, Guid inspectionId)
         {
             try
             {
-                var protections = db.GetMountingInspectionPointsByInspectionId(inspectionId);
+                var points = db.GetMountingInspectionPointsByInspectionId(inspectionId);
 
-                if (protections.Count > 0)
+                if (points.Count > 0)
                 {
                     return new Tuple<bool, string>(true, "");
                 }
@@ -711,15 +710,15 @@ namespace NavigationDrawer
                     {
                         if (response.Success)
                         {
-                            var protections = response.Data.Result;
+                            var points = response.Data.Result;
                             // Each checkpoint is tied to this inspection and marked as not
                             // inserted, the same way protections are.
-                            protections.ForEach(x =>
+                            points.ForEach(x =>
                             {
                                 x.MountingInspectionId = inspectionId;
                                 x.Inserted = false;
                             });
-                            var result = db.SaveAllMountingInspectionPoints(protections);
+                            var result = db.SaveAllMountingInspectionPoints(points);
                             if (!result)
                             {
                                 db.DeleteMountingInspectionPointsByInspectionId(inspectionId);
