@@ -397,7 +397,7 @@ namespace NavigationDrawer
             try
             {
                 // Text that is not a number is sent as order 0, not rejected.
-                var result = service.GetTypeOfMountingInspection(int.TryParse(noOrdenEditText.Text, out int smOrden) ? smOrden : 0, GetSession().userRole);
+                var result = service.GetTypeOfMountingInspection(int.TryParse(noOrdenEditText.Text, out int orden) ? orden : 0, GetSession().userRole);
                 if (result != null)
                 {
                     if (result.Success)
@@ -453,7 +453,7 @@ namespace NavigationDrawer
             {
                 if (ConnectivityUtil.isOnlineNet())
                 {
-                    var noOrden = int.TryParse(noOrdenEditText.Text, out int mountingCompelteOrder) ? mountingCompelteOrder : 0;
+                    var noOrden = int.TryParse(noOrdenEditText.Text, out int orden) ? orden : 0;
 
                     var mountingCompletedOrder = db.GetMountingCompletedOrderById(noOrden);
                     if (mountingCompletedOrder != null)
