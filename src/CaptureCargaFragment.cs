@@ -210,25 +210,25 @@ namespace NavigationDrawer
                             // Both tasks share this tuple. Each task only runs its load while the
                             // shared result is still true, and writes it only when its load fails,
                             // so a success in one never overwrites a failure in the other.
-                            var responseCargasModificadas = new Tuple<bool, string>(true, "");
+                            var loadResult = new Tuple<bool, string>(true, "");
 
                             var loadProteccions = Task.Run(() =>
                             {
-                                if (responseCargasModificadas.Item1)
+                                if (loadResult.Item1)
                                 {
                                     var loaded = LoadProtections(0, response.Item3.MountingInspectionId);
                                     if (!loaded.Item1)
-                                        responseCargasModificadas = loaded;
+                                        loadResult = loaded;
                                 }
                             });
 
                             var loadChecklist = Task.Run(() =>
                             {
-                                if (responseCargasModificadas.Item1)
+                                if (loadResult.Item1)
                                 {
                                     var loaded = LoadInspectionPoints(0, response.Item3.MountingInspectionId);
                                     if (!loaded.Item1)
-                                        responseCargasModificadas = loaded;
+                                        loadResult = loaded;
                                 }
                             });
 
@@ -236,7 +236,7 @@ namespace NavigationDrawer
                             // after that is the combined result checked.
                             Task.WaitAll(loadProteccions, loadChecklist);
 
-                            if (responseCargasModificadas.Item1)
+                            if (loadResult.Item1)
                             {
                                 Activity.RunOnUiThread(() =>
                                 {
@@ -260,7 +260,7 @@ namespace NavigationDrawer
                                 Activity.RunOnUiThread(() =>
                                 {
                                     AndHUD.Shared.Dismiss(Activity);
-                                    AndHUD.Shared.ShowError(Activity, responseCargasModificadas.Item2, timeout: TimeSpan.FromSeconds(3));
+                                    AndHUD.Shared.ShowError(Activity, loadResult.Item2, timeout: TimeSpan.FromSeconds(3));
                                 });
                             }
                         }
