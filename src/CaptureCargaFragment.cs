@@ -796,8 +796,7 @@ namespace NavigationDrawer
 
         async void OnScanClick(object sender, EventArgs e)
         {
-            string results = await ScannerAsync();
-            noOrdenEditText.Text = results;
+            noOrdenEditText.Text = await ScannerAsync();
         }
 
         void OnCancelClick(object sender, EventArgs e)
