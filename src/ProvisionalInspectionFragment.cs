@@ -817,10 +817,10 @@ namespace NavigationDrawer
 
 
         /// <summary>
-        /// The first argument is used as the dialog title and the second as its body, the reverse
-        /// of their names. The callback runs only on OK with true; cancel just closes the dialog.
+        /// The first argument is used as the dialog title and the second as its body. The callback
+        /// runs only on OK with true; cancel just closes the dialog.
         /// </summary>
-        public void SendConfirmation(string message, string title, string okLabel, string cancelLabel, Action<bool> confirmationAction)
+        public void SendConfirmation(string title, string message, string okLabel, string cancelLabel, Action<bool> confirmationAction)
         {
             try
             {
@@ -836,8 +836,8 @@ namespace NavigationDrawer
                     builder = new AlertDialog.Builder(Activity);
                 }
 
-                builder.SetTitle(message ?? string.Empty)
-                       .SetMessage(title)
+                builder.SetTitle(title ?? string.Empty)
+                       .SetMessage(message)
                        .SetPositiveButton(okLabel, new EventHandler<DialogClickEventArgs>((a, c) =>
                        {
                            confirmationAction.Invoke(true);
