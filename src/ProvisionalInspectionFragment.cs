@@ -659,8 +659,7 @@ namespace NavigationDrawer
 
         async void BtnScan_ClickAsync(object sender, EventArgs e)
         {
-            var result = await ScannerAsync();
-            txtvin.Text = result;
+            txtvin.Text = await ScannerAsync();
         }
 
 

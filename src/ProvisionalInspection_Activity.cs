@@ -221,9 +221,7 @@ namespace NavigationDrawer
 
         private async void BtnScan_ClickAsync(object sender, EventArgs e)
         {
-            var result = await ScannerAsync();
-
-            txtvin.Text = result;
+            txtvin.Text = await ScannerAsync();
         }
 
         /// <summary>
