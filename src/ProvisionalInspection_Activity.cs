@@ -201,9 +201,9 @@ namespace NavigationDrawer
         /// </summary>
         private void BtnGuardar_Click(object sender, EventArgs e)
         {
-            var ListDBans = db.GetProvisionalInspection();
+            var storedInspections = db.GetProvisionalInspection();
 
-            foreach (var inspection in ListDBans)
+            foreach (var inspection in storedInspections)
             {
                 // Only Vin and Images are copied into the model sent to the service.
                 var model = new ProvisionalInspectionModel
