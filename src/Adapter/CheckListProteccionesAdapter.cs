@@ -71,8 +71,7 @@ namespace NavigationDrawer.Adapter
             // The int position is wrapped so it can be stored in the Java Tag; OnClickCheck
             // reads it back to find the list entry. The tag is set before the tick, so the
             // tick's CheckedChange saves to this position's protection.
-            MyWrapper<int> w = new MyWrapper<int>(position);
-            checkBox.Tag = w;
+            checkBox.Tag = new MyWrapper<int>(position);
             descripcionProteccion.Text = ListaMontaje[position].Description;
             checkBox.Checked = ListaMontaje[position].Checked;
 
