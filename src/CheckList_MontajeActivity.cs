@@ -367,8 +367,8 @@ namespace NavigationDrawer
                 await CrossMedia.Current.Initialize();
                 if (CrossMedia.Current.IsCameraAvailable && CrossMedia.Current.IsTakePhotoSupported)
                 {
-                    var photo = CrossMedia.Current;
-                    var item = new StoreCameraMediaOptions
+                    var media = CrossMedia.Current;
+                    var options = new StoreCameraMediaOptions
                     {
                         Directory = "Android/data/com.zalsanix.app.ralratec/files/Pictures",
                         Name = "ejemplo.jpg",
@@ -376,7 +376,7 @@ namespace NavigationDrawer
                         DefaultCamera = Plugin.Media.Abstractions.CameraDevice.Rear,
                         CompressionQuality = 50
                     };
-                    MediaFile foto = await photo.TakePhotoAsync(item);
+                    MediaFile foto = await media.TakePhotoAsync(options);
 
                     if (foto != null)
                     {
