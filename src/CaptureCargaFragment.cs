@@ -210,25 +210,25 @@ namespace NavigationDrawer
                             // Both tasks share this tuple. Each task only runs its load while the
                             // shared result is still true, and writes it only when its load fails,
                             // so a success in one never overwrites a failure in the other.
-                            var responseCargasModificadas = new Tuple<bool, string>(true, "");
+                            var loadResult = new Tuple<bool, string>(true, "");
 
                             var loadProteccions = Task.Run(() =>
                             {
-                                if (responseCargasModificadas.Item1)
+                                if (loadResult.Item1)
                                 {
                                     var loaded = LoadProtections(0, response.Item3.MountingInspectionId);
                                     if (!loaded.Item1)
-                                        responseCargasModificadas = loaded;
+                                        loadResult = loaded;
                                 }
                             });
 
                             var loadChecklist = Task.Run(() =>
                             {
-                                if (responseCargasModificadas.Item1)
+                                if (loadResult.Item1)
                                 {
                                     var loaded = LoadInspectionPoints(0, response.Item3.MountingInspectionId);
                                     if (!loaded.Item1)
-                                        responseCargasModificadas = loaded;
+                                        loadResult = loaded;
                                 }
                             });
 
@@ -236,7 +236,7 @@ namespace NavigationDrawer
                             // after that is the combined result checked.
                             Task.WaitAll(loadProteccions, loadChecklist);
 
-                            if (responseCargasModificadas.Item1)
+                            if (loadResult.Item1)
                             {
                                 Activity.RunOnUiThread(() =>
                                 {
@@ -260,7 +260,7 @@ namespace NavigationDrawer
                                 Activity.RunOnUiThread(() =>
                                 {
                                     AndHUD.Shared.Dismiss(Activity);
-                                    AndHUD.Shared.ShowError(Activity, responseCargasModificadas.Item2, timeout: TimeSpan.FromSeconds(3));
+                                    AndHUD.Shared.ShowError(Activity, loadResult.Item2, timeout: TimeSpan.FromSeconds(3));
                                 });
                             }
                         }
@@ -397,7 +397,7 @@ namespace NavigationDrawer
             try
             {
                 // Text that is not a number is sent as order 0, not rejected.
-                var result = service.GetTypeOfMountingInspection(int.TryParse(noOrdenEditText.Text, out int smOrden) ? smOrden : 0, GetSession().userRole);
+                var result = service.GetTypeOfMountingInspection(int.TryParse(noOrdenEditText.Text, out int orden) ? orden : 0, GetSession().userRole);
                 if (result != null)
                 {
                     if (result.Success)
@@ -453,7 +453,7 @@ namespace NavigationDrawer
             {
                 if (ConnectivityUtil.isOnlineNet())
                 {
-                    var noOrden = int.TryParse(noOrdenEditText.Text, out int mountingCompelteOrder) ? mountingCompelteOrder : 0;
+                    var noOrden = int.TryParse(noOrdenEditText.Text, out int orden) ? orden : 0;
 
                     var mountingCompletedOrder = db.GetMountingCompletedOrderById(noOrden);
                     if (mountingCompletedOrder != null)
@@ -673,16 +673,15 @@ namespace NavigationDrawer
         }
 
         /// <summary>
-        /// Mirrors LoadProtections for checkpoints. The local variable holds inspection points
-        /// despite its name.
+        /// Mirrors LoadProtections for checkpoints.
         /// </summary>
         Tuple<bool, string> LoadInspectionPoints(int contador, Guid inspectionId)
         {
             try
             {
-                var protections = db.GetMountingInspectionPointsByInspectionId(inspectionId);
+                var points = db.GetMountingInspectionPointsByInspectionId(inspectionId);
 
-                if (protections.Count > 0)
+                if (points.Count > 0)
                 {
                     return new Tuple<bool, string>(true, "");
                 }
@@ -711,15 +710,15 @@ namespace NavigationDrawer
                     {
                         if (response.Success)
                         {
-                            var protections = response.Data.Result;
+                            var points = response.Data.Result;
                             // Each checkpoint is tied to this inspection and marked as not
                             // inserted, the same way protections are.
-                            protections.ForEach(x =>
+                            points.ForEach(x =>
                             {
                                 x.MountingInspectionId = inspectionId;
                                 x.Inserted = false;
                             });
-                            var result = db.SaveAllMountingInspectionPoints(protections);
+                            var result = db.SaveAllMountingInspectionPoints(points);
                             if (!result)
                             {
                                 db.DeleteMountingInspectionPointsByInspectionId(inspectionId);
@@ -797,8 +796,7 @@ namespace NavigationDrawer
 
         async void OnScanClick(object sender, EventArgs e)
         {
-            string results = await ScannerAsync();
-            noOrdenEditText.Text = results;
+            noOrdenEditText.Text = await ScannerAsync();
         }
 
         void OnCancelClick(object sender, EventArgs e)
