@@ -986,23 +986,23 @@ namespace NavigationDrawer
         {
             try
             {
-                string code = string.Empty;
-                string area = string.Empty;
-                string damage = string.Empty;
+                string areaCode = string.Empty;
+                string damageCode = string.Empty;
+                string severityDigit = string.Empty;
 
                 if (tvInspectionCode.Text.Trim().Length >= 2)
                 {
-                    code = tvInspectionCode.Text.Substring(0, 2);
+                    areaCode = tvInspectionCode.Text.Substring(0, 2);
                 }
 
                 if (tvInspectionCode.Text.Trim().Length >= 4)
                 {
-                    area = tvInspectionCode.Text.Substring(2, 2);
+                    damageCode = tvInspectionCode.Text.Substring(2, 2);
                 }
 
                 if (tvInspectionCode.Text.Trim().Length >= 5)
                 {
-                    damage = tvInspectionCode.Text.Substring(4, 1);
+                    severityDigit = tvInspectionCode.Text.Substring(4, 1);
                 }
 
                 int sev = 0;
@@ -1013,7 +1013,7 @@ namespace NavigationDrawer
                 {
                     try
                     {
-                        sev = (int)Integer.ValueOf(damage);
+                        sev = (int)Integer.ValueOf(severityDigit);
                         // A severity of 1 maps to progress 0. Any other digit is used directly as
                         // the progress, and a non-numeric fifth character falls back to 0.
                         if (sev == 1)//Inicial
@@ -1039,7 +1039,7 @@ namespace NavigationDrawer
                     // Spinner items are expected to have the form "code-name", so the text before
                     // the first '-' is compared with the parsed code.
                     string val = string.Format("{0}", areaList.GetItemAtPosition(i)).Split('-')[0];
-                    if (code.Trim().Equals(val))
+                    if (areaCode.Trim().Equals(val))
                     {
                         areaList.SetSelection(i);
                         break;
@@ -1050,7 +1050,7 @@ namespace NavigationDrawer
                 {
 
                     string val = string.Format("{0}", damageList.GetItemAtPosition(i)).Split('-')[0];
-                    if (area.Trim().Equals(val))
+                    if (damageCode.Trim().Equals(val))
                     {
                         damageList.SetSelection(i);
                         break;
