@@ -350,13 +350,13 @@ namespace NavigationDrawer
         {
             try
             {
-                var isEdicion = Intent.GetStringExtra(ExtraIntentInspectionCodeId);
-                if (string.IsNullOrEmpty(isEdicion))
+                var idEdicion = Intent.GetStringExtra(ExtraIntentInspectionCodeId);
+                if (string.IsNullOrEmpty(idEdicion))
                     return;
 
                 // int.Parse throws on a non-numeric id extra; that exception is caught and logged
                 // below.
-                InspectionCode insCode = db.GetInspectionCodes().Where((InspectionCode i) => { return i.InspectionCodeId == int.Parse(isEdicion); }).FirstOrDefault();
+                InspectionCode insCode = db.GetInspectionCodes().Where((InspectionCode i) => { return i.InspectionCodeId == int.Parse(idEdicion); }).FirstOrDefault();
 
                 if (insCode == null)
                 {
@@ -1161,10 +1161,10 @@ namespace NavigationDrawer
                 // already been read to its end by CopyTo.
                 MemoryStream ms = new MemoryStream();
                 file.GetStream().CopyTo(ms);
-                Stream strrr = file.GetStream();
+                Stream previewStream = file.GetStream();
 
                 byte[] innerBArray = ms.ToArray();
-                Bitmap bitmap = BitmapFactory.DecodeStream(strrr);
+                Bitmap bitmap = BitmapFactory.DecodeStream(previewStream);
 
                 if (bitmap != null)
                 {
@@ -1245,13 +1245,13 @@ namespace NavigationDrawer
 
             EnableDisableSave();
 
-            var listSeveridad = db.GetSeveridadByName(selectedSeverityCode);
+            var severidadSeleccionada = db.GetSeveridadByName(selectedSeverityCode);
 
-            if (listSeveridad != null)
+            if (severidadSeleccionada != null)
             {
                 // The stored severity code changes only when the name is found in the database.
                 // Otherwise the previous value, initially "1", is kept.
-                selectedSeverity = listSeveridad.codigo.ToString();
+                selectedSeverity = severidadSeleccionada.codigo.ToString();
             }
 
             if (tvInspectionCode.Length() != 4)
