@@ -663,7 +663,7 @@ namespace NavigationDrawer
             return null;
         }
 
-        public void SendConfirmation(string message, string title, string okLabel, string cancelLabel, Action<bool> confirmationAction)
+        public void SendConfirmation(string title, string message, string okLabel, string cancelLabel, Action<bool> confirmationAction)
         {
             try
             {
@@ -682,8 +682,8 @@ namespace NavigationDrawer
                     builder = new Android.Support.V7.App.AlertDialog.Builder(activity);
                 }
 
-                builder.SetTitle(message ?? "");
-                builder.SetMessage(title);
+                builder.SetTitle(title ?? "");
+                builder.SetMessage(message);
                 // The callback receives true for the positive button and false for the negative
                 // one. Callers act only on true.
                 builder.SetPositiveButton(okLabel, (sender, args) =>
