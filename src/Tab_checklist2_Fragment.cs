@@ -88,8 +88,8 @@ namespace NavigationDrawer
 
         public void LlenaListaCtpatEdicion() {
             //inspectionAccesoriesCtpad
-            List<CheckListmodel> list = new List<CheckListmodel>();
-            List<CheckListmodel> list2 = new List<CheckListmodel>();
+            List<CheckListmodel> accesorios = new List<CheckListmodel>();
+            List<CheckListmodel> anticorrosivos = new List<CheckListmodel>();
             List<InspectionAccesoriesCtpadModel> inspectionedis = db.GetAccesoriesCTPATchecks();
             // Saved accessory inspections take priority. Without them, the default checklist for
             // the VIN is shown instead.
@@ -101,8 +101,8 @@ namespace NavigationDrawer
                     // one, the stored row keeps its own tick.
                     var anti = db.GetInspectionEdition()?.FirstOrDefault()?.Anticorrosivo ?? ant.Check;
                     ant.Check = anti;
-                    CheckListmodel NewItem1 = new CheckListmodel() { Cantidad = 1, Check = anti, Description = ant.Description, Name = ant.Description, TipoId = 3, ID = ant.ID, VIN = AyudaClass.VIN };
-                    list2.Add(NewItem1);
+                    CheckListmodel anticorrosivo = new CheckListmodel() { Cantidad = 1, Check = anti, Description = ant.Description, Name = ant.Description, TipoId = 3, ID = ant.ID, VIN = AyudaClass.VIN };
+                    anticorrosivos.Add(anticorrosivo);
                     // Only a checked state is written back; an unchecked flag leaves the stored
                     // checklist row as it is.
                     if (anti) {
@@ -110,17 +110,17 @@ namespace NavigationDrawer
                         db.UpdateChecklist(ant);
                     }
                     // The top list is bound only when an anti-corrosion row exists for the VIN.
-                    dataAdapter = new CheckAdapter(Activity, list2);
+                    dataAdapter = new CheckAdapter(Activity, anticorrosivos);
                     lv.Adapter = dataAdapter;
                     dataAdapter.NotifyDataSetChanged();
                 }
                 foreach (var item in inspectionedis) {
                     // CheckListmodelId carries the inspection row id so the adapter can tie each
                     // item to its saved inspection.
-                    CheckListmodel NewItem = new CheckListmodel() { Cantidad = item.Quantity, Check = item.Check, Description = item.Description, Name = item.Description, TipoId = 4, ID = item.AccesoriesId, VIN = AyudaClass.VIN, CheckListmodelId = item.InspectionAccessoriesId };
-                    list.Add(NewItem);
+                    CheckListmodel accesorio = new CheckListmodel() { Cantidad = item.Quantity, Check = item.Check, Description = item.Description, Name = item.Description, TipoId = 4, ID = item.AccesoriesId, VIN = AyudaClass.VIN, CheckListmodelId = item.InspectionAccessoriesId };
+                    accesorios.Add(accesorio);
                 }
-                dataAdapter2 = new CheckAdapter(Activity, list);
+                dataAdapter2 = new CheckAdapter(Activity, accesorios);
                 lv2.Adapter = dataAdapter2;
                 dataAdapter2.NotifyDataSetChanged();
                 // A handler is added every time this runs, so repeated view creation adds more
@@ -136,25 +136,25 @@ namespace NavigationDrawer
         /// exactly, and only the first match is marked.
         /// </summary>
         private void DisplayListView() {
-            var lllist = db.GetChecklistByVin(new Configuration().GetCurrentVin());
+            var checklist = db.GetChecklistByVin(new Configuration().GetCurrentVin());
             // When the VIN has no checklist, both lists stay unbound and search does nothing.
-            if (lllist.Any()) {
+            if (checklist.Any()) {
                 List<CheckListmodelEdition> edi = db.GetChecklistEdition();
                 if (edi != null && edi.Count > 0) {
                     foreach (var check in edi) {
-                        var indexL = lllist.FindIndex(l => l.Description == check.Description);
+                        var indexL = checklist.FindIndex(l => l.Description == check.Description);
                         if (indexL != -1) {
-                            lllist[indexL].Check = true;
+                            checklist[indexL].Check = true;
                         }
                     }
                 }
-                List<CheckListmodel> lllist2 = lllist.Where(x => x.TipoId == 3).ToList();
-                List<CheckListmodel> liast = lllist.Where(x => x.TipoId == 4).ToList();
-                dataAdapter = new CheckAdapter(Activity, lllist2);
+                List<CheckListmodel> anticorrosivos = checklist.Where(x => x.TipoId == 3).ToList();
+                List<CheckListmodel> accesorios = checklist.Where(x => x.TipoId == 4).ToList();
+                dataAdapter = new CheckAdapter(Activity, anticorrosivos);
                 lv.Adapter = dataAdapter;
                 dataAdapter.NotifyDataSetChanged();
 
-                dataAdapter2 = new CheckAdapter(Activity, liast);
+                dataAdapter2 = new CheckAdapter(Activity, accesorios);
                 lv2.Adapter = dataAdapter2;
                 dataAdapter2.NotifyDataSetChanged();
 
