@@ -74,8 +74,7 @@ namespace NavigationDrawer
         public Reception GetReception(int userId) {
             try {
                 if (reception == null) {
-                    var config = new Configuration();
-                    reception = db.GetReceptionByVin(config.GetCurrentVin(), userId);
+                    reception = db.GetReceptionByVin(new Configuration().GetCurrentVin(), userId);
                 }
                 return reception;
             } catch (Exception ex) {
