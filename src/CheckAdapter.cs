@@ -127,7 +127,7 @@ namespace NavigationDrawer
             var ok = sender as CheckBox;
             if (ok != null)
             {
-                int pos = (int)(ok.Tag as MyWrapper<int>).Value;
+                int pos = (ok.Tag as MyWrapper<int>).Value;
                 var checkItem = items[pos];
                 checkItem.Check = ok.Checked;
                 if (ok.Checked)
@@ -171,7 +171,7 @@ namespace NavigationDrawer
         /// </summary>
         void OnMasClick(object sender, EventArgs e, TextView cantidad, CheckBox checkBox)
         {
-            int pos = (int)((sender as ImageButton).Tag as MyWrapper<int>).Value;
+            int pos = ((sender as ImageButton).Tag as MyWrapper<int>).Value;
             var selectedItem = items[pos];
             selectedItem.Cantidad += 1;
             cantidad.Text = selectedItem.Cantidad.ToString();
@@ -193,7 +193,7 @@ namespace NavigationDrawer
         }
         void OnMenosClick(object sender, EventArgs e, TextView cantidad, CheckBox checkBox)
         {
-            int pos = (int)((sender as ImageButton).Tag as MyWrapper<int>).Value;
+            int pos = ((sender as ImageButton).Tag as MyWrapper<int>).Value;
             var selectedItem = items[pos];
             // The quantity never goes below zero; at zero the button does nothing and nothing is
             // saved.
@@ -224,7 +224,7 @@ namespace NavigationDrawer
         /// </summary>
         void OnComentarioClick(object sender, EventArgs e, TextView cantidad, CheckBox checkBox)
         {
-            int pos = (int)((sender as ImageButton).Tag as MyWrapper<int>).Value;
+            int pos = ((sender as ImageButton).Tag as MyWrapper<int>).Value;
             var selectedItem = items[pos];
             if (selectedItem.Cantidad == 0)
             {
