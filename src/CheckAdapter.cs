@@ -124,13 +124,13 @@ namespace NavigationDrawer
         /// </summary>
         void OnClickCheck(object sender, EventArgs e, TextView cantidad)
         {
-            var ok = sender as CheckBox;
-            if (ok != null)
+            var checkBox = sender as CheckBox;
+            if (checkBox != null)
             {
-                int pos = (ok.Tag as MyWrapper<int>).Value;
+                int pos = (checkBox.Tag as MyWrapper<int>).Value;
                 var checkItem = items[pos];
-                checkItem.Check = ok.Checked;
-                if (ok.Checked)
+                checkItem.Check = checkBox.Checked;
+                if (checkBox.Checked)
                 {
                     if (checkItem.Cantidad == 0)
                         checkItem.Cantidad = 1;
@@ -295,7 +295,7 @@ namespace NavigationDrawer
 
                     if (_adapter.originalCheck != null && _adapter.originalCheck.Any())
                     {
-                        filteredResults.AddRange(_adapter.originalCheck.Where(chemical => chemical.Name.ToLower().Contains(constraint.ToString().ToLower())));
+                        filteredResults.AddRange(_adapter.originalCheck.Where(item => item.Name.ToLower().Contains(constraint.ToString().ToLower())));
 
 
                     }
