@@ -604,10 +604,10 @@ namespace NavigationDrawer.Fragments
 
         public int CheckIsExist(string strEPC)
         {
-            int existflag = -1;
+            int index = -1;
             if (string.IsNullOrEmpty(strEPC))
             {
-                return existflag;
+                return index;
             }
 
             string tempStr = "";
@@ -616,11 +616,11 @@ namespace NavigationDrawer.Fragments
                 tempStr = tagList[i]["tagUii"].ToString();
                 if (strEPC.Equals(tempStr))
                 {
-                    existflag = i;
+                    index = i;
                     break;
                 }
             }
-            return existflag;
+            return index;
         }
 
         private class UIHand : Android.OS.Handler
@@ -672,10 +672,10 @@ namespace NavigationDrawer.Fragments
         public void CreateDialogMensaje(string mensajetext, int tipo)
         {
             View view = LayoutInflater.From(Context).Inflate(Resource.Layout.AlertDialogRecord, null);
-            AlertDialog builder = new AlertDialog.Builder(Context).Create();
-            builder.SetView(view);
+            AlertDialog dialog = new AlertDialog.Builder(Context).Create();
+            dialog.SetView(view);
             // The dialog closes only through the OK button.
-            builder.SetCanceledOnTouchOutside(false);
+            dialog.SetCanceledOnTouchOutside(false);
             TextView txtmensaje = view.FindViewById<TextView>(Resource.Id.txtmensaje);
             ImageView imagealert = view.FindViewById<ImageView>(Resource.Id.imagealert);
             Button btnOk = view.FindViewById<Button>(Resource.Id.btnOk);
@@ -698,10 +698,10 @@ namespace NavigationDrawer.Fragments
 
             btnOk.Click += (a, c) =>
             {
-                builder.Dismiss();
+                dialog.Dismiss();
                 return;
             };
-            builder.Show();
+            dialog.Show();
         }
 
     }
