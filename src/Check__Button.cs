@@ -82,7 +82,7 @@ namespace NavigationDrawer
 
             // This builds a new instance from the arguments, and the object it is called on is
             // left unchanged.
-            ChecklistModel btnCheckList = new ChecklistModel()
+            return new ChecklistModel()
             {
                 number = number,
                 posX = X,
@@ -91,7 +91,6 @@ namespace NavigationDrawer
                 status = status,
                 name = name,
             };
-            return btnCheckList;
         }
     }
 }
