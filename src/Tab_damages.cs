@@ -353,12 +353,12 @@ namespace NavigationDrawer
                 Nameslist.Clear();
                 for (int i = 0; i < Cargas.Count(); i++)
                 {
-                    string name = db.CheckAreaCode(Cargas.ElementAt(i).AreaCode);
-                    string name2 = db.CheckDamageCode(Cargas.ElementAt(i).DamageCode);
+                    string areaName = db.CheckAreaCode(Cargas.ElementAt(i).AreaCode);
+                    string damageName = db.CheckDamageCode(Cargas.ElementAt(i).DamageCode);
                     // The label has the form "(" plus area, damage and severity codes, then ")",
                     // then the area name, "/" and the damage name. The remove methods read the
                     // codes back by position from this format.
-                    string all = "(" + Cargas.ElementAt(i).AreaCode + Cargas.ElementAt(i).DamageCode + Cargas.ElementAt(i).SeverityCode + ")" + name + "/" + name2;
+                    string all = "(" + Cargas.ElementAt(i).AreaCode + Cargas.ElementAt(i).DamageCode + Cargas.ElementAt(i).SeverityCode + ")" + areaName + "/" + damageName;
                     Nameslist.Add(all);
                 }
                 _adapterDamages = new DamagesAdapter(Cargas);
