@@ -117,7 +117,7 @@ namespace NavigationDrawer
                 return null;
             }
         }
-        private void Eliminar(string position, int tipo)
+        private void Eliminar(string tituloFila, int tipo)
         {
             try
             {
@@ -143,10 +143,10 @@ namespace NavigationDrawer
                     switch (tipo)
                     {
                         case 1:
-                            RemoveCode(position);
+                            RemoveCode(tituloFila);
                             break;
                         case 2:
-                            RemoveCodeEdicion(position);
+                            RemoveCodeEdicion(tituloFila);
                             break;
                     }
                     // The toast is shown even if the removal failed, because removal errors are
