@@ -350,13 +350,13 @@ namespace NavigationDrawer
         {
             try
             {
-                var isEdicion = Intent.GetStringExtra(ExtraIntentInspectionCodeId);
-                if (string.IsNullOrEmpty(isEdicion))
+                var idEdicion = Intent.GetStringExtra(ExtraIntentInspectionCodeId);
+                if (string.IsNullOrEmpty(idEdicion))
                     return;
 
                 // int.Parse throws on a non-numeric id extra; that exception is caught and logged
                 // below.
-                InspectionCode insCode = db.GetInspectionCodes().Where((InspectionCode i) => { return i.InspectionCodeId == int.Parse(isEdicion); }).FirstOrDefault();
+                InspectionCode insCode = db.GetInspectionCodes().Where((InspectionCode i) => { return i.InspectionCodeId == int.Parse(idEdicion); }).FirstOrDefault();
 
                 if (insCode == null)
                 {
@@ -663,7 +663,7 @@ namespace NavigationDrawer
             return null;
         }
 
-        public void SendConfirmation(string message, string title, string okLabel, string cancelLabel, Action<bool> confirmationAction)
+        public void SendConfirmation(string title, string message, string okLabel, string cancelLabel, Action<bool> confirmationAction)
         {
             try
             {
@@ -682,8 +682,8 @@ namespace NavigationDrawer
                     builder = new Android.Support.V7.App.AlertDialog.Builder(activity);
                 }
 
-                builder.SetTitle(message ?? "");
-                builder.SetMessage(title);
+                builder.SetTitle(title ?? "");
+                builder.SetMessage(message);
                 // The callback receives true for the positive button and false for the negative
                 // one. Callers act only on true.
                 builder.SetPositiveButton(okLabel, (sender, args) =>
@@ -986,23 +986,23 @@ namespace NavigationDrawer
         {
             try
             {
-                string code = string.Empty;
-                string area = string.Empty;
-                string damage = string.Empty;
+                string areaCode = string.Empty;
+                string damageCode = string.Empty;
+                string severityDigit = string.Empty;
 
                 if (tvInspectionCode.Text.Trim().Length >= 2)
                 {
-                    code = tvInspectionCode.Text.Substring(0, 2);
+                    areaCode = tvInspectionCode.Text.Substring(0, 2);
                 }
 
                 if (tvInspectionCode.Text.Trim().Length >= 4)
                 {
-                    area = tvInspectionCode.Text.Substring(2, 2);
+                    damageCode = tvInspectionCode.Text.Substring(2, 2);
                 }
 
                 if (tvInspectionCode.Text.Trim().Length >= 5)
                 {
-                    damage = tvInspectionCode.Text.Substring(4, 1);
+                    severityDigit = tvInspectionCode.Text.Substring(4, 1);
                 }
 
                 int sev = 0;
@@ -1013,7 +1013,7 @@ namespace NavigationDrawer
                 {
                     try
                     {
-                        sev = (int)Integer.ValueOf(damage);
+                        sev = (int)Integer.ValueOf(severityDigit);
                         // A severity of 1 maps to progress 0. Any other digit is used directly as
                         // the progress, and a non-numeric fifth character falls back to 0.
                         if (sev == 1)//Inicial
@@ -1039,7 +1039,7 @@ namespace NavigationDrawer
                     // Spinner items are expected to have the form "code-name", so the text before
                     // the first '-' is compared with the parsed code.
                     string val = string.Format("{0}", areaList.GetItemAtPosition(i)).Split('-')[0];
-                    if (code.Trim().Equals(val))
+                    if (areaCode.Trim().Equals(val))
                     {
                         areaList.SetSelection(i);
                         break;
@@ -1050,7 +1050,7 @@ namespace NavigationDrawer
                 {
 
                     string val = string.Format("{0}", damageList.GetItemAtPosition(i)).Split('-')[0];
-                    if (area.Trim().Equals(val))
+                    if (damageCode.Trim().Equals(val))
                     {
                         damageList.SetSelection(i);
                         break;
@@ -1161,10 +1161,10 @@ namespace NavigationDrawer
                 // already been read to its end by CopyTo.
                 MemoryStream ms = new MemoryStream();
                 file.GetStream().CopyTo(ms);
-                Stream strrr = file.GetStream();
+                Stream previewStream = file.GetStream();
 
                 byte[] innerBArray = ms.ToArray();
-                Bitmap bitmap = BitmapFactory.DecodeStream(strrr);
+                Bitmap bitmap = BitmapFactory.DecodeStream(previewStream);
 
                 if (bitmap != null)
                 {
@@ -1245,13 +1245,13 @@ namespace NavigationDrawer
 
             EnableDisableSave();
 
-            var listSeveridad = db.GetSeveridadByName(selectedSeverityCode);
+            var severidadSeleccionada = db.GetSeveridadByName(selectedSeverityCode);
 
-            if (listSeveridad != null)
+            if (severidadSeleccionada != null)
             {
                 // The stored severity code changes only when the name is found in the database.
                 // Otherwise the previous value, initially "1", is kept.
-                selectedSeverity = listSeveridad.codigo.ToString();
+                selectedSeverity = severidadSeleccionada.codigo.ToString();
             }
 
             if (tvInspectionCode.Length() != 4)
