@@ -339,15 +339,13 @@ namespace NavigationDrawer
             comment.Visibility = ViewStates.Gone;
         }
 
-        public byte[] ConvertImageToArray(Android.Graphics.Bitmap imageView)
+        public byte[] ConvertImageToArray(Android.Graphics.Bitmap bitmap)
         {
-            Android.Graphics.Bitmap bitmap = (imageView);
             System.IO.MemoryStream stream = new System.IO.MemoryStream();
             // PNG is lossless, so the quality argument of 0 has no effect on the output.
             bitmap.Compress(Android.Graphics.Bitmap.CompressFormat.Png, 0, stream);
-            byte[] imageInByte = stream.ToArray();
 
-            return imageInByte;
+            return stream.ToArray();
 
         }
 
