@@ -1062,9 +1062,9 @@ namespace NavigationDrawer
                             // Each removed-component record is stamped with the new inspection id
                             // before it is posted.
                             item.InspectionId = inspectionid;
-                            ImageRemoveModel result =
+                            ImageRemoveModel response =
                                 service.saveImageRemove(item);
-                            if (result != null && result.Success)
+                            if (response != null && response.Success)
                             {
                                 // Each success deletes all type 2 photos for the VIN, and its
                                 // return value becomes the method result. The first failure stops
@@ -1076,7 +1076,7 @@ namespace NavigationDrawer
                             {
                                 error = true;
                                 vinDelete = false;
-                                message = result.HasError.Message;
+                                message = response.HasError.Message;
                                 break;
                             }
                         }
