@@ -1208,28 +1208,28 @@ namespace NavigationDrawer
                         {
                             if (result)
                             {
-                                JObject json1 = new JObject();
-                                json1.Add("InspectionId", inspectionId);
+                                JObject jsonIzq = new JObject();
+                                jsonIzq.Add("InspectionId", inspectionId);
                                 // Each tank row becomes two posts: the left side at position 1 and
                                 // the right side at position 2. The row is deleted only if both
                                 // succeed.
-                                json1.Add("TypeOfTankId", tank.tipoCarga);
-                                json1.Add("Side", "L");
-                                json1.Add("Measure", tank.MedicaIzq);
-                                json1.Add("Capacity", tank.CapIzq);
-                                json1.Add("Position", 1);
-                                SaveDieselModel izq = service.SaveDiesel(json1);
+                                jsonIzq.Add("TypeOfTankId", tank.tipoCarga);
+                                jsonIzq.Add("Side", "L");
+                                jsonIzq.Add("Measure", tank.MedicaIzq);
+                                jsonIzq.Add("Capacity", tank.CapIzq);
+                                jsonIzq.Add("Position", 1);
+                                SaveDieselModel izq = service.SaveDiesel(jsonIzq);
 
 
 
-                                JObject json2 = new JObject();
-                                json2.Add("InspectionId", inspectionId);
-                                json2.Add("TypeOfTankId", tank.tipoCarga);
-                                json2.Add("Side", "R");
-                                json2.Add("Measure", tank.MedidaDer);
-                                json2.Add("Capacity", tank.CapDer);
-                                json2.Add("Position", 2);
-                                SaveDieselModel der = service.SaveDiesel(json2);
+                                JObject jsonDer = new JObject();
+                                jsonDer.Add("InspectionId", inspectionId);
+                                jsonDer.Add("TypeOfTankId", tank.tipoCarga);
+                                jsonDer.Add("Side", "R");
+                                jsonDer.Add("Measure", tank.MedidaDer);
+                                jsonDer.Add("Capacity", tank.CapDer);
+                                jsonDer.Add("Position", 2);
+                                SaveDieselModel der = service.SaveDiesel(jsonDer);
 
                                 if (izq != null && der != null)
                                 {
