@@ -432,9 +432,9 @@ namespace NavigationDrawer
         /// </summary>
         private void InitRemovedComponents()
         {
-            ImgRemovidos1.Click += OnClickImg9;
-            ImgRemovidos2.Click += OnClickImg10;
-            ImgRemovidos3.Click += OnClickImg11;
+            ImgRemovidos1.Click += OnClickImgRemovidos1;
+            ImgRemovidos2.Click += OnClickImgRemovidos2;
+            ImgRemovidos3.Click += OnClickImgRemovidos3;
 
             takePictureR.Click += TakePictureR;
 
@@ -776,7 +776,7 @@ namespace NavigationDrawer
         /// Tapping a filled removed-component slot asks for confirmation before deleting it; slot n
         /// holds the n-th stored removed component. Empty slots ignore taps.
         /// </summary>
-        void OnClickImg11(object sender, EventArgs e)
+        void OnClickImgRemovidos3(object sender, EventArgs e)
         {
             if (imagesRemovidos[2].hasImage == true)
             {
@@ -802,7 +802,7 @@ namespace NavigationDrawer
             }
         }
 
-        void OnClickImg10(object sender, EventArgs e)
+        void OnClickImgRemovidos2(object sender, EventArgs e)
         {
             if (imagesRemovidos[1].hasImage == true)
             {
@@ -823,7 +823,7 @@ namespace NavigationDrawer
             }
         }
 
-        void OnClickImg9(object sender, EventArgs e)
+        void OnClickImgRemovidos1(object sender, EventArgs e)
         {
             if (imagesRemovidos[0].hasImage == true)
             {
