@@ -715,8 +715,7 @@ namespace NavigationDrawer
         {
             MemoryStream stream = new MemoryStream();
             bitmap.Compress(Bitmap.CompressFormat.Png, 100, stream);
-            byte[] bitmapData = stream.ToArray();
-            return bitmapData;
+            return stream.ToArray();
         }
 
         /// <summary>
