@@ -162,9 +162,9 @@ namespace NavigationDrawer
         {
             try
             {
-                string tipoData = coloreslist[e.Position];
+                string nombreColor = coloreslist[e.Position];
                 // Picking the placeholder keeps the previous selection rather than clearing it.
-                if (tipoData != null && tipoData != "Seleccione")
+                if (nombreColor != null && nombreColor != "Seleccione")
                 {
                     itemSeleccionado = colores[e.Position];
                 }
