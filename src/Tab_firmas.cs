@@ -339,15 +339,13 @@ namespace NavigationDrawer
             comment.Visibility = ViewStates.Gone;
         }
 
-        public byte[] ConvertImageToArray(Android.Graphics.Bitmap imageView)
+        public byte[] ConvertImageToArray(Android.Graphics.Bitmap bitmap)
         {
-            Android.Graphics.Bitmap bitmap = (imageView);
             System.IO.MemoryStream stream = new System.IO.MemoryStream();
             // PNG is lossless, so the quality argument of 0 has no effect on the output.
             bitmap.Compress(Android.Graphics.Bitmap.CompressFormat.Png, 0, stream);
-            byte[] imageInByte = stream.ToArray();
 
-            return imageInByte;
+            return stream.ToArray();
 
         }
 
@@ -1064,9 +1062,9 @@ namespace NavigationDrawer
                             // Each removed-component record is stamped with the new inspection id
                             // before it is posted.
                             item.InspectionId = inspectionid;
-                            ImageRemoveModel result =
+                            ImageRemoveModel response =
                                 service.saveImageRemove(item);
-                            if (result != null && result.Success)
+                            if (response != null && response.Success)
                             {
                                 // Each success deletes all type 2 photos for the VIN, and its
                                 // return value becomes the method result. The first failure stops
@@ -1078,7 +1076,7 @@ namespace NavigationDrawer
                             {
                                 error = true;
                                 vinDelete = false;
-                                message = result.HasError.Message;
+                                message = response.HasError.Message;
                                 break;
                             }
                         }
@@ -1210,28 +1208,28 @@ namespace NavigationDrawer
                         {
                             if (result)
                             {
-                                JObject json1 = new JObject();
-                                json1.Add("InspectionId", inspectionId);
+                                JObject jsonIzq = new JObject();
+                                jsonIzq.Add("InspectionId", inspectionId);
                                 // Each tank row becomes two posts: the left side at position 1 and
                                 // the right side at position 2. The row is deleted only if both
                                 // succeed.
-                                json1.Add("TypeOfTankId", tank.tipoCarga);
-                                json1.Add("Side", "L");
-                                json1.Add("Measure", tank.MedicaIzq);
-                                json1.Add("Capacity", tank.CapIzq);
-                                json1.Add("Position", 1);
-                                SaveDieselModel izq = service.SaveDiesel(json1);
+                                jsonIzq.Add("TypeOfTankId", tank.tipoCarga);
+                                jsonIzq.Add("Side", "L");
+                                jsonIzq.Add("Measure", tank.MedicaIzq);
+                                jsonIzq.Add("Capacity", tank.CapIzq);
+                                jsonIzq.Add("Position", 1);
+                                SaveDieselModel izq = service.SaveDiesel(jsonIzq);
 
 
 
-                                JObject json2 = new JObject();
-                                json2.Add("InspectionId", inspectionId);
-                                json2.Add("TypeOfTankId", tank.tipoCarga);
-                                json2.Add("Side", "R");
-                                json2.Add("Measure", tank.MedidaDer);
-                                json2.Add("Capacity", tank.CapDer);
-                                json2.Add("Position", 2);
-                                SaveDieselModel der = service.SaveDiesel(json2);
+                                JObject jsonDer = new JObject();
+                                jsonDer.Add("InspectionId", inspectionId);
+                                jsonDer.Add("TypeOfTankId", tank.tipoCarga);
+                                jsonDer.Add("Side", "R");
+                                jsonDer.Add("Measure", tank.MedidaDer);
+                                jsonDer.Add("Capacity", tank.CapDer);
+                                jsonDer.Add("Position", 2);
+                                SaveDieselModel der = service.SaveDiesel(jsonDer);
 
                                 if (izq != null && der != null)
                                 {
