@@ -686,9 +686,9 @@ namespace NavigationDrawer
                                 // was saved). So it reflects the last step of the chain that ran.
                                 if (result == true)
                                 {
-                                    AndHUD.Shared.Dismiss((Context)this.Activity);
-                                    AndHUD.Shared.ShowSuccess((Context)this.Activity, "Guardado Exitosamente!", MaskType.Black, System.TimeSpan.FromSeconds(2.0), null, null);
-                                    ((Android.App.Activity) this.Activity).RunOnUiThread(() =>
+                                    AndHUD.Shared.Dismiss(this.Activity);
+                                    AndHUD.Shared.ShowSuccess(this.Activity, "Guardado Exitosamente!", MaskType.Black, System.TimeSpan.FromSeconds(2.0), null, null);
+                                    this.Activity.RunOnUiThread(() =>
                                     {
                                         // LimpiarDatos runs only after the success path. On any
                                         // failure the local rows stay in place so the user can
@@ -700,60 +700,60 @@ namespace NavigationDrawer
                                 }
                                 else
                                 {
-                                    ((Activity)this.Activity).RunOnUiThread(() =>
+                                    this.Activity.RunOnUiThread(() =>
                                     {
-                                        AndHUD.Shared.Dismiss((Context)this.Activity);
-                                        AndHUD.Shared.ShowError((Context)this.Activity, "Ocurrio un error al guardar información", MaskType.Black, System.TimeSpan.FromSeconds(2.0), null, null);
+                                        AndHUD.Shared.Dismiss(this.Activity);
+                                        AndHUD.Shared.ShowError(this.Activity, "Ocurrio un error al guardar información", MaskType.Black, System.TimeSpan.FromSeconds(2.0), null, null);
                                     });
                                 }
                             }
                             else
                             {
-                                ((Activity)this.Activity).RunOnUiThread(() => {
+                                this.Activity.RunOnUiThread(() => {
                                     if (AndHUD.Shared.CurrentDialog != null)
-                                        AndHUD.Shared.Dismiss((Context)this.Activity);
-                                    AndHUD.Shared.ShowError((Context)this.Activity, "Ocurrio un problema al guardar la inspección " + inspeccion?.HasError?.Message, MaskType.Black, System.TimeSpan.FromSeconds(2.0), null, null);
+                                        AndHUD.Shared.Dismiss(this.Activity);
+                                    AndHUD.Shared.ShowError(this.Activity, "Ocurrio un problema al guardar la inspección " + inspeccion?.HasError?.Message, MaskType.Black, System.TimeSpan.FromSeconds(2.0), null, null);
                                 });
                             }
                         }
                         else
                         {
-                            ((Activity)this.Activity).RunOnUiThread(() =>
+                            this.Activity.RunOnUiThread(() =>
                             {
                                 if (AndHUD.Shared.CurrentDialog != null)
-                                    AndHUD.Shared.Dismiss((Context)this.Activity);
-                                AndHUD.Shared.ShowError((Context)this.Activity, "Error " + receptionResult?.HasError?.Message, MaskType.Black, System.TimeSpan.FromSeconds(3.0), null, null);
+                                    AndHUD.Shared.Dismiss(this.Activity);
+                                AndHUD.Shared.ShowError(this.Activity, "Error " + receptionResult?.HasError?.Message, MaskType.Black, System.TimeSpan.FromSeconds(3.0), null, null);
                             });
                         }
                     }
                     else
                     {
-                        ((Activity)this.Activity).RunOnUiThread(() =>
+                        this.Activity.RunOnUiThread(() =>
                         {
                             if (AndHUD.Shared.CurrentDialog != null)
-                                AndHUD.Shared.Dismiss((Context)this.Activity);
-                            AndHUD.Shared.ShowError((Context)this.Activity, "Error, revise la información general de la unidad", MaskType.Black, System.TimeSpan.FromSeconds(3.0), null, null);
+                                AndHUD.Shared.Dismiss(this.Activity);
+                            AndHUD.Shared.ShowError(this.Activity, "Error, revise la información general de la unidad", MaskType.Black, System.TimeSpan.FromSeconds(3.0), null, null);
                         });
                     }
                 }
                 else
                 {
-                    ((Activity)this.Activity).RunOnUiThread(() =>
+                    this.Activity.RunOnUiThread(() =>
                     {
                         if (AndHUD.Shared.CurrentDialog != null)
-                            AndHUD.Shared.Dismiss((Context)this.Activity);
-                        AndHUD.Shared.ShowError((Context)this.Activity, "No cuenta con conexión a internet", MaskType.Black, System.TimeSpan.FromSeconds(3.0), null, null);
+                            AndHUD.Shared.Dismiss(this.Activity);
+                        AndHUD.Shared.ShowError(this.Activity, "No cuenta con conexión a internet", MaskType.Black, System.TimeSpan.FromSeconds(3.0), null, null);
                     });
                 }
             }
             catch (Exception ex)
             {
                 Microsoft.AppCenter.Crashes.Crashes.TrackError(ex);
-                ((Activity)this.Activity).RunOnUiThread(() =>
+                this.Activity.RunOnUiThread(() =>
                 {
                     if (AndHUD.Shared.CurrentDialog != null)
-                        AndHUD.Shared.Dismiss((Context)this.Activity);
-                    AndHUD.Shared.ShowError((Context)this.Activity, "Error de conexión", MaskType.Black, System.TimeSpan.FromSeconds(3.0), null, null);
+                        AndHUD.Shared.Dismiss(this.Activity);
+                    AndHUD.Shared.ShowError(this.Activity, "Error de conexión", MaskType.Black, System.TimeSpan.FromSeconds(3.0), null, null);
                 });
             }
         }
@@ -877,11 +877,11 @@ namespace NavigationDrawer
                 }
                 if (result != true)
                 {
-                    ((Activity)this.Activity).RunOnUiThread(() =>
+                    this.Activity.RunOnUiThread(() =>
                     {
                         if (AndHUD.Shared.CurrentDialog != null)
-                            AndHUD.Shared.Dismiss((Context)this.Activity);
-                        AndHUD.Shared.ShowError((Context)this.Activity, "Error al enviar los daños, porfavor vuelva a intentar la sincronizacion o contacte al administrador del sistema", MaskType.Black, System.TimeSpan.FromSeconds(3.0), null, null);
+                            AndHUD.Shared.Dismiss(this.Activity);
+                        AndHUD.Shared.ShowError(this.Activity, "Error al enviar los daños, porfavor vuelva a intentar la sincronizacion o contacte al administrador del sistema", MaskType.Black, System.TimeSpan.FromSeconds(3.0), null, null);
                     });
                 }
                 return result;
@@ -889,11 +889,11 @@ namespace NavigationDrawer
             catch (Exception ex)
             {
                 Microsoft.AppCenter.Crashes.Crashes.TrackError(ex);
-                ((Activity)this.Activity).RunOnUiThread(() =>
+                this.Activity.RunOnUiThread(() =>
                 {
                     if (AndHUD.Shared.CurrentDialog != null)
-                        AndHUD.Shared.Dismiss((Context)this.Activity);
-                    AndHUD.Shared.ShowError((Context)this.Activity, "Error al enviar los daños, porfavor vuelva a intentar la sincronizacion o contacte al administrador del sistema", MaskType.Black, System.TimeSpan.FromSeconds(3.0), null, null);
+                        AndHUD.Shared.Dismiss(this.Activity);
+                    AndHUD.Shared.ShowError(this.Activity, "Error al enviar los daños, porfavor vuelva a intentar la sincronizacion o contacte al administrador del sistema", MaskType.Black, System.TimeSpan.FromSeconds(3.0), null, null);
                 });
                 return false;
             }
@@ -942,11 +942,11 @@ namespace NavigationDrawer
                     }
                     else
                     {
-                        ((Activity)this.Activity).RunOnUiThread(() =>
+                        this.Activity.RunOnUiThread(() =>
                         {
                             if (AndHUD.Shared.CurrentDialog != null)
-                                AndHUD.Shared.Dismiss((Context)this.Activity);
-                            AndHUD.Shared.ShowError((Context)this.Activity, "Error de conexion, porfavor intente sincronizar mas tarde", MaskType.Black, System.TimeSpan.FromSeconds(3.0), null, null);
+                                AndHUD.Shared.Dismiss(this.Activity);
+                            AndHUD.Shared.ShowError(this.Activity, "Error de conexion, porfavor intente sincronizar mas tarde", MaskType.Black, System.TimeSpan.FromSeconds(3.0), null, null);
                         });
                         result = false;
                     }
@@ -954,11 +954,11 @@ namespace NavigationDrawer
                 }
                 if (result == false)
                 {
-                    ((Activity)this.Activity).RunOnUiThread(() =>
+                    this.Activity.RunOnUiThread(() =>
                     {
                         if (AndHUD.Shared.CurrentDialog != null)
-                            AndHUD.Shared.Dismiss((Context)this.Activity);
-                        AndHUD.Shared.ShowError((Context)this.Activity, "Error al enviar la lista de componentes, porfavor vuelva a intentar la sincronizacion o contacte al administrador del sistema", MaskType.Black, System.TimeSpan.FromSeconds(3.0), null, null);
+                            AndHUD.Shared.Dismiss(this.Activity);
+                        AndHUD.Shared.ShowError(this.Activity, "Error al enviar la lista de componentes, porfavor vuelva a intentar la sincronizacion o contacte al administrador del sistema", MaskType.Black, System.TimeSpan.FromSeconds(3.0), null, null);
                     });
                 }
 
@@ -967,11 +967,11 @@ namespace NavigationDrawer
             catch (Exception ex)
             {
                 Microsoft.AppCenter.Crashes.Crashes.TrackError(ex);
-                ((Activity)this.Activity).RunOnUiThread(() =>
+                this.Activity.RunOnUiThread(() =>
                 {
                     if (AndHUD.Shared.CurrentDialog != null)
-                        AndHUD.Shared.Dismiss((Context)this.Activity);
-                    AndHUD.Shared.ShowError((Context)this.Activity, "Error al enviar checklist", MaskType.Black, System.TimeSpan.FromSeconds(3.0), null, null);
+                        AndHUD.Shared.Dismiss(this.Activity);
+                    AndHUD.Shared.ShowError(this.Activity, "Error al enviar checklist", MaskType.Black, System.TimeSpan.FromSeconds(3.0), null, null);
                 });
                 return false;
             }
@@ -1010,11 +1010,11 @@ namespace NavigationDrawer
                     }
                     else
                     {
-                        ((Activity)this.Activity).RunOnUiThread(() =>
+                        this.Activity.RunOnUiThread(() =>
                         {
                             if (AndHUD.Shared.CurrentDialog != null)
-                                AndHUD.Shared.Dismiss((Context)this.Activity);
-                            AndHUD.Shared.ShowError((Context)this.Activity, "Error de conexión a internet", MaskType.Black, System.TimeSpan.FromSeconds(3.0), null, null);
+                                AndHUD.Shared.Dismiss(this.Activity);
+                            AndHUD.Shared.ShowError(this.Activity, "Error de conexión a internet", MaskType.Black, System.TimeSpan.FromSeconds(3.0), null, null);
                         });
                         result = false;
                     }
@@ -1022,11 +1022,11 @@ namespace NavigationDrawer
                 }
                 if (result == false)
                 {
-                    ((Activity)this.Activity).RunOnUiThread(() =>
+                    this.Activity.RunOnUiThread(() =>
                     {
                         if (AndHUD.Shared.CurrentDialog != null)
-                            AndHUD.Shared.Dismiss((Context)this.Activity);
-                        AndHUD.Shared.ShowError((Context)this.Activity, "Error al enviar la lista de componentes, porfavor vuelva a intentar la sincronizacion o contacte al administrador del sistema", MaskType.Black, System.TimeSpan.FromSeconds(3.0), null, null);
+                            AndHUD.Shared.Dismiss(this.Activity);
+                        AndHUD.Shared.ShowError(this.Activity, "Error al enviar la lista de componentes, porfavor vuelva a intentar la sincronizacion o contacte al administrador del sistema", MaskType.Black, System.TimeSpan.FromSeconds(3.0), null, null);
                     });
                 }
                 return result;
@@ -1034,11 +1034,11 @@ namespace NavigationDrawer
             catch (Exception ex)
             {
                 Microsoft.AppCenter.Crashes.Crashes.TrackError(ex);
-                ((Activity)this.Activity).RunOnUiThread(() =>
+                this.Activity.RunOnUiThread(() =>
                 {
                     if (AndHUD.Shared.CurrentDialog != null)
-                        AndHUD.Shared.Dismiss((Context)this.Activity);
-                    AndHUD.Shared.ShowError((Context)this.Activity, "Error al enviar checklist", MaskType.Black, System.TimeSpan.FromSeconds(3.0), null, null);
+                        AndHUD.Shared.Dismiss(this.Activity);
+                    AndHUD.Shared.ShowError(this.Activity, "Error al enviar checklist", MaskType.Black, System.TimeSpan.FromSeconds(3.0), null, null);
                 });
                 return false;
             }
@@ -1083,12 +1083,12 @@ namespace NavigationDrawer
 
                         // This Dismiss runs on the background thread without RunOnUiThread, unlike
                         // the other HUD calls.
-                        AndHUD.Shared.Dismiss((Context)this.Activity);
+                        AndHUD.Shared.Dismiss(this.Activity);
                         // The outcome goes to the shared result field, which EnviarCodigos checks.
                         this.result = vinDelete;
                         if (error)
                         {
-                            ((Activity)this.Activity).RunOnUiThread(() =>
+                            this.Activity.RunOnUiThread(() =>
                             {
                                 CreateDialogError(message);
                             });
@@ -1106,11 +1106,11 @@ namespace NavigationDrawer
             catch (Exception ex)
             {
                 Microsoft.AppCenter.Crashes.Crashes.TrackError(ex);
-                ((Activity)this.Activity).RunOnUiThread(() =>
+                this.Activity.RunOnUiThread(() =>
                 {
                     if (AndHUD.Shared.CurrentDialog != null)
-                        AndHUD.Shared.Dismiss((Context)this.Activity);
-                    AndHUD.Shared.ShowError((Context)this.Activity, "Error al sincronizar las imagenes de componentes removidos, contacte al administrador del sistema", MaskType.Black, System.TimeSpan.FromSeconds(3.0), null, null);
+                        AndHUD.Shared.Dismiss(this.Activity);
+                    AndHUD.Shared.ShowError(this.Activity, "Error al sincronizar las imagenes de componentes removidos, contacte al administrador del sistema", MaskType.Black, System.TimeSpan.FromSeconds(3.0), null, null);
                 });
                 return this.result = false;
             }
@@ -1158,22 +1158,22 @@ namespace NavigationDrawer
                     else
                     {
                         result = false;
-                        ((Activity)this.Activity).RunOnUiThread(() =>
+                        this.Activity.RunOnUiThread(() =>
                         {
                             if (AndHUD.Shared.CurrentDialog != null)
-                                AndHUD.Shared.Dismiss((Context)this.Activity);
-                            AndHUD.Shared.ShowError((Context)this.Activity, "Problema al guardar las imágenes de la unidad", MaskType.Black, System.TimeSpan.FromSeconds(3.0), null, null);
+                                AndHUD.Shared.Dismiss(this.Activity);
+                            AndHUD.Shared.ShowError(this.Activity, "Problema al guardar las imágenes de la unidad", MaskType.Black, System.TimeSpan.FromSeconds(3.0), null, null);
                         });
                     }
                 }
 
                 if (result == false)
                 {
-                    ((Activity)this.Activity).RunOnUiThread(() =>
+                    this.Activity.RunOnUiThread(() =>
                     {
                         if (AndHUD.Shared.CurrentDialog != null)
-                            AndHUD.Shared.Dismiss((Context)this.Activity);
-                        AndHUD.Shared.ShowError((Context)this.Activity, "No cuenta con conexión a internet", MaskType.Black, System.TimeSpan.FromSeconds(3.0), null, null);
+                            AndHUD.Shared.Dismiss(this.Activity);
+                        AndHUD.Shared.ShowError(this.Activity, "No cuenta con conexión a internet", MaskType.Black, System.TimeSpan.FromSeconds(3.0), null, null);
                     });
                 }
 
@@ -1184,11 +1184,11 @@ namespace NavigationDrawer
             catch (Exception ex)
             {
                 Microsoft.AppCenter.Crashes.Crashes.TrackError(ex);
-                ((Activity)this.Activity).RunOnUiThread(() =>
+                this.Activity.RunOnUiThread(() =>
                 {
                     if (AndHUD.Shared.CurrentDialog != null)
-                        AndHUD.Shared.Dismiss((Context)this.Activity);
-                    AndHUD.Shared.ShowError((Context)this.Activity, "Problema al guardar las imágenes de la unidad", MaskType.Black, System.TimeSpan.FromSeconds(3.0), null, null);
+                        AndHUD.Shared.Dismiss(this.Activity);
+                    AndHUD.Shared.ShowError(this.Activity, "Problema al guardar las imágenes de la unidad", MaskType.Black, System.TimeSpan.FromSeconds(3.0), null, null);
                 });
                 return false;
             }
@@ -1252,11 +1252,11 @@ namespace NavigationDrawer
                     }
                     else
                     {
-                        ((Activity)this.Activity).RunOnUiThread(() =>
+                        this.Activity.RunOnUiThread(() =>
                         {
                             if (AndHUD.Shared.CurrentDialog != null)
-                                AndHUD.Shared.Dismiss((Context)this.Activity);
-                            AndHUD.Shared.ShowError((Context)this.Activity, "No cuenta con conexión a intenet", MaskType.Black, System.TimeSpan.FromSeconds(3.0), null, null);
+                                AndHUD.Shared.Dismiss(this.Activity);
+                            AndHUD.Shared.ShowError(this.Activity, "No cuenta con conexión a intenet", MaskType.Black, System.TimeSpan.FromSeconds(3.0), null, null);
                         });
                         return false;
                     }
@@ -1264,11 +1264,11 @@ namespace NavigationDrawer
                 else
                 {
                     result = false;
-                    ((Activity)this.Activity).RunOnUiThread(() =>
+                    this.Activity.RunOnUiThread(() =>
                     {
                         if (AndHUD.Shared.CurrentDialog != null)
-                            AndHUD.Shared.Dismiss((Context)this.Activity);
-                        AndHUD.Shared.ShowError((Context)this.Activity, "Favor de llenar formulario de combustible", MaskType.Black, System.TimeSpan.FromSeconds(3.0), null, null);
+                            AndHUD.Shared.Dismiss(this.Activity);
+                        AndHUD.Shared.ShowError(this.Activity, "Favor de llenar formulario de combustible", MaskType.Black, System.TimeSpan.FromSeconds(3.0), null, null);
                     });
                     return false;
                 }
@@ -1276,11 +1276,11 @@ namespace NavigationDrawer
             catch (Exception ex)
             {
                 Microsoft.AppCenter.Crashes.Crashes.TrackError(ex);
-                ((Activity)this.Activity).RunOnUiThread(() =>
+                this.Activity.RunOnUiThread(() =>
                 {
                     if (AndHUD.Shared.CurrentDialog != null)
-                        AndHUD.Shared.Dismiss((Context)this.Activity);
-                    AndHUD.Shared.ShowError((Context)this.Activity, "Falta formulario de tanques", MaskType.Black, System.TimeSpan.FromSeconds(3.0), null, null);
+                        AndHUD.Shared.Dismiss(this.Activity);
+                    AndHUD.Shared.ShowError(this.Activity, "Falta formulario de tanques", MaskType.Black, System.TimeSpan.FromSeconds(3.0), null, null);
                 });
                 return false;
             }
@@ -1288,7 +1288,7 @@ namespace NavigationDrawer
 
         private void OnClickSave(object sender, EventArgs e)
         {
-            AndHUD.Shared.Show((Context)this.Activity, "Guardando Inspección...", -1, MaskType.Black, System.TimeSpan.FromSeconds(200.0));
+            AndHUD.Shared.Show(this.Activity, "Guardando Inspección...", -1, MaskType.Black, System.TimeSpan.FromSeconds(200.0));
     // The save runs on a background thread because EnviarCodigos makes blocking network and
     // database calls. Every HUD or dialog change from inside it must go through RunOnUiThread. The
     // HUD shown just above has a 200 second timeout, so a slow upload that outlasts it leaves no
@@ -1306,10 +1306,10 @@ namespace NavigationDrawer
                     {
                         if (inspectorSignature.IsBlank)
                         {
-                            ((Activity) this.Activity).RunOnUiThread(() =>
+                            this.Activity.RunOnUiThread(() =>
                             {
-                                AndHUD.Shared.Dismiss((Context) this.Activity);
-                                AndHUD.Shared.ShowError((Context) this.Activity, "Firma Vacia", MaskType.Black,
+                                AndHUD.Shared.Dismiss(this.Activity);
+                                AndHUD.Shared.ShowError(this.Activity, "Firma Vacia", MaskType.Black,
                                     System.TimeSpan.FromSeconds(2.0), null, null);
                             });
                         }
@@ -1324,20 +1324,20 @@ namespace NavigationDrawer
                         // just spaces passes.
                         if (recibeName.Text == "")
                         {
-                            ((Activity) this.Activity).RunOnUiThread(() =>
+                            this.Activity.RunOnUiThread(() =>
                             {
-                                AndHUD.Shared.Dismiss((Context) this.Activity);
-                                AndHUD.Shared.ShowError((Context) this.Activity,
+                                AndHUD.Shared.Dismiss(this.Activity);
+                                AndHUD.Shared.ShowError(this.Activity,
                                     "Favor de capturar el nombre de quien recibe",
                                     MaskType.Black, System.TimeSpan.FromSeconds(2.0), null, null);
                             });
                         }
                         else if (operatorSignature.IsBlank || recibeSignature.IsBlank)
                         {
-                            ((Activity) this.Activity).RunOnUiThread(() =>
+                            this.Activity.RunOnUiThread(() =>
                             {
-                                AndHUD.Shared.Dismiss((Context) this.Activity);
-                                AndHUD.Shared.ShowError((Context) this.Activity, "Firma Vacia", MaskType.Black,
+                                AndHUD.Shared.Dismiss(this.Activity);
+                                AndHUD.Shared.ShowError(this.Activity, "Firma Vacia", MaskType.Black,
                                     System.TimeSpan.FromSeconds(2.0), null, null);
                             });
                         }
@@ -1355,10 +1355,10 @@ namespace NavigationDrawer
                         {
                             if (guardSignature.IsBlank)
                             {
-                                ((Activity) this.Activity).RunOnUiThread(() =>
+                                this.Activity.RunOnUiThread(() =>
                                 {
-                                    AndHUD.Shared.Dismiss((Context) this.Activity);
-                                    AndHUD.Shared.ShowError((Context) this.Activity, "Firma Vacia",
+                                    AndHUD.Shared.Dismiss(this.Activity);
+                                    AndHUD.Shared.ShowError(this.Activity, "Firma Vacia",
                                         MaskType.Black, System.TimeSpan.FromSeconds(2.0), null, null);
                                 });
                             }
@@ -1376,10 +1376,10 @@ namespace NavigationDrawer
                     {
                         if (inspectorSignature.IsBlank)
                         {
-                            ((Activity) this.Activity).RunOnUiThread(() =>
+                            this.Activity.RunOnUiThread(() =>
                             {
-                                AndHUD.Shared.Dismiss((Context) this.Activity);
-                                AndHUD.Shared.ShowError((Context) this.Activity, "Firma Vacia", MaskType.Black,
+                                AndHUD.Shared.Dismiss(this.Activity);
+                                AndHUD.Shared.ShowError(this.Activity, "Firma Vacia", MaskType.Black,
                                     System.TimeSpan.FromSeconds(2.0), null, null);
                             });
                         }
@@ -1391,10 +1391,10 @@ namespace NavigationDrawer
                 }
                 else
                 {
-                    ((Activity) this.Activity).RunOnUiThread(() =>
+                    this.Activity.RunOnUiThread(() =>
                     {
-                        AndHUD.Shared.Dismiss((Context) this.Activity);
-                        AndHUD.Shared.ShowError((Context) this.Activity,
+                        AndHUD.Shared.Dismiss(this.Activity);
+                        AndHUD.Shared.ShowError(this.Activity,
                             "No tiene conexion a internet, la inspeccion se guardara internamente, intente sincornizar mas tarde",
                             MaskType.Black, System.TimeSpan.FromSeconds(2.0), null, null);
                     });
@@ -1415,9 +1415,9 @@ namespace NavigationDrawer
                 db.DeleteCheckListByVin(vin);
                 db.DeleteTanqueByVin(vin);
                 db.DeleteFotosByVin(vin);
-                ((Activity)this.Activity).RunOnUiThread(() =>
+                this.Activity.RunOnUiThread(() =>
                 {
-                    ((Activity)this.Activity).Finish();
+                    this.Activity.Finish();
                 });
             }
             catch (Exception ex)
