@@ -26,7 +26,7 @@ namespace NavigationDrawer
         Button addNew;
         private RecyclerView _recycleView;
         private View mainView;
-        private List<InspectionCode> Cargas;
+        private List<InspectionCode> Codes;
         private string vin;
         private DamagesAdapter _adapterDamages;
         ArrayList Nameslist = new ArrayList();
@@ -293,7 +293,7 @@ namespace NavigationDrawer
                         _adapterDamages = new DamagesAdapter(insList);
                         _recycleView.SetAdapter(_adapterDamages);
                         _adapterDamages.ItemClick += _adapterDamages_ItemClick;
-                        _adapterDamages.ItemClick2 += _adapterDamages_ItemClick2;
+                        _adapterDamages.DeleteClick += _adapterDamages_DeleteClick;
                         _adapterDamages.NotifyDataSetChanged();
                     }                    
                 }
@@ -304,7 +304,7 @@ namespace NavigationDrawer
             }
         }
 
-        private void _adapterDamages_ItemClick2(object sender, RecyclerClickEventArgs e)
+        private void _adapterDamages_DeleteClick(object sender, RecyclerClickEventArgs e)
         {
             Console.WriteLine(string.Format("ELIMINAR CLICKED at position: {0}", e.Position));
             Eliminar(e.Titulo, 2);
@@ -318,15 +318,15 @@ namespace NavigationDrawer
                 Console.WriteLine(string.Format("EDITAR CLICKED at position {0}", e.Position));
                 // The position indexes insList, which is the same list given to the adapter in
                 // edition mode, so rows and entries line up.
-                InspectionCode position = insList[e.Position];
-                if (position != null)
+                InspectionCode code = insList[e.Position];
+                if (code != null)
                 {
                     Intent intent = new Intent(Activity, typeof(InspectionActivity));
-                    intent.PutExtra("ExtraIntentInspectionCodeId", (position.InspectionCodeId).ToString() ?? null);
-                    intent.PutExtra("ExtraIntentVIN", position.VIN ?? null);
-                    intent.PutExtra("ExtraIntentArea", position.AreaCode ?? null);
-                    intent.PutExtra("ExtraIntentDanos", position.DamageCode ?? null);
-                    intent.PutExtra("ExtraIntentSeverida", position.SeverityCode ?? null);
+                    intent.PutExtra("ExtraIntentInspectionCodeId", (code.InspectionCodeId).ToString() ?? null);
+                    intent.PutExtra("ExtraIntentVIN", code.VIN ?? null);
+                    intent.PutExtra("ExtraIntentArea", code.AreaCode ?? null);
+                    intent.PutExtra("ExtraIntentDanos", code.DamageCode ?? null);
+                    intent.PutExtra("ExtraIntentSeverida", code.SeverityCode ?? null);
                     Activity.StartActivity(intent);
                 }
                 else
@@ -349,22 +349,22 @@ namespace NavigationDrawer
                 // Leaving edition mode here means every later resume reloads the normal list.
                 AyudaClass.IsInspectionEdition = false;
                 _recycleView.RemoveAllViews();
-                Cargas = db.GetInspectionCodes();
+                Codes = db.GetInspectionCodes();
                 Nameslist.Clear();
-                for (int i = 0; i < Cargas.Count(); i++)
+                for (int i = 0; i < Codes.Count(); i++)
                 {
-                    string areaName = db.CheckAreaCode(Cargas.ElementAt(i).AreaCode);
-                    string damageName = db.CheckDamageCode(Cargas.ElementAt(i).DamageCode);
+                    string areaName = db.CheckAreaCode(Codes.ElementAt(i).AreaCode);
+                    string damageName = db.CheckDamageCode(Codes.ElementAt(i).DamageCode);
                     // The label has the form "(" plus area, damage and severity codes, then ")",
                     // then the area name, "/" and the damage name. The remove methods read the
                     // codes back by position from this format.
-                    string all = "(" + Cargas.ElementAt(i).AreaCode + Cargas.ElementAt(i).DamageCode + Cargas.ElementAt(i).SeverityCode + ")" + areaName + "/" + damageName;
+                    string all = "(" + Codes.ElementAt(i).AreaCode + Codes.ElementAt(i).DamageCode + Codes.ElementAt(i).SeverityCode + ")" + areaName + "/" + damageName;
                     Nameslist.Add(all);
                 }
-                _adapterDamages = new DamagesAdapter(Cargas);
+                _adapterDamages = new DamagesAdapter(Codes);
                 _recycleView.SetAdapter(_adapterDamages);
                 _adapterDamages.ItemClick += ItemClick;
-                _adapterDamages.ItemClick2 += ItemClick2;
+                _adapterDamages.DeleteClick += DeleteClick;
                 _adapterDamages.NotifyDataSetChanged();
             }
             catch (Exception e)
@@ -382,7 +382,7 @@ namespace NavigationDrawer
             StartActivity(intent);
         }
 
-        void ItemClick2(object sender, RecyclerClickEventArgs e)
+        void DeleteClick(object sender, RecyclerClickEventArgs e)
         {
             Console.WriteLine(string.Format("ELIMINAR CLICKED at position: {0}", e.Position));
             Eliminar(e.Titulo, 1);
@@ -393,24 +393,24 @@ namespace NavigationDrawer
             try
             {
                 Console.WriteLine(string.Format("EDITAR CLICKED at position {0}", e.Position));
-                // The position indexes Cargas, which is the list given to the adapter in Addcode.
-                InspectionCode position = Cargas[e.Position];
-                if (position != null)
+                // The position indexes Codes, which is the list given to the adapter in Addcode.
+                InspectionCode code = Codes[e.Position];
+                if (code != null)
                 {
                     Intent intent = new Intent(Activity, typeof(InspectionActivity));
                     // The id and the three code parts are passed as strings for InspectionActivity
                     // to open this code for editing.
-                    intent.PutExtra("ExtraIntentInspectionCodeId", (position.InspectionCodeId).ToString() ?? null);
-                    intent.PutExtra("ExtraIntentVIN", position.VIN ?? null);
-                    intent.PutExtra("ExtraIntentArea", position.AreaCode ?? null);
-                    intent.PutExtra("ExtraIntentDanos", position.DamageCode ?? null);
-                    intent.PutExtra("ExtraIntentSeverida", position.SeverityCode ?? null);
+                    intent.PutExtra("ExtraIntentInspectionCodeId", (code.InspectionCodeId).ToString() ?? null);
+                    intent.PutExtra("ExtraIntentVIN", code.VIN ?? null);
+                    intent.PutExtra("ExtraIntentArea", code.AreaCode ?? null);
+                    intent.PutExtra("ExtraIntentDanos", code.DamageCode ?? null);
+                    intent.PutExtra("ExtraIntentSeverida", code.SeverityCode ?? null);
                     Activity.StartActivity(intent);
                 }
                 else
                 {
-                    Cargas.Clear();
-                    Cargas = db.GetInspectionCodeItemByVinAndReceptionId(vin, GetReception(GetSession().UserId).ReceptionID);
+                    Codes.Clear();
+                    Codes = db.GetInspectionCodeItemByVinAndReceptionId(vin, GetReception(GetSession().UserId).ReceptionID);
                 }
             }
             catch (Exception ex)

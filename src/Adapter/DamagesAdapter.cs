@@ -9,28 +9,28 @@ namespace NavigationDrawer.Adapter
 {
     /// <summary>
     /// Lists inspection codes, each showing its area, damage and severity codes plus their
-    /// descriptions. Edit clicks raise ItemClick and delete clicks raise ItemClick2.
+    /// descriptions. Edit clicks raise ItemClick and delete clicks raise DeleteClick.
     /// </summary>
     public class DamagesAdapter:RecyclerView.Adapter
     {
         public event EventHandler<RecyclerClickEventArgs> ItemClick;
-        public event EventHandler<RecyclerClickEventArgs> ItemClick2;
-        List<InspectionCode> cargas;
+        public event EventHandler<RecyclerClickEventArgs> DeleteClick;
+        List<InspectionCode> codes;
         ZalsanixItemDatabase db;
 
         protected void OnClick(RecyclerClickEventArgs args) => ItemClick?.Invoke(this, args);
-        protected void OnClick2(RecyclerClickEventArgs args) => ItemClick2?.Invoke(this, args);
+        protected void OnDeleteClick(RecyclerClickEventArgs args) => DeleteClick?.Invoke(this, args);
 
-        public DamagesAdapter(List<InspectionCode> cargas)
+        public DamagesAdapter(List<InspectionCode> codes)
         {
-            this.cargas = cargas;
+            this.codes = codes;
         }
 
-        public override int ItemCount => cargas.Count;
+        public override int ItemCount => codes.Count;
 
         public override void OnBindViewHolder(RecyclerView.ViewHolder holder, int position)
         {
-            var item = cargas[position];
+            var item = codes[position];
             var DamagesHolder = holder as DamagesViewHolder;
 
             if (DamagesHolder == null) { return; }
@@ -50,7 +50,7 @@ namespace NavigationDrawer.Adapter
         public override RecyclerView.ViewHolder OnCreateViewHolder(ViewGroup parent, int viewType)
         {
             var itemView = LayoutInflater.From(parent.Context).Inflate(Resource.Layout.itemListaDamages, parent, false);
-            return new DamagesViewHolder(itemView, OnClick, OnClick2);
+            return new DamagesViewHolder(itemView, OnClick, OnDeleteClick);
         }
     }
 
@@ -61,7 +61,7 @@ namespace NavigationDrawer.Adapter
 
         public ImageButton _editButton { get; set; }
 
-        public DamagesViewHolder(View itemView, Action<RecyclerClickEventArgs> onClick, Action<RecyclerClickEventArgs> onClick2) : base(itemView)
+        public DamagesViewHolder(View itemView, Action<RecyclerClickEventArgs> onClick, Action<RecyclerClickEventArgs> onDeleteClick) : base(itemView)
         {
             _titulo = itemView.FindViewById<TextView>(Resource.Id.user_textview);
             _editButton = itemView.FindViewById<ImageButton>(Resource.Id.editDamagesButton);
@@ -70,7 +70,7 @@ namespace NavigationDrawer.Adapter
             // AdapterPosition is read at click time, so the index stays right after rows move;
             // both buttons also pass the current title text.
             itemView.FindViewById<ImageButton>(Resource.Id.editDamagesButton).Click += (a, e) => onClick(new RecyclerClickEventArgs { View = _editButton, Position = AdapterPosition, Titulo = _titulo.Text });
-            itemView.FindViewById<ImageButton>(Resource.Id.deleteDamagesButton).Click += (a, e) => onClick2(new RecyclerClickEventArgs { View = _deleteButton, Position = AdapterPosition, Titulo = _titulo.Text }); 
+            itemView.FindViewById<ImageButton>(Resource.Id.deleteDamagesButton).Click += (a, e) => onDeleteClick(new RecyclerClickEventArgs { View = _deleteButton, Position = AdapterPosition, Titulo = _titulo.Text }); 
         }
     }
 
