@@ -215,10 +215,10 @@ namespace NavigationDrawer
                 contador++;
                 if (contador < 3) {
                     // Empty filters are passed so that the full damage list is requested.
-                    var areas = service.GetDamages("", "","");
-                    if (areas != null) {
-                        if (areas.Success) {
-                            var resultado = areas.Data.Result.ToList();
+                    var damages = service.GetDamages("", "","");
+                    if (damages != null) {
+                        if (damages.Success) {
+                            var resultado = damages.Data.Result.ToList();
                             if (resultado.Count > 0) {
                                 for (int i = 0; i < resultado.Count(); i++) {
                                     // Code is converted with ToString before padding, so a value
@@ -289,10 +289,10 @@ namespace NavigationDrawer
             try {
                 contador++;
                 if (contador < 3) {
-                    TipoTanqueModel capaTanque = service.GetTipoTanque();
-                    if (capaTanque != null) {
-                        if (capaTanque.Success) {
-                            var resultado = capaTanque.Data.Lista.ToList();
+                    TipoTanqueModel tipoTanque = service.GetTipoTanque();
+                    if (tipoTanque != null) {
+                        if (tipoTanque.Success) {
+                            var resultado = tipoTanque.Data.Lista.ToList();
                             if (resultado.Count > 0) {
                                 foreach (var item in resultado) {
                                     // descripcion is always stored empty; only the name comes from
@@ -322,10 +322,10 @@ namespace NavigationDrawer
             try {
                 contador++;
                 if (contador < 3) {
-                    SeveridadModel capaTanque = service.GetSeveridad();
-                    if (capaTanque != null) {
-                        if (capaTanque.Success) {
-                            var resultado = capaTanque.Data.Result.ToList();
+                    SeveridadModel severidades = service.GetSeveridad();
+                    if (severidades != null) {
+                        if (severidades.Success) {
+                            var resultado = severidades.Data.Result.ToList();
                             if (resultado.Count > 0) {
                                 foreach (var item in resultado) {
                                     db.SaveSeveridad(new Severidad() { nombre = item.Name , sevId = item.DamageSeverityId, codigo = item.Code});
