@@ -342,7 +342,7 @@ namespace NavigationDrawer
         }
 
         //crea la inspeccion
-        private Reception ObjectCreator(VinResult data)
+        private Reception CreateReception(VinResult data)
         {
             try
             {
@@ -379,7 +379,7 @@ namespace NavigationDrawer
         {
             var resultReception = false;
             var vinNo = "";
-            var massageError = "";
+            var errorMessage = "";
             try
             {
                 vinNo = etVin.Text;
@@ -394,7 +394,7 @@ namespace NavigationDrawer
                         new Configuration().SetCurrentVin(pvin.Data.result.Vin);
                         AyudaClass.VIN = pvin.Data.result.Vin;
 
-                        var reception = ObjectCreator(pvin.Data.result);
+                        var reception = CreateReception(pvin.Data.result);
 
                         //guardar reception por update
                         db.DeleteReceptionById(AyudaClass.VIN);
@@ -408,7 +408,7 @@ namespace NavigationDrawer
                         else
                         {
                             resultReception = false;
-                            massageError = Resources.GetString(Resource.String.error_save_reception);
+                            errorMessage = Resources.GetString(Resource.String.error_save_reception);
                         }
                     }
                     else
@@ -424,23 +424,23 @@ namespace NavigationDrawer
                         }
 
                         resultReception = false;
-                        massageError = msgError;
+                        errorMessage = msgError;
                     }
                 }
                 else
                 {
                     resultReception = false;
-                    massageError = Resources.GetString(Resource.String.error_vin_in_transit);
+                    errorMessage = Resources.GetString(Resource.String.error_vin_in_transit);
                 }
             }
             catch (Exception ex)
             {
                 Crashes.TrackError(ex);
                 resultReception = false;
-                massageError = Resources.GetString(Resource.String.error_vin_in_transit);
+                errorMessage = Resources.GetString(Resource.String.error_vin_in_transit);
             }
 
-            return new Tuple<bool, string>(resultReception, massageError);
+            return new Tuple<bool, string>(resultReception, errorMessage);
         }
 
         /// <summary>
@@ -731,14 +731,14 @@ namespace NavigationDrawer
                                 List<InspectionRemoveComponentsModel>resultInspectionRemoveComponents = new List<InspectionRemoveComponentsModel>();
                                 foreach (InspectionRemoveComponentsModel resultInspectionRemoveComponentsModel in imageRemoveDTO.Data.Result)
                                 {
-                                    InspectionRemoveComponentsModel resultInspectionRemoveComponentsModel1 = new InspectionRemoveComponentsModel
+                                    InspectionRemoveComponentsModel removedComponent = new InspectionRemoveComponentsModel
                                     {
                                         Image = resultInspectionRemoveComponentsModel.Image,
                                         InspectionId = resultInspectionRemoveComponentsModel.InspectionId,
                                         InspectionRemovedComponetsId = resultInspectionRemoveComponentsModel.InspectionRemovedComponetsId
                                     };
 
-                                    resultInspectionRemoveComponents.Add(resultInspectionRemoveComponentsModel1);
+                                    resultInspectionRemoveComponents.Add(removedComponent);
                                 }
                                 db.SaveRemovedComponents(resultInspectionRemoveComponents);
                             }
