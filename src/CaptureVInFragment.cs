@@ -514,8 +514,7 @@ namespace NavigationDrawer
                             {
                                 // Exactly one type is available here, so it starts at once without
                                 // showing the choice popup.
-                                TypeOfInspection inspection = types.FirstOrDefault();
-                                StartInspection(inspection);
+                                StartInspection(types.FirstOrDefault());
                             }
                         }
                         else
