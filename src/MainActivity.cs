@@ -395,41 +395,41 @@ namespace NavigationDrawer
                     // Adds on top of the current fragment, while the photo option below uses
                     // Replace.
                     new Configuration().SetOption(2);
-                    var transaction1 = FragmentManager.BeginTransaction();
-                    transaction1.AddToBackStack(null);
-                    transaction1.Add(Resource.Id.content_frame, new CaptureVInFragment());
-                    transaction1.Commit();
+                    var vinTransaction = FragmentManager.BeginTransaction();
+                    vinTransaction.AddToBackStack(null);
+                    vinTransaction.Add(Resource.Id.content_frame, new CaptureVInFragment());
+                    vinTransaction.Commit();
                     break;
                 case Resource.Id.nav_logOut:
                     // Clears the local inspection data before going back to login. This activity
                     // is not finished, so it stays in the task.
                     CleanCodesData();
-                    Intent intentto = new Intent(this, typeof(LoginActivity));
-                    StartActivity(intentto);
+                    Intent loginIntent = new Intent(this, typeof(LoginActivity));
+                    StartActivity(loginIntent);
                     break;
                 case Resource.Id.nav_traslados:
                     SupportActionBar.Title = "CAPTURA NO. ORDEN";
                     new Configuration().SetOption(3);
 
 
-                    var transaction3 = FragmentManager.BeginTransaction();
-                    transaction3.AddToBackStack(null);
+                    var cargaTransaction = FragmentManager.BeginTransaction();
+                    cargaTransaction.AddToBackStack(null);
 
-                    transaction3.Add(Resource.Id.content_frame, new CaptureCargaFragment());
-
-
+                    cargaTransaction.Add(Resource.Id.content_frame, new CaptureCargaFragment());
 
 
-                    transaction3.Commit();
+
+
+                    cargaTransaction.Commit();
                     break;
                 case Resource.Id.nav_fotos:
 
                     SupportActionBar.Title = "FOTOS 4 ESQUINAS";
                     new Configuration().SetOption(4);
-                    var transaction2 = FragmentManager.BeginTransaction();
-                    transaction2.AddToBackStack(null);
-                    transaction2.Replace(Resource.Id.content_frame, new ProvisionalInspectionFragment());
-                    transaction2.Commit();
+                    var fotosTransaction = FragmentManager.BeginTransaction();
+                    fotosTransaction.AddToBackStack(null);
+                    fotosTransaction.Replace(Resource.Id.content_frame, new ProvisionalInspectionFragment());
+                    fotosTransaction.Commit();
 
                     break;
 
@@ -531,7 +531,7 @@ namespace NavigationDrawer
 
                 // The check runs on a separate thread and is joined, so the caller blocks for up
                 // to the 5000 ms reachability timeout, plus connection setup.
-                Thread time = new Thread(() =>
+                Thread thread = new Thread(() =>
                 {
                     // Disposes the shared plugin instance so that the next Current access builds a
                     // fresh one and the state is read again.
@@ -543,8 +543,8 @@ namespace NavigationDrawer
                                         .IsRemoteReachable("https://inspection-services.example/Inspection/Inspection.Services/", 80, 5000).Result;
 
                 });
-                time.Start();
-                time.Join();
+                thread.Start();
+                thread.Join();
                 return connected;
             }
             catch (Exception)
