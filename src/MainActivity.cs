@@ -316,8 +316,7 @@ namespace NavigationDrawer
             {
                 Intent intent = new Intent(MediaStore.ActionImageCapture);
                 var availableActivities = PackageManager.QueryIntentActivities(intent, PackageInfoFlags.MatchDefaultOnly);
-                bool isAvailable = availableActivities != null && availableActivities.Count > 0;
-                return isAvailable;
+                return availableActivities != null && availableActivities.Count > 0;
             }
             catch (Exception ex)
             {
