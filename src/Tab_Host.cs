@@ -72,9 +72,9 @@ namespace NavigationDrawer
                 // so the custom view is included.
                 alert.Create();
                 alert.SetView(view);
-                var Alert = alert.Show();
-                btnAccept.Click += delegate { Alert.Dismiss(); base.OnBackPressed(); };
-                btnCancel.Click += delegate { Alert.Dismiss(); };
+                var dialog = alert.Show();
+                btnAccept.Click += delegate { dialog.Dismiss(); base.OnBackPressed(); };
+                btnCancel.Click += delegate { dialog.Dismiss(); };
             }
             catch (Exception ex) { Crashes.TrackError(ex); }
         }
