@@ -48,15 +48,15 @@ namespace NavigationDrawer.PopUps
             _items = items;
             _type = type;
 
-            var Dialog = Android.Views.LayoutInflater.From(_context).Inflate(NavigationDrawer.Resource.Layout.pop_up_list, null);
+            var view = Android.Views.LayoutInflater.From(_context).Inflate(NavigationDrawer.Resource.Layout.pop_up_list, null);
 
             //builder
             var builder = new Android.App.AlertDialog.Builder(_context);
-            builder.SetView(Dialog);
+            builder.SetView(view);
 
-            _textView = Dialog.FindViewById<TextView>(NavigationDrawer.Resource.Id.txtTittleSuspect);
-            _listView = Dialog.FindViewById<ListView>(NavigationDrawer.Resource.Id.lstItems);
-            _cancelBtn = Dialog.FindViewById<Button>(NavigationDrawer.Resource.Id.cancelBtn);
+            _textView = view.FindViewById<TextView>(NavigationDrawer.Resource.Id.txtTittleSuspect);
+            _listView = view.FindViewById<ListView>(NavigationDrawer.Resource.Id.lstItems);
+            _cancelBtn = view.FindViewById<Button>(NavigationDrawer.Resource.Id.cancelBtn);
 
             _textView.Text = titulo;
 
