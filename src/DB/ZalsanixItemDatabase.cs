@@ -1861,8 +1861,7 @@ namespace NavigationDrawer.DB
                     try
                     {
                         string result = (connection.Table<AreaCode>()).Where(x => x.Code == code).FirstOrDefault().Code;
-                        string p = " - "; 
-                        result += p;
+                        result += " - ";
                         return result + (connection.Table<AreaCode>()).Where(x => x.Code == code).FirstOrDefault().Name;
                     }
                     catch (InvalidOperationException ex)
@@ -2357,8 +2356,7 @@ namespace NavigationDrawer.DB
                     try
                     {
                         string result = (connection.Table<DamageCode>()).Where(x => x.Code == code).FirstOrDefault().Code;
-                        string p = " - ";
-                        result += p;
+                        result += " - ";
                         return result + (connection.Table<DamageCode>()).Where(x => x.Code == code).FirstOrDefault().Name;
                     }
                     catch (InvalidOperationException ex)
