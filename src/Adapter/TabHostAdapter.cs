@@ -46,9 +46,9 @@ namespace NavigationDrawer.Adapter
                 }
                 return session;
             }
-            catch (Exception e1)
+            catch (Exception e)
             {
-                Crashes.TrackError(e1);
+                Crashes.TrackError(e);
                 return null;
             }
         }
