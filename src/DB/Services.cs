@@ -18,7 +18,7 @@ namespace NavigationDrawer.DB
     /// </summary>
     public class Services : Configuration
     {
-        public LoginModel Login(string email, string password)
+        public LoginModel Login(string login, string password)
         {
             try
             {
@@ -26,7 +26,7 @@ namespace NavigationDrawer.DB
                 // the other methods. The server expects this shape for this endpoint only.
                 var body = new JObject
                 {
-                    { "user", new JObject { { "Login", email }, { "Password", password } } }
+                    { "user", new JObject { { "Login", login }, { "Password", password } } }
                 }.ToString(Formatting.None);
 
                 RestClient client = new RestClient(ApiBaseAddress);
