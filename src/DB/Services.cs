@@ -74,12 +74,9 @@ namespace NavigationDrawer.DB
                 request.Timeout = 60000;
 
                 var response = client.Execute(request);
-                var content = response.Content;
                 // If the server sends an empty body or non-JSON, this either returns null or
                 // throws. A throw is caught below and also ends in null.
-                var model = JsonConvert.DeserializeObject<TypeOfInspectionModel>(response.Content);
-
-                return model;
+                return JsonConvert.DeserializeObject<TypeOfInspectionModel>(response.Content);
             }
             catch (Exception ex)
             {
@@ -104,10 +101,7 @@ namespace NavigationDrawer.DB
                 request.Timeout = 60000;
 
                 var response = client.Execute(request);
-                var content = response.Content;
-                var model = JsonConvert.DeserializeObject<InspectionCodeModel>(response.Content);
-
-                return model;
+                return JsonConvert.DeserializeObject<InspectionCodeModel>(response.Content);
             }
             catch (Exception ex)
             {
@@ -128,10 +122,7 @@ namespace NavigationDrawer.DB
                 request.Timeout = 60000;
 
                 var response = client.Execute(request);
-                var content = response.Content;
-                var model = JsonConvert.DeserializeObject<SaveDieselModel>(response.Content);
-
-                return model;
+                return JsonConvert.DeserializeObject<SaveDieselModel>(response.Content);
             }
             catch (Exception ex)
             {
@@ -156,10 +147,7 @@ namespace NavigationDrawer.DB
                 request.Timeout = 60000;
 
                 var response = client.Execute(request);
-                var content = response.Content;
-                var model = JsonConvert.DeserializeObject<ImageCodeModel>(response.Content);
-
-                return model;
+                return JsonConvert.DeserializeObject<ImageCodeModel>(response.Content);
             }
             catch (Exception ex)
             {
@@ -180,10 +168,7 @@ namespace NavigationDrawer.DB
                 request.Timeout = 60000;
 
                 var response = client.Execute(request);
-                var content = response.Content;
-                var model = JsonConvert.DeserializeObject<ImageUnitModel>(response.Content);
-
-                return model;
+                return JsonConvert.DeserializeObject<ImageUnitModel>(response.Content);
             }
             catch (Exception ex)
             {
@@ -211,10 +196,7 @@ namespace NavigationDrawer.DB
                 request.Timeout = 60000;
 
                 var response = client.Execute(request);
-                var content = response.Content;
-                var model = JsonConvert.DeserializeObject<ImageRemoveModel>(response.Content);
-
-                return model;
+                return JsonConvert.DeserializeObject<ImageRemoveModel>(response.Content);
             }
             catch (Exception ex)
             {
@@ -240,9 +222,7 @@ namespace NavigationDrawer.DB
                 request.Timeout = 60000;
 
                 var response = client.Execute(request);
-                var model = JsonConvert.DeserializeObject<InspectionModel>(response.Content);
-
-                return model;
+                return JsonConvert.DeserializeObject<InspectionModel>(response.Content);
             }
             catch (Exception ex)
             {
@@ -270,9 +250,7 @@ namespace NavigationDrawer.DB
                 request.Timeout = 100000;
 
                 var response = client.Execute(request);
-                var model = JsonConvert.DeserializeObject<ColorModels>(response.Content);
-
-                return model;
+                return JsonConvert.DeserializeObject<ColorModels>(response.Content);
             }
             catch (Exception ex)
             {
@@ -297,10 +275,7 @@ namespace NavigationDrawer.DB
                 request.Timeout = 60000;
 
                 var response = client.Execute(request);
-                var model = JsonConvert.DeserializeObject<AreaCodeModel>(response.Content);
-                var content = response.Content;
-
-                return model;
+                return JsonConvert.DeserializeObject<AreaCodeModel>(response.Content);
             }
             catch (Exception ex)
             {
@@ -328,10 +303,7 @@ namespace NavigationDrawer.DB
                 request.AddParameter("application/json", json, ParameterType.RequestBody);
 
                 var response = client.Execute(request);
-                var model = JsonConvert.DeserializeObject<Checklist>(response.Content);
-                var content = response.Content;
-
-                return model;
+                return JsonConvert.DeserializeObject<Checklist>(response.Content);
             }
             catch (Exception ex)
             {
@@ -357,10 +329,7 @@ namespace NavigationDrawer.DB
                 request.AddParameter("application/json", json, ParameterType.RequestBody);
 
                 var response = client.Execute(request);
-                var models = JsonConvert.DeserializeObject<ChecklistModelo>(response.Content);
-                var content = response.Content;
-
-                return models;
+                return JsonConvert.DeserializeObject<ChecklistModelo>(response.Content);
             }
             catch (Exception ex)
             {
@@ -389,10 +358,7 @@ namespace NavigationDrawer.DB
                 request.AddParameter("application/json", json, ParameterType.RequestBody);
 
                 var response = client.Execute(request);
-                var model = JsonConvert.DeserializeObject<DamageCodeModel>(response.Content);
-                var content = response.Content;
-
-                return model;
+                return JsonConvert.DeserializeObject<DamageCodeModel>(response.Content);
             }
             catch (Exception ex)
             {
@@ -417,10 +383,7 @@ namespace NavigationDrawer.DB
                 request.AddParameter("application/json", json, ParameterType.RequestBody);
 
                 var response = client.Execute(request);
-                var model = JsonConvert.DeserializeObject<CargaModel>(response.Content);
-                var content = response.Content;
-
-                return model;
+                return JsonConvert.DeserializeObject<CargaModel>(response.Content);
             }
             catch (Exception ex)
             {
@@ -441,10 +404,7 @@ namespace NavigationDrawer.DB
                 request.AddParameter("application/json", json, ParameterType.RequestBody);
 
                 var response = client.Execute(request);
-                var model = JsonConvert.DeserializeObject<TipoTanqueModel>(response.Content);
-                var content = response.Content;
-
-                return model;
+                return JsonConvert.DeserializeObject<TipoTanqueModel>(response.Content);
             }
             catch (Exception ex)
             {
@@ -467,10 +427,7 @@ namespace NavigationDrawer.DB
                 request.AddParameter("application/json", json, ParameterType.RequestBody);
 
                 var response = client.Execute(request);
-                var model = JsonConvert.DeserializeObject<SeveridadModel>(response.Content);
-                var content = response.Content;
-
-                return model;
+                return JsonConvert.DeserializeObject<SeveridadModel>(response.Content);
             }
             catch (Exception ex)
             {
@@ -491,10 +448,7 @@ namespace NavigationDrawer.DB
                 request.AddParameter("application/json", json, ParameterType.RequestBody);
 
                 var response = client.Execute(request);
-                var model = JsonConvert.DeserializeObject<CapaTanqueModel>(response.Content);
-                var content = response.Content;
-
-                return model;
+                return JsonConvert.DeserializeObject<CapaTanqueModel>(response.Content);
             }
             catch (Exception ex)
             {
@@ -673,10 +627,7 @@ namespace NavigationDrawer.DB
                 request.Timeout = 60000;
 
                 var response = client.Execute(request);
-                var model = JsonConvert.DeserializeObject<MountingProtectionModel>(response.Content);
-                var content = response.Content;
-
-                return model;
+                return JsonConvert.DeserializeObject<MountingProtectionModel>(response.Content);
             }
             catch (Exception ex)
             {
@@ -757,10 +708,7 @@ namespace NavigationDrawer.DB
                 request.Timeout = 60000;
 
                 var response = client.Execute(request);
-                TypeOfInspectionModel model = JsonConvert.DeserializeObject<TypeOfInspectionModel>(response.Content);
-                var content = response.Content;
-
-                return model;
+                return JsonConvert.DeserializeObject<TypeOfInspectionModel>(response.Content);
             }
             catch (Exception ex)
             {
@@ -793,10 +741,7 @@ namespace NavigationDrawer.DB
                 request.Timeout = 60000;
 
                 var response = client.Execute(request);
-                MountingCompletedOrderModel model = JsonConvert.DeserializeObject<MountingCompletedOrderModel>(response.Content);
-                var content = response.Content;
-
-                return model;
+                return JsonConvert.DeserializeObject<MountingCompletedOrderModel>(response.Content);
             }
             catch (Exception ex)
             {
@@ -824,10 +769,7 @@ namespace NavigationDrawer.DB
                 request.Timeout = 60000;
 
                 var response = client.Execute(request);
-                MountingCompletedOrderVehicleModel model = JsonConvert.DeserializeObject<MountingCompletedOrderVehicleModel>(response.Content);
-                var content = response.Content;
-
-                return model;
+                return JsonConvert.DeserializeObject<MountingCompletedOrderVehicleModel>(response.Content);
             }
             catch (Exception ex)
             {
@@ -949,10 +891,7 @@ namespace NavigationDrawer.DB
                 request.Timeout = 60000;
 
                 var response = client.Execute(request);
-                DataResult model = JsonConvert.DeserializeObject<DataResult>(response.Content);
-                var content = response.Content;
-
-                return model;
+                return JsonConvert.DeserializeObject<DataResult>(response.Content);
             }
             catch (Exception ex)
             {
@@ -980,10 +919,7 @@ namespace NavigationDrawer.DB
                 request.Timeout = 60000;
 
                 var response = client.Execute(request);
-                DataResult model = JsonConvert.DeserializeObject<DataResult>(response.Content);
-                var content = response.Content;
-
-                return model;
+                return JsonConvert.DeserializeObject<DataResult>(response.Content);
             }
             catch (Exception ex)
             {
@@ -1009,7 +945,6 @@ namespace NavigationDrawer.DB
                 request.AddParameter("application/json", json, ParameterType.RequestBody);
                 request.Timeout = 60000;
                 var response = client.Execute(request);
-                var content = response.Content;
 
                 return JsonConvert.DeserializeObject<DatosInspeccionMontaje>(response.Content);
             }
@@ -1038,7 +973,6 @@ namespace NavigationDrawer.DB
                 request.Timeout = 60000;
 
                 var response = client.Execute(request);
-                var content = response.Content;
                 return JsonConvert.DeserializeObject<DataResult>(response.Content);
             }
             catch (Exception ex)
