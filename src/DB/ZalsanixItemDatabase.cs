@@ -147,9 +147,7 @@ namespace NavigationDrawer.DB
                 {
                     try
                     {
-                        Session item = (connection.Table<Session>()).FirstOrDefault();
-
-                        return item;
+                        return (connection.Table<Session>()).FirstOrDefault();
                     }
                     catch (Exception ex)
                     {
@@ -320,8 +318,7 @@ namespace NavigationDrawer.DB
 
                     try
                     {
-                        var r = connection.Table<ProvisionalInspectionModel>().ToList();
-                        return r;
+                        return connection.Table<ProvisionalInspectionModel>().ToList();
 
                     }
                     catch (Exception ex)
@@ -376,8 +373,7 @@ namespace NavigationDrawer.DB
 
                     try
                     {
-                        var r = connection.Table<InspectionAccesoriesCtpadModel>().ToList();
-                        return r;
+                        return connection.Table<InspectionAccesoriesCtpadModel>().ToList();
 
                     }
                     catch (Exception ex)
@@ -430,8 +426,7 @@ namespace NavigationDrawer.DB
 
                     try
                     {
-                        var r = connection.Table<InspectionAccesoriesExternoModel>().ToList();
-                        return r;
+                        return connection.Table<InspectionAccesoriesExternoModel>().ToList();
 
                     }
                     catch (Exception ex)
@@ -484,8 +479,7 @@ namespace NavigationDrawer.DB
 
                     try
                     {
-                        var r = connection.Table<InspectionAccesoriesInternoModel>().ToList();
-                        return r;
+                        return connection.Table<InspectionAccesoriesInternoModel>().ToList();
 
                     }
                     catch (Exception ex)
@@ -539,8 +533,7 @@ namespace NavigationDrawer.DB
 
                     try
                     {
-                        var r = connection.Table<ResultInspectionCodeSqlLite>().ToList();
-                        return r;
+                        return connection.Table<ResultInspectionCodeSqlLite>().ToList();
 
                     }
                     catch (Exception ex)
@@ -594,8 +587,7 @@ namespace NavigationDrawer.DB
 
                     try
                     {
-                        var r = connection.Table<ResultInspectionCodeImageSqlLite>().ToList();
-                        return r;
+                        return connection.Table<ResultInspectionCodeImageSqlLite>().ToList();
 
                     }
                     catch (Exception ex)
@@ -676,8 +668,7 @@ namespace NavigationDrawer.DB
 
                     try
                     {
-                        var r = connection.Table<InspectionRemoveComponentsModel>().ToList();
-                        return r;
+                        return connection.Table<InspectionRemoveComponentsModel>().ToList();
 
                     }
                     catch (Exception ex)
@@ -755,8 +746,7 @@ namespace NavigationDrawer.DB
 
                     try
                     {
-                        var r = connection.Table<InspectionResponseModelSqlLite>().ToList();
-                        return r;
+                        return connection.Table<InspectionResponseModelSqlLite>().ToList();
 
                     }
                     catch (Exception ex)
@@ -1079,8 +1069,7 @@ namespace NavigationDrawer.DB
                 {
                     try
                     {
-                        List<FotosModel> list = (connection.Table<FotosModel>()).ToList();
-                        return list;
+                        return (connection.Table<FotosModel>()).ToList();
                     }
                     catch (Exception ex)
                     {
@@ -1102,8 +1091,7 @@ namespace NavigationDrawer.DB
                 {
                     try
                     {
-                        List<FotosModel> list = (connection.Table<FotosModel>()).Where(x => x.VIN == vin && x.ReceptionId == receptionId).ToList();
-                        return list;
+                        return (connection.Table<FotosModel>()).Where(x => x.VIN == vin && x.ReceptionId == receptionId).ToList();
                     }
                     catch (Exception ex)
                     {
@@ -1124,8 +1112,7 @@ namespace NavigationDrawer.DB
                 {
                     try
                     {
-                        List<FotosModel> list = (connection.Table<FotosModel>()).Where(x => x.VIN == vin && x.Tipofoto == tipo && x.ReceptionId == receptionId).ToList();
-                        return list;
+                        return (connection.Table<FotosModel>()).Where(x => x.VIN == vin && x.Tipofoto == tipo && x.ReceptionId == receptionId).ToList();
                     }
                     catch (Exception ex)
                     {
@@ -1317,8 +1304,7 @@ namespace NavigationDrawer.DB
                 {
                     try
                     {
-                        List<Severidad> list = (connection.Table<Severidad>()).ToList();
-                        return list;
+                        return (connection.Table<Severidad>()).ToList();
                     }
                     catch (Exception ex)
                     {
@@ -1390,8 +1376,7 @@ namespace NavigationDrawer.DB
                 {
                     try
                     {
-                        Severidad item = (connection.Table<Severidad>()).Where(x => x.nombre == nombre).FirstOrDefault();
-                        return item;
+                        return (connection.Table<Severidad>()).Where(x => x.nombre == nombre).FirstOrDefault();
                     }
                     catch (Exception ex)
                     {
@@ -1458,8 +1443,7 @@ namespace NavigationDrawer.DB
 
                         // The ?? operator applies only to nombre. If FirstOrDefault finds no row,
                         // the exception is thrown before ?? is evaluated.
-                        String result = (connection.Table<Severidad>()).Where(x => x.codigo == codeint).FirstOrDefault().nombre ?? "";
-                        return result;
+                        return (connection.Table<Severidad>()).Where(x => x.codigo == codeint).FirstOrDefault().nombre ?? "";
                     }
                     catch (Exception ex)
                     {
@@ -1554,8 +1538,7 @@ namespace NavigationDrawer.DB
                 {
                     try
                     {
-                        List<InspectionCode> list = (connection.Table<InspectionCode>()).ToList();
-                        return list;
+                        return (connection.Table<InspectionCode>()).ToList();
                     }
                     catch (Exception ex)
                     {
@@ -1650,8 +1633,7 @@ namespace NavigationDrawer.DB
                 {
                     try
                     {
-                        var list = (connection.Table<InspectionCode>()).Where(x => x.VIN == VIN && x.RecepetionId == receptionId).ToList();
-                        return list;
+                        return (connection.Table<InspectionCode>()).Where(x => x.VIN == VIN && x.RecepetionId == receptionId).ToList();
                     }
                     catch (Exception ex)
                     {
@@ -1675,8 +1657,7 @@ namespace NavigationDrawer.DB
                 {
                     try
                     {
-                        var item = (connection.Table<InspectionCode>()).Where(r => r.VIN == vin && r.AreaCode == acode && r.DamageCode == dcode && r.SeverityCode == sev).FirstOrDefault();
-                        return item;
+                        return (connection.Table<InspectionCode>()).Where(r => r.VIN == vin && r.AreaCode == acode && r.DamageCode == dcode && r.SeverityCode == sev).FirstOrDefault();
                     }
                     catch (Exception ex)
                     {
@@ -1700,8 +1681,7 @@ namespace NavigationDrawer.DB
                 {
                     try
                     {
-                        var item = (connection.Table<InspectionCode>()).Where(r => r.VIN == vin).ToList();
-                        return item;
+                        return (connection.Table<InspectionCode>()).Where(r => r.VIN == vin).ToList();
                     }
                     catch (Exception ex)
                     {
@@ -1774,8 +1754,7 @@ namespace NavigationDrawer.DB
                 {
                     try
                     {
-                        List<AreaCode> list = (connection.Table<AreaCode>()).ToList();
-                        return list;
+                        return (connection.Table<AreaCode>()).ToList();
                     }
                     catch (Exception ex)
                     {
@@ -1895,8 +1874,7 @@ namespace NavigationDrawer.DB
                 {
                     try
                     {
-                        var item = (connection.Table<AreaCode>()).Where(r => r.Code == code).FirstOrDefault();
-                        return item;
+                        return (connection.Table<AreaCode>()).Where(r => r.Code == code).FirstOrDefault();
                     }
                     catch (Exception ex)
                     {
@@ -2041,8 +2019,7 @@ namespace NavigationDrawer.DB
                 {
                     try
                     {
-                        var item = (connection.Table<Tanque>()).Where(x => x.Carga == vin && x.ReceptionId == receptionId).ToList();
-                        return item;
+                        return (connection.Table<Tanque>()).Where(x => x.Carga == vin && x.ReceptionId == receptionId).ToList();
                     }
                     catch (Exception ex)
                     {
@@ -2064,8 +2041,7 @@ namespace NavigationDrawer.DB
                 {
                     try
                     {
-                        var item = (connection.Table<Tanque>()).Where(x => x.Vin == vin).ToList();
-                        return item;
+                        return (connection.Table<Tanque>()).Where(x => x.Vin == vin).ToList();
                     }
                     catch (Exception ex)
                     {
@@ -2087,8 +2063,7 @@ namespace NavigationDrawer.DB
                 {
                     try
                     {
-                        var item = (connection.Table<Tanque>()).ToList();
-                        return item;
+                        return (connection.Table<Tanque>()).ToList();
                     }
                     catch (Exception ex)
                     {
@@ -2157,8 +2132,7 @@ namespace NavigationDrawer.DB
                 {
                     try
                     {
-                        List<TipoTanque> list = (connection.Table<TipoTanque>()).ToList();
-                        return list;
+                        return (connection.Table<TipoTanque>()).ToList();
                     }
                     catch (Exception ex)
                     {
@@ -2227,8 +2201,7 @@ namespace NavigationDrawer.DB
                 {
                     try
                     {
-                        List<CapaTanque> list = (connection.Table<CapaTanque>()).ToList();
-                        return list;
+                        return (connection.Table<CapaTanque>()).ToList();
                     }
                     catch (Exception ex)
                     {
@@ -2274,8 +2247,7 @@ namespace NavigationDrawer.DB
                 {
                     try
                     {
-                        List<DamageCode> list = (connection.Table<DamageCode>()).ToList();
-                        return list;
+                        return (connection.Table<DamageCode>()).ToList();
                     }
                     catch (Exception ex)
                     {
@@ -2389,8 +2361,7 @@ namespace NavigationDrawer.DB
                 {
                     try
                     {
-                        var item = (connection.Table<DamageCode>()).Where(r => r.Code == code).FirstOrDefault();
-                        return item;
+                        return (connection.Table<DamageCode>()).Where(r => r.Code == code).FirstOrDefault();
                     }
                     catch (Exception ex)
                     {
@@ -2597,8 +2568,7 @@ namespace NavigationDrawer.DB
 
                     try
                     {
-                        List<CheckListmodelEdition> list = (from r in connection.Table<CheckListmodelEdition>() select r).ToList();
-                        return list;
+                        return (from r in connection.Table<CheckListmodelEdition>() select r).ToList();
 
                     }
                     catch (Exception ex)
@@ -2780,8 +2750,7 @@ namespace NavigationDrawer.DB
 
                     try
                     {
-                        List<CheckListmodel> list = (from r in connection.Table<CheckListmodel>().Where(x => x.VIN == vin && x.ReceptionId == receptionid) select r).ToList();
-                        return list;
+                        return (from r in connection.Table<CheckListmodel>().Where(x => x.VIN == vin && x.ReceptionId == receptionid) select r).ToList();
 
                     }
                     catch (Exception ex)
@@ -2806,8 +2775,7 @@ namespace NavigationDrawer.DB
 
                     try
                     {
-                        List<CheckListmodel> list = (from r in connection.Table<CheckListmodel>().Where(x => x.VIN == vin) select r).ToList();
-                        return list;
+                        return (from r in connection.Table<CheckListmodel>().Where(x => x.VIN == vin) select r).ToList();
 
                     }
                     catch (Exception ex)
@@ -2832,8 +2800,7 @@ namespace NavigationDrawer.DB
 
                     try
                     {
-                        List<CheckListmodel> list = (from r in connection.Table<CheckListmodel>().Where(x => x.VIN == vin && (x.TipoId == 1 || x.TipoId == 2)) select r).ToList();
-                        return list;
+                        return (from r in connection.Table<CheckListmodel>().Where(x => x.VIN == vin && (x.TipoId == 1 || x.TipoId == 2)) select r).ToList();
 
                     }
                     catch (Exception ex)
@@ -2859,8 +2826,7 @@ namespace NavigationDrawer.DB
 
                     try
                     {
-                        List<CheckListmodel> list = (from r in connection.Table<CheckListmodel>().Where(x => x.VIN == vin && (x.TipoId == 3 || x.TipoId == 4)) select r).ToList();
-                        return list;
+                        return (from r in connection.Table<CheckListmodel>().Where(x => x.VIN == vin && (x.TipoId == 3 || x.TipoId == 4)) select r).ToList();
 
                     }
                     catch (Exception ex)
