@@ -13,13 +13,13 @@ namespace NavigationDrawer
     {
         public int GetOption()
         {
-            var prefs = global::Android.App.Application.Context.GetSharedPreferences("PREF_NAME", 0);
+            var prefs = global::Android.App.Application.Context.GetSharedPreferences("PREF_NAME", FileCreationMode.Private);
             return prefs.GetInt("option", 0);
         }
 
         public void SetOption(int option)
         {
-            var editor = global::Android.App.Application.Context.GetSharedPreferences("PREF_NAME", 0).Edit();
+            var editor = global::Android.App.Application.Context.GetSharedPreferences("PREF_NAME", FileCreationMode.Private).Edit();
             editor.PutInt("option", option);
             // Apply writes to disk asynchronously but updates the in-memory copy at once, so a
             // following Get returns the new value.
@@ -29,35 +29,35 @@ namespace NavigationDrawer
         //Configuration for current VIN 
         public String GetCurrentVin()
         {
-            var prefs = global::Android.App.Application.Context.GetSharedPreferences("PREF_NAME", 0);
+            var prefs = global::Android.App.Application.Context.GetSharedPreferences("PREF_NAME", FileCreationMode.Private);
             // Returns an empty string, not null, when no VIN has been stored yet.
             return prefs.GetString("currentVin", "");
         }
 
         public void SetCurrentVin(String currentVin)
         {
-            var editor = global::Android.App.Application.Context.GetSharedPreferences("PREF_NAME", 0).Edit();
+            var editor = global::Android.App.Application.Context.GetSharedPreferences("PREF_NAME", FileCreationMode.Private).Edit();
             editor.PutString("currentVin", currentVin);
             editor.Apply();
         }
 
         public void RemoveCurrentVin()
         {
-            var editor = global::Android.App.Application.Context.GetSharedPreferences("PREF_NAME", 0).Edit();
+            var editor = global::Android.App.Application.Context.GetSharedPreferences("PREF_NAME", FileCreationMode.Private).Edit();
             editor.Remove("currentVin");
             editor.Apply();
         }
 
         public String GetCurrentTrip()
         {
-            var prefs = global::Android.App.Application.Context.GetSharedPreferences("PREF_NAME", 0);
+            var prefs = global::Android.App.Application.Context.GetSharedPreferences("PREF_NAME", FileCreationMode.Private);
             // Returns an empty string when no trip has been stored yet.
             return prefs.GetString("currentTrip", "");
         }
 
         public void SetCurrentTrip(String currentTrip)
         {
-            var editor = global::Android.App.Application.Context.GetSharedPreferences("PREF_NAME", 0).Edit();
+            var editor = global::Android.App.Application.Context.GetSharedPreferences("PREF_NAME", FileCreationMode.Private).Edit();
             editor.PutString("currentTrip", currentTrip);
             editor.Apply();
         }
@@ -65,14 +65,14 @@ namespace NavigationDrawer
 
         public int GetCurrentOrder()
         {
-            var prefs = global::Android.App.Application.Context.GetSharedPreferences("PREF_NAME", 0);
+            var prefs = global::Android.App.Application.Context.GetSharedPreferences("PREF_NAME", FileCreationMode.Private);
             // Returns 0 when no order has been stored yet.
             return prefs.GetInt("order", 0);
         }
 
         public void SetCurrentOrder(int order)
         {
-            var editor = global::Android.App.Application.Context.GetSharedPreferences("PREF_NAME", 0).Edit();
+            var editor = global::Android.App.Application.Context.GetSharedPreferences("PREF_NAME", FileCreationMode.Private).Edit();
             editor.PutInt("order", order);
             editor.Apply();
         }
