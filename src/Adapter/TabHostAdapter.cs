@@ -91,7 +91,7 @@ namespace NavigationDrawer.Adapter
                     // Any failure reading the session or reception lands in the catch, which
                     // reports 0 tabs.
                     int tipoinspeccion = GetReception(GetSession().UserId).TypeOfInspection;
-                    int num;
+                    int tabCount;
                     switch (tipoinspeccion)
                     {
                         case 1:
@@ -99,12 +99,12 @@ namespace NavigationDrawer.Adapter
                             if (GetSession().userRole == 5)
                             {
                                 //Recibido
-                                num = 7;
+                                tabCount = 7;
                             }
                             else
                             {
                                 //No existe para otros tipos de perfil
-                                num = 0;
+                                tabCount = 0;
                             }
                             break;
                         case 2:
@@ -114,15 +114,15 @@ namespace NavigationDrawer.Adapter
                             {
                                 case 6:
                                     //Tecnico
-                                    num = 5;
+                                    tabCount = 5;
                                     break;
                                 case 9:
                                     //Operador
-                                    num = 3;
+                                    tabCount = 3;
                                     break;
                                 default:
                                     //No existe para otros tipos de perfil
-                                    num = 0;
+                                    tabCount = 0;
                                     break;
                             }
                             break;
@@ -131,12 +131,12 @@ namespace NavigationDrawer.Adapter
                             if (GetSession().userRole == 4)
                             {
                                 //BomAdmin
-                                num = 7;
+                                tabCount = 7;
                             }
                             else
                             {
                                 //No existe para otros tipos de perfil
-                                num = 0;
+                                tabCount = 0;
                             }
                             break;
                         case 7:
@@ -144,12 +144,12 @@ namespace NavigationDrawer.Adapter
                             if (GetSession().userRole == 8)
                             {
                                 //Proveedor
-                                num = 6;
+                                tabCount = 6;
                             }
                             else
                             {
                                 //No existe para otros tipos de perfil
-                                num = 0;
+                                tabCount = 0;
                             }
                             break;
                         // Frameless shows a single scanner tab only for role 11.
@@ -158,12 +158,12 @@ namespace NavigationDrawer.Adapter
                             if (GetSession().userRole == 11)
                             {
                                 //UsuarioFrameless
-                                num = 1;
+                                tabCount = 1;
                             }
                             else
                             {
                                 //No existe para otros tipos de perfil
-                                num = 0;
+                                tabCount = 0;
                             }
                             break;
                         // Destino CEDIS allows roles 6 and 8, and both get the same 6 tabs.
@@ -173,24 +173,24 @@ namespace NavigationDrawer.Adapter
                             {
                                 case 6:
                                     //Tecnico
-                                    num = 6;
+                                    tabCount = 6;
                                     break;
                                 case 8:
                                     //Proveedor
-                                    num = 6;
+                                    tabCount = 6;
                                     break;
                                 default:
                                     //No existe para otros tipos de perfil
-                                    num = 0;
+                                    tabCount = 0;
                                     break;
                             }
                             break;
                         // Any other inspection type shows no tabs.
                         default:
-                            num = 0;
+                            tabCount = 0;
                             break;
                     }
-                    return num;
+                    return tabCount;
                 }
                 catch (Exception e)
                 {
