@@ -224,10 +224,10 @@ namespace NavigationDrawer
         public void CreateDialog(int posicion)
         {
             var view = LayoutInflater.From(this).Inflate(Resource.Layout.dialog_freight_montaje, null);
-            var builder = new Android.App.AlertDialog.Builder(this).Create();
-            builder.Window.SetBackgroundDrawable(new Android.Graphics.Drawables.ColorDrawable(Android.Graphics.Color.Transparent));
-            builder.SetView(view);
-            builder.SetCanceledOnTouchOutside(false);
+            var dialog = new Android.App.AlertDialog.Builder(this).Create();
+            dialog.Window.SetBackgroundDrawable(new Android.Graphics.Drawables.ColorDrawable(Android.Graphics.Color.Transparent));
+            dialog.SetView(view);
+            dialog.SetCanceledOnTouchOutside(false);
             var title = view.FindViewById<TextView>(Resource.Id.itemName);
             pos = posicion;
             image1 = view.FindViewById<ImageView>(Resource.Id.imageView1);
@@ -331,7 +331,7 @@ namespace NavigationDrawer
                 adapter.NotifyDataSetChanged();
                 listCheckList.Focusable = true;
                 listCheckList.SetSelection(posicion);
-                builder.Dismiss();
+                dialog.Dismiss();
             };
             // This button clears the point back to status 0 with no comment and no photos, and
             // saves that state.
@@ -347,9 +347,9 @@ namespace NavigationDrawer
                 adapter.NotifyDataSetChanged();
                 listCheckList.Focusable = true;
                 listCheckList.SetSelection(posicion);
-                builder.Dismiss();
+                dialog.Dismiss();
             };
-            builder.Show();
+            dialog.Show();
         }
         public void Foto(int posicion)
         {

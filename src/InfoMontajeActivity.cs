@@ -359,10 +359,10 @@ namespace NavigationDrawer
         public void CreateDialogError(string Menssaje)
         {
             var view = ((LayoutInflater)this.GetSystemService(LayoutInflaterService)).Inflate(Resource.Layout.deleteError, null);
-            var builder = new Android.App.AlertDialog.Builder(this).Create();
-            builder.Window.SetBackgroundDrawable(new Android.Graphics.Drawables.ColorDrawable(Android.Graphics.Color.Transparent));
-            builder.SetView(view);
-            builder.SetCanceledOnTouchOutside(false);
+            var dialog = new Android.App.AlertDialog.Builder(this).Create();
+            dialog.Window.SetBackgroundDrawable(new Android.Graphics.Drawables.ColorDrawable(Android.Graphics.Color.Transparent));
+            dialog.SetView(view);
+            dialog.SetCanceledOnTouchOutside(false);
             var mensaje = view.FindViewById<TextView>(Resource.Id.textMessage);
             var btnAccept = view.FindViewById<Button>(Resource.Id.btnNO);
             var btnCancel = view.FindViewById<Button>(Resource.Id.btnCancelar);
@@ -372,13 +372,13 @@ namespace NavigationDrawer
 
             btnAccept.Click += (object sender, EventArgs e) =>
             {
-                builder.Dismiss();
+                dialog.Dismiss();
             };
             btnCancel.Click += (object sender, EventArgs e) =>
             {
-                builder.Dismiss();
+                dialog.Dismiss();
             };
-            builder.Show();
+            dialog.Show();
         }
 
     }

@@ -726,12 +726,12 @@ namespace NavigationDrawer
         public void PopUpFoto(Bitmap Imagen, int position)
         {
             var customView = LayoutInflater.From(Context).Inflate(Resource.Layout.ImagenPopUp, null);
-            var builder = new AlertDialog.Builder(Context).Create();
-            builder.Window.SetBackgroundDrawable(new ColorDrawable(Android.Graphics.Color.Transparent));
-            builder.SetView(customView);
+            var dialog = new AlertDialog.Builder(Context).Create();
+            dialog.Window.SetBackgroundDrawable(new ColorDrawable(Android.Graphics.Color.Transparent));
+            dialog.SetView(customView);
             // Touching outside the dialog does not dismiss it, so the user has to choose delete or
             // cancel.
-            builder.SetCanceledOnTouchOutside(false);
+            dialog.SetCanceledOnTouchOutside(false);
 
             var imgPopUpFoto = customView.FindViewById<ImageView>(Resource.Id.imgFotoPopUp);
             var btnEliminar = customView.FindViewById<Button>(Resource.Id.btnEliminarPopUp);
@@ -757,17 +757,17 @@ namespace NavigationDrawer
                         break;
                 }
 
-                builder.Dismiss();
+                dialog.Dismiss();
             };
 
 
 
             btnCancelar.Click += (a, c) =>
             {
-                builder.Dismiss();
+                dialog.Dismiss();
             };
 
-            builder.Show();
+            dialog.Show();
         }
 
 
@@ -778,10 +778,10 @@ namespace NavigationDrawer
         public void CreateDialogError(string Menssaje)
         {
             var customView = LayoutInflater.From(Context).Inflate(Resource.Layout.messagePopUp, null);
-            var builder = new AlertDialog.Builder(Context).Create();
-            builder.Window.SetBackgroundDrawable(new ColorDrawable(Android.Graphics.Color.Transparent));
-            builder.SetView(customView);
-            builder.SetCanceledOnTouchOutside(false);
+            var dialog = new AlertDialog.Builder(Context).Create();
+            dialog.Window.SetBackgroundDrawable(new ColorDrawable(Android.Graphics.Color.Transparent));
+            dialog.SetView(customView);
+            dialog.SetCanceledOnTouchOutside(false);
 
             var popUpMessage = customView.FindViewById<TextView>(Resource.Id.popUpMessage);
             var btnPopUpOKMessage = customView.FindViewById<Button>(Resource.Id.popUpOKButtonMessage);
@@ -808,10 +808,10 @@ namespace NavigationDrawer
                 img4 = null;
                 db.DeleteAllProvisionalInspection();
 
-                builder.Dismiss();
+                dialog.Dismiss();
             };
 
-            builder.Show();
+            dialog.Show();
         }
 
 

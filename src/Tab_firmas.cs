@@ -1476,11 +1476,11 @@ namespace NavigationDrawer
         public void CreateDialogError(string Menssaje)
         {
             View MensajeBox = LayoutInflater.From(Context).Inflate(Resource.Layout.AlertDialogTres, null);
-            AlertDialog builder = new AlertDialog.Builder(Context).Create();
-            builder.Window.SetBackgroundDrawable(
+            AlertDialog dialog = new AlertDialog.Builder(Context).Create();
+            dialog.Window.SetBackgroundDrawable(
                 new Android.Graphics.Drawables.ColorDrawable(Android.Graphics.Color.Transparent));
-            builder.SetView(MensajeBox);
-            builder.SetCanceledOnTouchOutside(false);
+            dialog.SetView(MensajeBox);
+            dialog.SetCanceledOnTouchOutside(false);
 
             TextView txtMensaje = MensajeBox.FindViewById<TextView>(Resource.Id.txtMensajeText);
 
@@ -1495,9 +1495,9 @@ namespace NavigationDrawer
 
             Ok.Click += (sender, e) =>
             {
-                builder.Dismiss();
+                dialog.Dismiss();
             };
-            builder.Show();
+            dialog.Show();
         }
     }
 
