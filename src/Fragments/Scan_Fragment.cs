@@ -74,27 +74,27 @@ namespace NavigationDrawer.Fragments
                 btnSalir = view.FindViewById<Button>(Resource.Id.btnSalir);
 
                 SpinnerChasis.ItemSelected += new EventHandler<AdapterView.ItemSelectedEventArgs>(Spinner_ItemSelect);
-                var adapter1 = ArrayAdapter.CreateFromResource(
+                var chasisAdapter = ArrayAdapter.CreateFromResource(
                         Context, Resource.Array.chasis, Resource.Layout.support_simple_spinner_dropdown_item);
 
-                adapter1.SetDropDownViewResource(Resource.Layout.spinner_item);
-                SpinnerChasis.Adapter = adapter1;
+                chasisAdapter.SetDropDownViewResource(Resource.Layout.spinner_item);
+                SpinnerChasis.Adapter = chasisAdapter;
 
                 SpinnerTraslado.ItemSelected += new EventHandler<AdapterView.ItemSelectedEventArgs>(Spinner_ItemTraslado);
 
-                var adapter2 = ArrayAdapter.CreateFromResource(
+                var trasladoAdapter = ArrayAdapter.CreateFromResource(
                        Context, Resource.Array.tipotraslado, Resource.Layout.support_simple_spinner_dropdown_item);
 
-                adapter2.SetDropDownViewResource(Resource.Layout.spinner_item);
-                SpinnerTraslado.Adapter = adapter2;
+                trasladoAdapter.SetDropDownViewResource(Resource.Layout.spinner_item);
+                SpinnerTraslado.Adapter = trasladoAdapter;
 
                 SpinnerCombustible.ItemSelected += new EventHandler<AdapterView.ItemSelectedEventArgs>(Spinner_ItemSelectedCombustible);
 
-                var adapter3 = ArrayAdapter.CreateFromResource(
+                var combustibleAdapter = ArrayAdapter.CreateFromResource(
                        Context, Resource.Array.combustible, Resource.Layout.support_simple_spinner_dropdown_item);
 
-                adapter3.SetDropDownViewResource(Resource.Layout.spinner_item);
-                SpinnerCombustible.Adapter = adapter3;
+                combustibleAdapter.SetDropDownViewResource(Resource.Layout.spinner_item);
+                SpinnerCombustible.Adapter = combustibleAdapter;
 
                 // A failed lookup leaves the presets as they are; the rest of the setup still runs.
                 try
@@ -360,8 +360,7 @@ namespace NavigationDrawer.Fragments
                             AndHUD.Shared.Dismiss(Activity);
                             Activity.RunOnUiThread(() =>
                             {
-                                var mensaje = "ÉXITO: RFID asignado.";
-                                CreateDialogMensaje(mensaje, 1);
+                                CreateDialogMensaje("ÉXITO: RFID asignado.", 1);
                                 return;
                             });
                         }
@@ -370,8 +369,7 @@ namespace NavigationDrawer.Fragments
                             AndHUD.Shared.Dismiss(Activity);
                             Activity.RunOnUiThread(() =>
                             {
-                                var mensaje = "ERROR: En el servicio al guardar etiqueta.";
-                                CreateDialogMensaje(mensaje, 2);
+                                CreateDialogMensaje("ERROR: En el servicio al guardar etiqueta.", 2);
                                 return;
                             });
                         }
@@ -381,8 +379,7 @@ namespace NavigationDrawer.Fragments
                         AndHUD.Shared.Dismiss(Activity);
                         Activity.RunOnUiThread(() =>
                         {
-                            var mensaje = "ERROR: No cuenta con conexión a internet";
-                            CreateDialogMensaje(mensaje, 2);
+                            CreateDialogMensaje("ERROR: No cuenta con conexión a internet", 2);
                             return;
                         });
                     }
@@ -392,8 +389,7 @@ namespace NavigationDrawer.Fragments
                     AndHUD.Shared.Dismiss(Activity);
                     Activity.RunOnUiThread(() =>
                     {
-                        var mensaje = "ERROR: En el servicio al guardar etiqueta.";
-                        CreateDialogMensaje(mensaje, 2);
+                        CreateDialogMensaje("ERROR: En el servicio al guardar etiqueta.", 2);
                         return;
                     });
                 }
@@ -423,50 +419,50 @@ namespace NavigationDrawer.Fragments
                 // Server-issued serial. It becomes the EPC written to the tag, so it must be
                 // unique per tag.
                 consecutivo = service.GetConsecutivoRFID(vin);
-                string hexValue = AsciiToHex(contenido);
+                string userHex = AsciiToHex(contenido);
                 // Number to hexadecimal
                 int i = consecutivo.Data.Result;
                 // For example 255 becomes "FF", padded to 24 hex digits: 22 zeros then "FF", which
                 // is 96 bits or 6 words.
-                string hexValue2 = i.ToString("X").PadLeft(24, '0');
+                string epcHex = i.ToString("X").PadLeft(24, '0');
 
                 {
                     // These Toasts are called from a worker thread.
-                    if (hexValue == string.Empty)
+                    if (userHex == string.Empty)
                     {
                         Android.Widget.Toast.MakeText(Activity, "La escritura no debe estar vacia!", ToastLength.Short).Show();
                         return;
                     }
 
-                    if (!Comm.isHex(hexValue))
+                    if (!Comm.isHex(userHex))
                     {
                         Android.Widget.Toast.MakeText(Activity, "Favor de Introducir un codigo hexadecimal!", ToastLength.Short).Show();
                         return;
                     }
 
                     var password = "00000000";
-                    var bank = RFIDWithUHF.BankEnum.User;
-                    var bank2 = RFIDWithUHF.BankEnum.Uii;
+                    var userBank = RFIDWithUHF.BankEnum.User;
+                    var epcBank = RFIDWithUHF.BankEnum.Uii;
 
                     // User bank from word 0, 12 words. That holds 48 hex digits, or 24 ASCII
                     // characters at 2 digits each.
-                    var isSuccessful = RFIDWithUHF.Instance.WriteData_Ex(password, bank, 0, 12, hexValue);
+                    var userWritten = RFIDWithUHF.Instance.WriteData_Ex(password, userBank, 0, 12, userHex);
                     // EPC bank from word 2, which skips the CRC and PC words; 6 words take the
                     // 24-digit serial.
-                    var isSuccessful2 = RFIDWithUHF.Instance.WriteData_Ex(password, bank2, 2, 6, hexValue2);
+                    var epcWritten = RFIDWithUHF.Instance.WriteData_Ex(password, epcBank, 2, 6, epcHex);
 
                     // A bank whose write failed is written a second time; the tag is registered
                     // only when both banks are written.
-                    if (!isSuccessful || !isSuccessful2)
+                    if (!userWritten || !epcWritten)
                     {
-                        var isSuccessful3 = isSuccessful || RFIDWithUHF.Instance.WriteData_Ex(password, bank, 0, 12, hexValue);
-                        isSuccessful2 = isSuccessful2 || RFIDWithUHF.Instance.WriteData_Ex(password, bank2, 2, 6, hexValue2);
+                        var userWrittenOnRetry = userWritten || RFIDWithUHF.Instance.WriteData_Ex(password, userBank, 0, 12, userHex);
+                        epcWritten = epcWritten || RFIDWithUHF.Instance.WriteData_Ex(password, epcBank, 2, 6, epcHex);
 
-                        if (isSuccessful3 && isSuccessful2)
+                        if (userWrittenOnRetry && epcWritten)
                         {
-                            // hexValue2 is passed as the EPC and contenido as the user memory
+                            // epcHex is passed as the EPC and contenido as the user memory
                             // text, not its hex form.
-                            AgregarRFID(vin, hexValue2, contenido);
+                            AgregarRFID(vin, epcHex, contenido);
                         }
                         else
                         {
@@ -480,7 +476,7 @@ namespace NavigationDrawer.Fragments
                     }
                     else
                     {
-                        AgregarRFID(vin, hexValue2, contenido);
+                        AgregarRFID(vin, epcHex, contenido);
                     }
                 }
 
