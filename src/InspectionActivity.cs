@@ -393,30 +393,21 @@ namespace NavigationDrawer
                         // slot 1.
                         if (insCode.Image1 != null)
                         {
-                            var rev = insCode.Image1;
-                            Bitmap bitmap = BitmapFactory.DecodeByteArray(rev, 0, rev.Length);
-
-                            img1 = bitmap;
-                            bImage1 = rev;
+                            img1 = BitmapFactory.DecodeByteArray(insCode.Image1, 0, insCode.Image1.Length);
+                            bImage1 = insCode.Image1;
                             ImgPreview1.SetScaleType(ImageView.ScaleType.FitCenter);
                             ImgPreview1.SetImageBitmap(img1);
 
                             if (insCode.Image2 != null)
                             {
-                                var rev2 = insCode.Image2;
-                                Bitmap bitmap2 = BitmapFactory.DecodeByteArray(rev2, 0, rev2.Length);
-
-                                img2 = bitmap2;
-                                bImage2 = rev2;
+                                img2 = BitmapFactory.DecodeByteArray(insCode.Image2, 0, insCode.Image2.Length);
+                                bImage2 = insCode.Image2;
                                 ImgPreview2.SetImageBitmap(img2);
 
                                 if (insCode.Image3 != null)
                                 {
-                                    var rev3 = insCode.Image3;
-                                    Bitmap bitmap3 = BitmapFactory.DecodeByteArray(rev3, 0, rev3.Length);
-
-                                    img3 = bitmap3;
-                                    bImage3 = rev3;
+                                    img3 = BitmapFactory.DecodeByteArray(insCode.Image3, 0, insCode.Image3.Length);
+                                    bImage3 = insCode.Image3;
                                     ImgPreview3.SetImageBitmap(img3);
                                 }
                             }
@@ -448,30 +439,21 @@ namespace NavigationDrawer
                     // Slots are filled in order here too; Image2 is only read if Image1 exists.
                     if (insCode.Image1 != null)
                     {
-                        var rev = insCode.Image1;
-                        Bitmap bitmap = BitmapFactory.DecodeByteArray(rev, 0, rev.Length);
-
-                        img1 = bitmap;
-                        bImage1 = rev;
+                        img1 = BitmapFactory.DecodeByteArray(insCode.Image1, 0, insCode.Image1.Length);
+                        bImage1 = insCode.Image1;
                         ImgPreview1.SetScaleType(ImageView.ScaleType.FitCenter);
                         ImgPreview1.SetImageBitmap(img1);
 
                         if (insCode.Image2 != null)
                         {
-                            var rev2 = insCode.Image2;
-                            Bitmap bitmap2 = BitmapFactory.DecodeByteArray(rev2, 0, rev2.Length);
-
-                            img2 = bitmap2;
-                            bImage2 = rev2;
+                            img2 = BitmapFactory.DecodeByteArray(insCode.Image2, 0, insCode.Image2.Length);
+                            bImage2 = insCode.Image2;
                             ImgPreview2.SetImageBitmap(img2);
 
                             if (insCode.Image3 != null)
                             {
-                                var rev3 = insCode.Image3;
-                                Bitmap bitmap3 = BitmapFactory.DecodeByteArray(rev3, 0, rev3.Length);
-
-                                img3 = bitmap3;
-                                bImage3 = rev3;
+                                img3 = BitmapFactory.DecodeByteArray(insCode.Image3, 0, insCode.Image3.Length);
+                                bImage3 = insCode.Image3;
                                 ImgPreview3.SetImageBitmap(img3);
                             }
                         }
