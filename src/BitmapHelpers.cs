@@ -36,9 +36,7 @@ namespace NavigationDrawer
             // Now we will load the image and have BitmapFactory resize it for us.
             options.InSampleSize = inSampleSize;
             options.InJustDecodeBounds = false;
-            Bitmap resizedBitmap = BitmapFactory.DecodeFile(fileName, options);
-
-            return resizedBitmap;
+            return BitmapFactory.DecodeFile(fileName, options);
         }
 
         public static Byte[] ResizeImageAndroid(Byte[] imageData, float width, float height)

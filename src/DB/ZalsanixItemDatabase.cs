@@ -232,9 +232,7 @@ namespace NavigationDrawer.DB
 
                     try
                     {
-                        List<ColorModel> colores = connection.Table<ColorModel>().ToList();
-                        
-                        return colores;
+                        return connection.Table<ColorModel>().ToList();
 
                     }
                     catch (Exception ex)
@@ -932,8 +930,7 @@ namespace NavigationDrawer.DB
                 {
                     using (var connection = new SQLiteConnection(DatabasePath))
                     {
-                        Session session = connection.Table<Session>().FirstOrDefault(x => x.isActive == true);
-                        return session;
+                        return connection.Table<Session>().FirstOrDefault(x => x.isActive == true);
 
                     }
                 }
@@ -2439,8 +2436,7 @@ namespace NavigationDrawer.DB
                 {
                     try
                     {
-                        var reception = connection.Table<Reception>().Where(x => x.Vin == vin && x.UserId == userid).FirstOrDefault();
-                        return reception;
+                        return connection.Table<Reception>().Where(x => x.Vin == vin && x.UserId == userid).FirstOrDefault();
                     }
                     catch (Exception ex)
                     {
@@ -2462,8 +2458,7 @@ namespace NavigationDrawer.DB
                 {
                     try
                     {
-                        var reception = connection.Table<Reception>().ToList();
-                        return reception;
+                        return connection.Table<Reception>().ToList();
                     }
                     catch (Exception ex)
                     {
@@ -2487,8 +2482,7 @@ namespace NavigationDrawer.DB
                 {
                     try
                     {
-                        var reception = connection.Query<Reception>("SELECT * FROM Reception WHERE VIN NOT IN(SELECT VIN FROM ReceptionSign)");
-                        return reception;
+                        return connection.Query<Reception>("SELECT * FROM Reception WHERE VIN NOT IN(SELECT VIN FROM ReceptionSign)");
                     }
                     catch (Exception ex)
                     {
